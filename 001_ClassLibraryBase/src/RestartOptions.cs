@@ -1,0 +1,15 @@
+namespace ClassLibraryBase
+{
+    /// <summary>
+    /// Suspend and Hibernate use negative values, outside the ExitWindowsEx flag values.
+    /// </summary>
+    public enum RestartOptions
+    {
+        LogOff = (int)0x00000000,       // ExitWindowsEx( EWX_LOGOFF, 0 )
+        PowerOff = (int)0x00000008,     // ExitWindowsEx( EWX_POWEROFF, 0 )
+        Reboot = (int)0x00000002,       // ExitWindowsEx( EWX_REBOOT, 0 )
+        ShutDown = (int)0x00000001,     // ExitWindowsEx( EWX_SHUTDOWN, 0 )
+        Suspend = -1,
+        Hibernate = -2,
+    }
+}

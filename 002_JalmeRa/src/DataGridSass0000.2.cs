@@ -1,0 +1,314 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Drawing;
+
+using ClassLibraryBase;
+
+namespace JalmeRa
+{
+	/// <summary>
+	/// ToolboxItem(true) lets the Windows Forms designer offer this grid in its toolbox. It lists
+	/// ambient temperature and pressure readings by name, value and time stamp.
+	/// </summary>
+	[ToolboxItem(true)]
+	public class DataGridAmbient : DataGridSass0000
+	{
+		/// <summary>
+		/// Each member's name, taken through ToString, is the key passed to AddColumn and
+		/// SetFormat. Renaming a member therefore renames that column's key, while the header text
+		/// stays the same.
+		/// </summary>
+		public enum ColumnName
+		{
+			Name,
+			Value,
+			DateTime
+		}
+
+		/// <summary>
+		/// InitializeComponent runs first, so the component container and scaling mode are set
+		/// before SetGridType is called.
+		/// </summary>
+		public DataGridAmbient()
+		{
+			InitializeComponent();
+
+			// Grid type 
+			SetGridType(DataGridType.AmbientTempAndPressure);
+		}
+
+		/* ****************************************************************************
+			Overrides 
+		   ***************************************************************************** */
+		protected override void SetUpGridColumn()
+		{
+			// The base setup runs before this grid adds its own columns, so these columns come
+			// after anything the base adds.
+			base.SetUpGridColumn();
+
+			AddColumn(ColumnName.Name.ToString(), "Name", 200, DataGridViewAutoSizeColumnMode.Fill );
+			AddColumn(ColumnName.Value.ToString(), "Value", 100, DataGridViewAutoSizeColumnMode.Fill);
+			// The format is attached by the same key the column was just added under. Both calls
+			// must keep using the same member.
+			SetFormat(ColumnName.Value.ToString(), UtilityFunc.OneDecimalFormat);
+
+			AddColumn(ColumnName.DateTime.ToString(), "Date/Time", 200, DataGridViewAutoSizeColumnMode.Fill);
+			SetFormat(ColumnName.DateTime.ToString(), UtilityFunc.ISO_DateTimeFormat);
+		}
+
+
+		/* ****************************************************************************
+			Descendant class should overwrite these protected functions when using DataGridSass0000
+				SetUpGridColumn
+				SetupGridType
+			also, should call these functions and the very end of constructor
+				InitializeComponent()
+				SetGridType();
+           ***************************************************************************** */
+		#region Component Designer generated code
+		private System.ComponentModel.IContainer components;
+
+		/// <summary>
+		/// Contained components are released only on explicit disposal, not from a finalizer path.
+		/// The base control is disposed in both cases, after them.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			// components is only assigned inside InitializeComponent. It stays null if disposal
+			// happens before that call has completed.
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+		}
+
+		#endregion
+	}
+
+	/// <summary>
+	/// Designer-visible grid of flow warnings per canister, with the flow value and a time stamp.
+	/// </summary>
+	[ToolboxItem(true)]
+	public class DataGridFlowWarning : DataGridSass0000
+	{
+		/// <summary>
+		/// Member names are the column keys used by AddColumn and SetFormat, so renaming a member
+		/// renames its column.
+		/// </summary>
+		public enum ColumnName
+		{
+			Canister,
+			Warning,
+			Flow,
+			DateTime
+		}
+
+		public DataGridFlowWarning()
+		{
+			InitializeComponent();
+
+			// Grid type 
+			SetGridType(DataGridType.FlowWarnings);
+		}
+
+		/* ****************************************************************************
+			Overrides 
+		   ***************************************************************************** */
+		protected override void SetUpGridColumn()
+		{
+			base.SetUpGridColumn();
+
+			AddColumn(ColumnName.Canister.ToString(), "Canister", 200, DataGridViewAutoSizeColumnMode.Fill);
+			AddColumn(ColumnName.Warning.ToString(), "Warning", 300, DataGridViewAutoSizeColumnMode.Fill);
+			AddColumn(ColumnName.Flow.ToString(), "Flow (L/min)", 300, DataGridViewAutoSizeColumnMode.Fill);
+			SetFormat(ColumnName.Flow.ToString(), UtilityFunc.TwoDecimalFormat);
+
+			AddColumn(ColumnName.DateTime.ToString(), "Date/Time", 300, DataGridViewAutoSizeColumnMode.Fill);
+			SetFormat(ColumnName.DateTime.ToString(), UtilityFunc.ISO_DateTimeFormat);
+		}
+
+
+		/* ****************************************************************************
+			Descendant class should overwrite these protected functions when using DataGridSass0000
+				SetUpGridColumn
+				SetupGridType
+			also, should call these functions and the very end of constructor
+				InitializeComponent()
+				SetGridType();
+           ***************************************************************************** */
+		#region Component Designer generated code
+		private System.ComponentModel.IContainer components;
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+		}
+
+		#endregion
+	}
+
+
+
+	/* ********************************************************************************************
+	                                   DataGridWarning   
+	   ******************************************************************************************** */
+
+	[ToolboxItem(true)]
+	public  class DataGridWarning : DataGridSass0000 
+	{
+		/// <summary>
+		/// Member names are column keys. Header text is set separately in SetUpGridColumn and may
+		/// differ from them.
+		/// </summary>
+		public enum ColumnName
+		{
+			Name,
+			Warning,
+			ScheduledTime,
+			MaxDt,
+			EventTime
+		}
+
+		public DataGridWarning()
+		{
+			InitializeComponent();
+
+			// Grid type 
+			SetGridType(DataGridType.Warnings);
+		}
+
+		/* ****************************************************************************
+			Overrides 
+		   ***************************************************************************** */
+		protected override void SetUpGridColumn()
+		{
+			base.SetUpGridColumn();
+
+			AddColumn(ColumnName.Name.ToString(), "Name", 200, DataGridViewAutoSizeColumnMode.Fill);
+			AddColumn(ColumnName.Warning.ToString(), "Warning", 100, DataGridViewAutoSizeColumnMode.Fill);
+
+			// The column key is ScheduledTime while the header reads "Elapsed Time". Code
+			// addressing this column must use the key.
+			AddColumn(ColumnName.ScheduledTime.ToString(), "Elapsed Time", 200, DataGridViewAutoSizeColumnMode.Fill);
+
+			AddColumn(ColumnName.MaxDt.ToString(), "Max.dT(C) / Stat", 200, DataGridViewAutoSizeColumnMode.Fill);
+			SetFormat(ColumnName.MaxDt.ToString(), UtilityFunc.OneDecimalFormat);
+
+			AddColumn(ColumnName.EventTime.ToString(), "Warning", 200, DataGridViewAutoSizeColumnMode.Fill);
+		}
+
+
+			/* ****************************************************************************
+				Descendant class should overwrite these protected functions when using DataGridSass0000
+					SetUpGridColumn
+					SetupGridType
+				also, should call these functions and the very end of constructor
+					InitializeComponent()
+					SetGridType();
+			   ***************************************************************************** */
+		#region Component Designer generated code
+		private System.ComponentModel.IContainer components;
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+		}
+
+		#endregion
+	}
+
+
+	/* ********************************************************************************************
+											DataGridPowerFailure 
+		******************************************************************************************** */
+
+	[ToolboxItem(true)]
+	public class DataGridPowerFailure : DataGridSass0000
+	{
+		/// <summary>
+		/// Designer-visible grid of power-failure events. Member names are the column keys.
+		/// </summary>
+		public enum ColumnName
+		{
+			Event,
+			DateTime
+		}
+
+		public DataGridPowerFailure()
+		{
+			InitializeComponent();
+
+			// Grid type 
+			SetGridType(DataGridType.Warnings);
+		}
+
+		/* ****************************************************************************
+			Overrides 
+		   ***************************************************************************** */
+		protected override void SetUpGridColumn()
+		{
+			base.SetUpGridColumn();
+
+			AddColumn(ColumnName.Event.ToString(), "Event", 100, DataGridViewAutoSizeColumnMode.Fill);
+			AddColumn(ColumnName.DateTime.ToString(), "Date/Time", 300, DataGridViewAutoSizeColumnMode.Fill);
+			SetFormat(ColumnName.DateTime.ToString(), UtilityFunc.ISO_DateTimeFormat);
+		}
+
+
+		/* ****************************************************************************
+			Descendant class should overwrite these protected functions when using DataGridSass0000
+				SetUpGridColumn
+				SetupGridType
+			also, should call these functions and the very end of constructor
+				InitializeComponent()
+				SetGridType();
+           ***************************************************************************** */
+		#region Component Designer generated code
+		private System.ComponentModel.IContainer components;
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+		}
+
+		#endregion
+	}
+}

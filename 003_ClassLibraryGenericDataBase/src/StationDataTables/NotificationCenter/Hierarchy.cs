@@ -1,0 +1,9 @@
+namespace ClassLibraryGenericDataBase.StationDataTables.NotificationCenter
+{
+    /// <summary>
+    /// Empty class; it has no members.
+    /// </summary>
+    class Hierarchy
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using System.Drawing.Imaging;
+using System.IO.Compression;
+
+namespace ClassLibraryGenericDevice
+{
+}

@@ -1,0 +1,8 @@
+using System.Net.Mail;
+using System.Windows.Forms;
+using ClassLibraryBase;
+using ClassLibraryGenericDevice.Properties;
+
+namespace ClassLibraryGenericDevice
+{
+}
