@@ -102,7 +102,8 @@ namespace ClassLibraryBase
         public enum VersionID : Int32
         {
             Legacy,
-            UnderCompanyName
+            UnderCompanyName,
+            Rev0_9
         }
         public static VersionID FuncVersionID = VersionID.Legacy;
         private static string _LowGetProjectFolder(Environment.SpecialFolder SpecialFolderID, bool CreateNew)
@@ -113,6 +114,7 @@ namespace ClassLibraryBase
             switch(FuncVersionID)
             {
                 case VersionID.UnderCompanyName:
+                case VersionID.Rev0_9:
                     _Folder = Path.Combine(_Folder, RegistryLibrary.CompanyNameReg);
                     string _ProjFolder = Path.Combine(_Folder, RegistryLibrary.ProjectNameReg);
                     if(CreateNew)

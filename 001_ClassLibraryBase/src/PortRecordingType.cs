@@ -12,6 +12,7 @@ namespace ClassLibraryBase
     {
         ByteCircularArray,
         ByteMemoryStream,
-        ByteFileStream
+        ByteFileStream,
+        Byte
     }
 }

@@ -8,5 +8,6 @@ namespace ClassLibraryBase
         None,
         SQL,
         DBASE,
+        XML,
     }
 }

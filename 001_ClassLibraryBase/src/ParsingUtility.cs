@@ -1,0 +1,12 @@
+using System;
+
+namespace ClassLibraryBase
+{
+    /// <summary>
+    /// Separators for splitting text.
+    /// </summary>
+    public static class ParsingUtility
+    {
+        public static readonly char[] SplitterDot = { '.' };
+    }
+}
