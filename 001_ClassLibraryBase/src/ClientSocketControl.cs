@@ -92,6 +92,9 @@ namespace ClassLibraryBase
             return (_SocketClient.Receive(Data, 0, Math.Min(Data.Length, Math.Max(1, Available)), SocketFlags.None));
         }
 
+        /// <summary>Characters go out one byte each (their low byte), as on the serial line.</summary>
+        public void WriteAsync(char Data) { WriteAsync((byte)Data); }
+        public void WriteAsync(string Data) { WriteAsync(Array.ConvertAll(Data.ToCharArray(), c => (byte)c)); }
         public void WriteAsync(byte Data) { WriteAsync(new byte[] { Data }, 0, 1); }
         public void WriteAsync(byte[] Data) { WriteAsync(Data, 0, Data.Length); }
         public void WriteAsync(byte[] Data, int Index, int Count)

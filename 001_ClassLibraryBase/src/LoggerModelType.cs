@@ -35,5 +35,7 @@ namespace ClassLibraryBase
         ESC8816,
         ESC8832,
         QmlTcpIp,
+        ECOTERRA,
+        EvraRen_AirQtrainer,
     }
 }

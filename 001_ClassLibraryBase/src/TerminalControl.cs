@@ -1256,7 +1256,8 @@ namespace ClassLibraryBase
             // On the serial line the flag also goes to SerialPort.DiscardNull. Zero bytes are then
             // removed before Read, so they vanish from the terminal and OnDataReceived as well,
             // not only from the recording.
-            this.SerialPortCtrl.DiscardNull = this.ExecDiscardNull;
+            // Mono leaves DiscardNull unimplemented; the recording still drops zero bytes through ExecDiscardNull.
+            try { this.SerialPortCtrl.DiscardNull = this.ExecDiscardNull; } catch (NotImplementedException) { }
             // The wait loops take their baseline from this counter, so it restarts at zero with
             // each recording.
             this.LastReceivedCount = 0L;
@@ -1277,7 +1278,8 @@ namespace ClassLibraryBase
             // A FileStream recording has no type, so zero bytes are dropped whenever
             // DiscardNullCharWhenRecordingTypeIsNotBYTE is set.
             this.ExecDiscardNull = this.DiscardNullCharWhenRecordingTypeIsNotBYTE;
-            this.SerialPortCtrl.DiscardNull = this.ExecDiscardNull;
+            // Mono leaves DiscardNull unimplemented; the recording still drops zero bytes through ExecDiscardNull.
+            try { this.SerialPortCtrl.DiscardNull = this.ExecDiscardNull; } catch (NotImplementedException) { }
             this.LastReceivedCount = 0L;
             this.PortDataCtrl.ResetForInitPortStream();
             this.PortDataCtrl.InitPortStream(Writer);

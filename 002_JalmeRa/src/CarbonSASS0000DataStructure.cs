@@ -87,7 +87,7 @@ namespace JalmeRa
             ssUnitID=SwapBytes.Convert(Reader.ReadInt16());
             break;
 
-          case DataSwapType.DontSwap:
+          case DataSwapType.NoSwap:
             usModel=Reader.ReadInt16();
             usVersion=Reader.ReadInt16();
             ssUnitID=Reader.ReadInt16();
@@ -192,7 +192,7 @@ namespace JalmeRa
             flSumXX=SwapBytes.Convert(Reader.ReadDouble());
             break;
 
-          case DataSwapType.DontSwap:
+          case DataSwapType.NoSwap:
             ssEngr=Reader.ReadInt16();
             ssIEngr=Reader.ReadInt16();
             ssMean=Reader.ReadInt16();
@@ -329,7 +329,7 @@ namespace JalmeRa
             usCanisters=SwapBytes.Convert(Reader.ReadInt16());
             break;
 
-          case DataSwapType.DontSwap:
+          case DataSwapType.NoSwap:
             usStatus=Reader.ReadInt16();
             slStartTime=Reader.ReadInt32();
             slStopTime=Reader.ReadInt32();
@@ -474,7 +474,7 @@ namespace JalmeRa
             }
             break;
 
-          case DataSwapType.DontSwap:
+          case DataSwapType.NoSwap:
             for (int k=0; k<slFilterWarningTimeStamp.Length; k++) 
             {
               slFilterWarningTimeStamp[k]=Reader.ReadInt32();
@@ -610,7 +610,7 @@ namespace JalmeRa
             ucChkSum=Reader.ReadByte();
             break;
 
-          case DataSwapType.DontSwap:
+          case DataSwapType.NoSwap:
             slTimeStamp=Reader.ReadInt32();
             tSchedule=ScheduleType.Read(Reader, SwapData);
             ulN=Reader.ReadInt32();
@@ -699,7 +699,7 @@ namespace JalmeRa
             ucChkSum=Reader.ReadByte();
             break;
 
-          case DataSwapType.DontSwap:
+          case DataSwapType.NoSwap:
             slTimeStamp=Reader.ReadInt32();
             for (int k=0; k<ssMean.Length; k++) 
             {

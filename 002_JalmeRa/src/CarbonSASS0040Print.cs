@@ -14,7 +14,7 @@ namespace JalmeRa
         public CarbonSASS()
         {
             // Sets the model type that the base classes use for this sampler.
-            UnitModel = ClassLibraryGenericDevice.UnitModelType.CarbonSASS;
+            UnitModel = UnitModelType.CarbonSASS;
         }
 
     }
@@ -56,8 +56,8 @@ namespace JalmeRa
             {
                 BinFile = new BinaryReader(new FileStream(FileNameEVT, FileMode.Open, FileAccess.Read));
 
-                tModel = CarbonSASS0000DataStructure.ModelType.Read(BinFile, ClassLibraryGenericDevice.DataSwapType.NoSwap);
-                tEvent = CarbonSASS0000DataStructure.EventType.Read(BinFile, ClassLibraryGenericDevice.DataSwapType.NoSwap);
+                tModel = CarbonSASS0000DataStructure.ModelType.Read(BinFile, DataSwapType.NoSwap);
+                tEvent = CarbonSASS0000DataStructure.EventType.Read(BinFile, DataSwapType.NoSwap);
 
                 // If either header block cannot be read, nothing is added to the print buffer and
                 // the report stays empty.
@@ -70,7 +70,7 @@ namespace JalmeRa
                         // Records are read until the reader returns null or a record with a zero
                         // time stamp, which is taken as the end of the logged data. Records after
                         // a zero record are never read.
-                        CarbonSASS0000DataStructure.DatalogType tDatalog = CarbonSASS0000DataStructure.DatalogType.Read(BinFile, ClassLibraryGenericDevice.DataSwapType.NoSwap);
+                        CarbonSASS0000DataStructure.DatalogType tDatalog = CarbonSASS0000DataStructure.DatalogType.Read(BinFile, DataSwapType.NoSwap);
                         while (tDatalog is not null)
                         {
                             if (tDatalog.slTimeStamp == 0)
@@ -79,7 +79,7 @@ namespace JalmeRa
                             }
 
                             DatalogList.Add(tDatalog);
-                            tDatalog = CarbonSASS0000DataStructure.DatalogType.Read(BinFile, ClassLibraryGenericDevice.DataSwapType.NoSwap);
+                            tDatalog = CarbonSASS0000DataStructure.DatalogType.Read(BinFile, DataSwapType.NoSwap);
                         }
                     }
 

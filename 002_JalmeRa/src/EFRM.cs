@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using ClassLibraryGenericDevice;
-using GUIRemoteControlPlugin;
+using BAM1022RemoteControlPlugin;
 
 namespace JalmeRa
 {

@@ -195,7 +195,7 @@ namespace JalmeRa
                 }
             }
 
-            protected override void ExecBinaryRead(BinaryReader Reader, SassUnit0010Print.DataSwapType SwapData)
+            protected override void ExecBinaryRead(BinaryReader Reader, DataSwapType SwapData)
             {
                 switch (SwapData)
                 {
@@ -438,7 +438,7 @@ namespace JalmeRa
                 Writer.Write(Spare, 0, Spare.Length);
             }
 
-            protected override void ExecBinaryRead(BinaryReader Reader, SassUnit0010Print.DataSwapType SwapData)
+            protected override void ExecBinaryRead(BinaryReader Reader, DataSwapType SwapData)
             {
                 switch (SwapData)
                 {
@@ -571,7 +571,7 @@ namespace JalmeRa
                 }
             }
 
-            protected override void ExecBinaryRead(BinaryReader Reader, SassUnit0010Print.DataSwapType SwapData)
+            protected override void ExecBinaryRead(BinaryReader Reader, DataSwapType SwapData)
             {
                 switch (SwapData)
                 {
@@ -732,7 +732,7 @@ namespace JalmeRa
                 Writer.Write(ucChkSum);
             }
 
-            protected override void ExecBinaryRead(BinaryReader Reader, SassUnit0010Print.DataSwapType SwapData)
+            protected override void ExecBinaryRead(BinaryReader Reader, DataSwapType SwapData)
             {
                 switch (SwapData)
                 {
@@ -844,7 +844,7 @@ namespace JalmeRa
                 Writer.Write(ucChkSum);
             }
 
-            protected override void ExecBinaryRead(BinaryReader Reader, SassUnit0010Print.DataSwapType SwapData)
+            protected override void ExecBinaryRead(BinaryReader Reader, DataSwapType SwapData)
             {
                 switch (SwapData)
                 {

@@ -444,7 +444,7 @@ namespace JalmeRa
 
             Cols.FilterList.Add(new ColControl(DataGridDataLog.ColumnName.FilterTemp.ToString() + "1", "Filter 1 T", "(C)", UtilityFunc.OneDecimalFormat));
             Cols.FlowList.Add(new ColControl(DataGridDataLog.ColumnName.Flow.ToString() + "1", "Flow 1", "(L/min)", UtilityFunc.TwoDecimalFormat));
-            DataGridDataLog.SetUpGridColumn(Cols, isTrim: true);
+            DataGridDataLog.SetUpGridColumn(Cols, PumpBoxTempExists: true);
             return true;
         }
 

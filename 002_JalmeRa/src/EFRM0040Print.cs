@@ -3,7 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Collections.Generic;
 using ClassLibraryBase;
-using EFRM0000DataStructure;
+using static JalmeRa.EFRM0000DataStructure;
 using Newtonsoft.Json;
 
 namespace JalmeRa

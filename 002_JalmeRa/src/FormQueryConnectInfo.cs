@@ -50,7 +50,7 @@ namespace JalmeRa
 			}
 		}
 
-		public ClassLibraryBase.UnitModelType[] ModelFilter
+		public UnitModelType[] ModelFilter
 		{
 			get
 			{
@@ -109,12 +109,12 @@ namespace JalmeRa
 			// Only these models enable retrieval choices, and the panel starts out disabled.
 			switch (_UnitNodeCtrl.UnitModel)
 			{
-				case ClassLibraryBase.UnitModelType.SequentialFRM:
-				case ClassLibraryBase.UnitModelType.EFrmDC:
-				case ClassLibraryBase.UnitModelType.SuperSASS2:
-				case ClassLibraryBase.UnitModelType.SASS2:
-				case ClassLibraryBase.UnitModelType.ToxicSampler:
-				case ClassLibraryBase.UnitModelType.IndiaSASS:
+				case UnitModelType.SequentialFRM:
+				case UnitModelType.EFrmDC:
+				case UnitModelType.SuperSASS2:
+				case UnitModelType.SASS2:
+				case UnitModelType.ToxicSampler:
+				case UnitModelType.IndiaSASS:
 					PanelRetrieval.Enabled = true;
 					break;
 				default:
@@ -353,11 +353,11 @@ namespace JalmeRa
 			// 
 			this.CommConfigCtrl.AdvancedTabVisible = true;
 			this.CommConfigCtrl.AutoScroll = true;
-			this.CommConfigCtrl.ConnectType = ClassLibraryBase.ConnectType.SerialPort;
+			this.CommConfigCtrl.ConnectType = ClassLibraryBase.ConnectType.DIRECT;
 			this.CommConfigCtrl.Dock = DockStyle.Right;
 			this.CommConfigCtrl.Location = new System.Drawing.Point(197, 0);
 			this.CommConfigCtrl.Name = "CommConfigCtrl";
-			this.CommConfigCtrl.OperateType = ClassLibraryBase.SocketOperateType.Server;
+			this.CommConfigCtrl.OperateType = ClassLibraryBase.SocketOperateType.SocketServer;
 			this.CommConfigCtrl.PanelDisableVisible = false;
 			this.CommConfigCtrl.PanelPhoneVisible = false;
 			this.CommConfigCtrl.PanelSerialVisible = true;

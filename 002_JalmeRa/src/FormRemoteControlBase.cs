@@ -41,9 +41,9 @@ namespace JalmeRa
             InterfaceRemoteControl ctrl;
             ctrl = this.GetRemoteCtrlInstance();
 
-            // Jobs run in queue order: reset, optional dial, optional switch, remote control,
-            // optional hang-up, disconnect, reset connection.
-            ThreadJobControl JobClear = new ThreadJobControl(ThreadJobType.ResetTerminal);
+            // Jobs run in queue order: open port, optional dial, optional switch, remote control,
+            // optional hang-up, close port, stop the thread (which closes this window).
+            ThreadJobControl JobClear = new ThreadJobControl(ThreadJobType.OpenPort);
             JobClear.ConnectInfo = ConnectInfo;
             JobClear.ClearDisplay = true;
             this.TerminalDevice.AddQueue(JobClear);
@@ -51,7 +51,7 @@ namespace JalmeRa
             ThreadJobControl JobDial;
             if (ConnectInfo.ModemInfo.DialPhoneNumber)
             {
-                JobDial = new ThreadJobControl(ThreadJobType.ModemDial);
+                JobDial = new ThreadJobControl(ThreadJobType.DialPhone);
                 JobDial.ConnectInfo = ConnectInfo;
                 JobDial.SequentialJob.RequirePreviousJobDone = true;
                 this.TerminalDevice.AddQueue(JobDial);
@@ -60,7 +60,7 @@ namespace JalmeRa
             ThreadJobControl JobSwitch;
             if (!string.IsNullOrEmpty(ConnectInfo.ModemInfo.SwitchPort))
             {
-                JobSwitch = new ThreadJobControl(ThreadJobType.ConfigSwitch);
+                JobSwitch = new ThreadJobControl(ThreadJobType.SwitchPort);
                 JobSwitch.ConnectInfo = ConnectInfo;
                 JobSwitch.SequentialJob.RequirePreviousJobDone = true;
                 this.TerminalDevice.AddQueue(JobSwitch);
@@ -68,7 +68,7 @@ namespace JalmeRa
 
             ThreadJobControl JobRemote = new ThreadJobControl(ThreadJobType.RemoteControl);
             JobRemote.ConnectInfo = ConnectInfo;
-            // The remote job waits on whichever job came before it: switch, dial or the reset.
+            // The remote job waits on whichever job came before it: switch, dial or the port opening.
             JobRemote.SequentialJob.RequirePreviousJobDone = true;
             JobRemote.DataTag = ctrl;
             this.TerminalDevice.AddQueue(JobRemote);
@@ -76,13 +76,13 @@ namespace JalmeRa
             // Hang-up is queued only when a dial was queued, so the two always pair.
             if (ConnectInfo.ModemInfo.DialPhoneNumber)
             {
-                this.TerminalDevice.AddQueue(new ThreadJobControl(ThreadJobType.ModemHangUp));
+                this.TerminalDevice.AddQueue(new ThreadJobControl(ThreadJobType.HangUp));
             }
 
             // The teardown jobs are not flagged as needing the previous job done.
-            this.TerminalDevice.AddQueue(new ThreadJobControl(ThreadJobType.DisconnectAndOpenPort));
+            this.TerminalDevice.AddQueue(new ThreadJobControl(ThreadJobType.ClosePort));
 
-            this.TerminalDevice.AddQueue(new ThreadJobControl(ThreadJobType.ResetConnection));
+            this.TerminalDevice.AddQueue(new ThreadJobControl(ThreadJobType.StopThreadLoop));
         }
 
         private void FormRemoteControlBase_DoubleClick(object sender, EventArgs e)
@@ -124,12 +124,12 @@ namespace JalmeRa
         {
             switch (e.JobToDo)
             {
-                case ThreadJobType.ShowMessageBox:
+                case ThreadJobType.MessageBox:
                     this.PanelMessage.Visible = false;
                     MessageBox.Show(e.MsgString);
                     break;
 
-                case ThreadJobType.ShowNotifyInFormTitle:
+                case ThreadJobType.ShortMessage:
                     this.PanelMessage.Visible = false;
                     ClassLibraryBase.ShortMessage.Show(e.MsgString, 10);
                     break;

@@ -174,17 +174,17 @@ namespace JalmeRa
 
             // A single container holds connect, identity and the reads. Only the first job clears
             // the display.
-            ThreadJobControl Container = new ThreadJobControl(ThreadJobType.DataRetrieval);
+            ThreadJobControl Container = new ThreadJobControl(ThreadJobType.SequentialJobList);
             Container.SequentialJob.JobName = "Data Retrieval";
 
-            NewJob = new ThreadJobControl(ThreadJobType.CommOpenPort);
+            NewJob = new ThreadJobControl(ThreadJobType.OpenPort);
             NewJob.ConnectInfo = UnitCtrl.ConnectInfo;
             NewJob.ClearDisplay = true; // First Job
             Container.SequentialJob.AddJob(NewJob);
 
             if (this.UnitCtrl.ConnectInfo.ModemInfo.DialPhoneNumber)
             {
-                NewJob = new ThreadJobControl(ThreadJobType.CommDial);
+                NewJob = new ThreadJobControl(ThreadJobType.DialPhone);
                 NewJob.ConnectInfo = UnitCtrl.ConnectInfo;
                 // Each job after the first is flagged to require the previous job done.
                 NewJob.SequentialJob.RequirePreviousJobDone = true;
@@ -193,13 +193,13 @@ namespace JalmeRa
 
             if (!string.IsNullOrEmpty(this.UnitCtrl.ConnectInfo.ModemInfo.SwitchPort))
             {
-                NewJob = new ThreadJobControl(ThreadJobType.CommSwitchRS232Port);
+                NewJob = new ThreadJobControl(ThreadJobType.SwitchPort);
                 NewJob.ConnectInfo = UnitCtrl.ConnectInfo;
                 NewJob.SequentialJob.RequirePreviousJobDone = true;
                 Container.SequentialJob.AddJob(NewJob);
             }
 
-            ThreadJobControl GlobalInfoJob = new ThreadJobControl(ThreadJobType.GlobalInfo);
+            ThreadJobControl GlobalInfoJob = new ThreadJobControl(ThreadJobType.WakeUpLogger);
             GlobalInfoJob.ConnectInfo = UnitCtrl.ConnectInfo;
             GlobalInfoJob.SequentialJob.RequirePreviousJobDone = true;
             GlobalInfoJob.DataTag = UnitCtrl;
@@ -211,7 +211,7 @@ namespace JalmeRa
             {
                 case UnitModelType.SequentialFRM:
                 case UnitModelType.EFrmDC:
-                    NewJob = new ThreadJobControl(ThreadJobType.SaveSetting);
+                    NewJob = new ThreadJobControl(ThreadJobType.GetConfig);
                     NewJob.SequentialJob.RequirePreviousJobDone = true;
                     NewJob.ConnectInfo = UnitCtrl.ConnectInfo;
                     // GetTempFileName creates an empty file on disk now, before the job runs. The
@@ -220,14 +220,14 @@ namespace JalmeRa
                     NewJob.DataTag = UnitCtrl;
                     Container.SequentialJob.AddJob(NewJob);
 
-                    NewJob = new ThreadJobControl(ThreadJobType.SaveAlarm);
+                    NewJob = new ThreadJobControl(ThreadJobType.RetrieveAlarm);
                     NewJob.SequentialJob.RequirePreviousJobDone = true;
                     NewJob.ConnectInfo = UnitCtrl.ConnectInfo;
                     NewJob.DataRetrievalJob.RetrievedTextFileName = Path.GetTempFileName();
                     NewJob.DataTag = UnitCtrl;
                     Container.SequentialJob.AddJob(NewJob);
             
-                    NewJob = new ThreadJobControl(ThreadJobType.SaveDiagnostic);
+                    NewJob = new ThreadJobControl(ThreadJobType.RetrieveDiagnostic);
                     NewJob.SequentialJob.RequirePreviousJobDone = true;
                     NewJob.ConnectInfo = UnitCtrl.ConnectInfo;
                     NewJob.DataRetrievalJob.RetrievedTextFileName = Path.GetTempFileName();
@@ -239,13 +239,13 @@ namespace JalmeRa
                     break;
             }
 
-            NewJob = new ThreadJobControl(ThreadJobType.DownloadEntireMemory);
+            NewJob = new ThreadJobControl(ThreadJobType.RetrieveData);
             NewJob.ConnectInfo = UnitCtrl.ConnectInfo;
             // All of memory is requested only for the All option.
             NewJob.DataRetrievalJob.IsRetrieveAll = UnitCtrl.Option == UnitNodeControl.RetrievalOption.All;
             NewJob.DataTag = UnitCtrl;
             NewJob.SequentialJob.RequirePreviousJobDone = true;
-            NewJob.DebugInfoLevel = ThreadJobControl.DebugLevel.Thick;
+            NewJob.DebugInfoLevel = ThreadJobControl.DebugLevel.Xmodem;
             NewJob.DataRetrievalJob.RetrievedEventFileName = Path.GetTempFileName();
             NewJob.DataRetrievalJob.RetrievedDataFileName = Path.GetTempFileName();
             Container.SequentialJob.AddJob(NewJob);
@@ -253,16 +253,16 @@ namespace JalmeRa
             this.TerminalDevice.AddQueue(Container);
 
             // Hang up only when a dial was queued. This check must match the one that added
-            // CommDial.
+            // DialPhone.
             if (this.UnitCtrl.ConnectInfo.ModemInfo.DialPhoneNumber)
             {
-                this.TerminalDevice.AddQueue(new ThreadJobControl(ThreadJobType.CommHang));
+                this.TerminalDevice.AddQueue(new ThreadJobControl(ThreadJobType.HangUp));
             }
 
             // Port close and disconnect are queued as separate items after the container, not
             // inside it.
-            this.TerminalDevice.AddQueue(new ThreadJobControl(ThreadJobType.CommClosePort));
-            this.TerminalDevice.AddQueue(new ThreadJobControl(ThreadJobType.Disconnect));
+            this.TerminalDevice.AddQueue(new ThreadJobControl(ThreadJobType.ClosePort));
+            this.TerminalDevice.AddQueue(new ThreadJobControl(ThreadJobType.StopThreadLoop));
         }
 
         /// <summary>
@@ -313,13 +313,13 @@ namespace JalmeRa
             if (this.ShowTerminal)
             {
                 // FailedJobType holds the last failure reported. It is cleared only when a later
-                // save or download job completes, not by GlobalInfo.
+                // save or download job completes, not by WakeUpLogger.
                 switch (this.FailedJobType)
                 {
-                    case ThreadJobType.CommOpenPort:
-                    case ThreadJobType.GlobalInfo:
-                    case ThreadJobType.DownloadEntireMemory:
-                    case ThreadJobType.XmodemSingleStepDownload:
+                    case ThreadJobType.OpenPort:
+                    case ThreadJobType.WakeUpLogger:
+                    case ThreadJobType.RetrieveData:
+                    case ThreadJobType.RetrieveDataAll:
                         this.ButtonCancel.Text = "Close";
                         break;
                     // No failure, or a failure in a job not listed above, such as dial or a save
@@ -337,14 +337,14 @@ namespace JalmeRa
                 // itself.
                 switch (this.FailedJobType)
                 {
-                    case ThreadJobType.CommOpenPort:
+                    case ThreadJobType.OpenPort:
                         MessageBox.Show("Open Port Failed", "Data Retrieval", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         break;
-                    case ThreadJobType.GlobalInfo:
+                    case ThreadJobType.WakeUpLogger:
                         MessageBox.Show("Device Error", "Data Retrieval", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         break;
-                    case ThreadJobType.DownloadEntireMemory:
-                    case ThreadJobType.XmodemSingleStepDownload:
+                    case ThreadJobType.RetrieveData:
+                    case ThreadJobType.RetrieveDataAll:
                         MessageBox.Show("Data Retrieval Failed", "Data Retrieval", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         break;
                     default:
@@ -376,11 +376,11 @@ namespace JalmeRa
 
             switch (Status)
             {
-                case ThreadJobStatusType.Executing:
+                case ThreadJobStatusType.Processing:
                     ThreadJobType JobCompleted = e.JobToDo;
                     switch (JobCompleted)
                     {
-                        case ThreadJobType.CommOpenPort:
+                        case ThreadJobType.OpenPort:
                             if(this.PanelMessage.Visible)
                             {
                                 this.LabelMessage.Text = "Connecting...";
@@ -394,35 +394,35 @@ namespace JalmeRa
 
                 // Only completed jobs set the public results. Failures are recorded in
                 // FailedJobType below.
-                case ThreadJobStatusType.Completed:
+                case ThreadJobStatusType.Done:
                     ThreadJobType Job = e.JobToDo;
                     switch (Job)
                     {
-                        case ThreadJobType.GlobalInfo:
+                        case ThreadJobType.WakeUpLogger:
                             this.SerialNumber = e.JobCtrl.SerialNumber;
                             break;
 
-                        case ThreadJobType.DownloadEntireMemory:
-                        case ThreadJobType.XmodemSingleStepDownload:
+                        case ThreadJobType.RetrieveData:
+                        case ThreadJobType.RetrieveDataAll:
                             this.FailedJobType = ThreadJobType.None;
                             this.EventFileName = e.JobCtrl.DataRetrievalJob.RetrievedEventFileName;
                             this.DataFileName = e.JobCtrl.DataRetrievalJob.RetrievedDataFileName;
                             this.IsDataAvailable = true;
                             break;
 
-                        case ThreadJobType.SaveAlarm:
+                        case ThreadJobType.RetrieveAlarm:
                             this.FailedJobType = ThreadJobType.None;
                             this.AlarmFileName = e.JobCtrl.DataRetrievalJob.RetrievedTextFileName;
                             this.IsDataAvailable = true;
                             break;
 
                         // A completed setting read alone does not mark data as available.
-                        case ThreadJobType.SaveSetting:
+                        case ThreadJobType.GetConfig:
                             this.FailedJobType = ThreadJobType.None;
                             this.SettingFileName = e.JobCtrl.DataRetrievalJob.RetrievedTextFileName;
                             break;
 
-                        case ThreadJobType.SaveDiagnostic:
+                        case ThreadJobType.RetrieveDiagnostic:
                             this.FailedJobType = ThreadJobType.None;
                             this.DiagnosticFileName = e.JobCtrl.DataRetrievalJob.RetrievedTextFileName;
                             this.IsDataAvailable = true;

@@ -56,7 +56,7 @@ namespace JalmeRa
                 int MaximumEvents = (int)(16384 - SizeModel) / SizeEvent;
 
                 // Only the legacy model is split here; any other model leaves the file untouched.
-                if (Model.usModel == (ushort)UnitModelType.LegacySASS)
+                if (Model.usModel == (ushort)UnitModelType.EFRM)
                 {
                     for (int x = 0; x < MaximumEvents; x++)
                     {

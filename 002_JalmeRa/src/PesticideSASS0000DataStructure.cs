@@ -129,10 +129,10 @@ namespace JalmeRa
             /// <param name="SwapData">swap data</param>
             protected override void ExecBinaryRead(BinaryReader Reader, DataSwapType SwapData)
             {
-                // The layout is fixed at 64: 2 + 14 + 2 + 8 + 38. A SwapData value other than None
+                // The layout is fixed at 64: 2 + 14 + 2 + 8 + 38. A SwapData value other than NoSwap
                 // or DoSwap reads nothing, so the fields keep their defaults and the stream does
                 // not advance.
-                if (SwapData == DataSwapType.None)
+                if (SwapData == DataSwapType.NoSwap)
                 {
                     usModel = Reader.ReadInt16();
                     Revision = UtilityFunc.BinaryReadChars(Reader, ConstantSet.N_REVISION);
@@ -271,7 +271,7 @@ namespace JalmeRa
             /// <param name="SwapData">swap data</param>
             protected override void ExecBinaryRead(BinaryReader Reader, DataSwapType SwapData)
             {
-                if (SwapData == DataSwapType.None)
+                if (SwapData == DataSwapType.NoSwap)
                 {
                     ssEngr = Reader.ReadInt16();
                     flIEngr = Reader.ReadSingle();
@@ -400,7 +400,7 @@ namespace JalmeRa
             /// <param name="SwapData">swap data</param>
             protected override void ExecBinaryRead(BinaryReader Reader, DataSwapType SwapData)
             {
-                if (SwapData == DataSwapType.None)
+                if (SwapData == DataSwapType.NoSwap)
                 {
                     usStatus = Reader.ReadInt16();
                     slStartTime = Reader.ReadInt32();
@@ -530,7 +530,7 @@ namespace JalmeRa
             protected override void ExecBinaryRead(BinaryReader Reader, DataSwapType SwapData)
             {
                 int Index;
-                if (SwapData == DataSwapType.None)
+                if (SwapData == DataSwapType.NoSwap)
                 {
                     for (Index = 0; Index < slFilterWarningTimeStamp.Length; Index++)
                         slFilterWarningTimeStamp[Index] = Reader.ReadInt32();
@@ -669,7 +669,7 @@ namespace JalmeRa
             protected override void ExecBinaryRead(BinaryReader Reader, DataSwapType SwapData)
             {
                 int Index;
-                if (SwapData == DataSwapType.None)
+                if (SwapData == DataSwapType.NoSwap)
                 {
                     slTimeStamp = Reader.ReadInt32();
                     // A failed sub-read yields null here rather than throwing. The outer read goes
@@ -765,7 +765,7 @@ namespace JalmeRa
             protected override void ExecBinaryRead(BinaryReader Reader, DataSwapType SwapData)
             {
                 int Index;
-                if (SwapData == DataSwapType.None)
+                if (SwapData == DataSwapType.NoSwap)
                 {
                     slTimeStamp = Reader.ReadInt32();
                     for (Index = 0; Index < ssMean.Length; Index++)

@@ -85,8 +85,8 @@ namespace JalmeRa
             SB.AppendLine("Event Average Parameters" + CsvSeparator);
             // Temperatures are stored in tenths of a degree. For example, 235 becomes 23.5 C.
             // Pressure, on the next line, is written unscaled.
-            SB.AppendLine("Ambient Temperature:" + CsvSeparator + SassUnit0000.IntToDouble(tEvent.tStat[(int)DataIndexID.ucAmbTemp].ssMean, 10.0).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator + "C" + CsvSeparator);
-            SB.AppendLine("Barometric Pressure:" + CsvSeparator + tEvent.tStat[(int)DataIndexID.ucAmbPress].ssMean.ToString() + CsvSeparator + "mmHg" + CsvSeparator);
+            SB.AppendLine("Ambient Temperature:" + CsvSeparator + SassUnit0000.IntToDouble(tEvent.tStat[(int)ConstantSet.ucAMB_T].ssMean, 10.0).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator + "C" + CsvSeparator);
+            SB.AppendLine("Barometric Pressure:" + CsvSeparator + tEvent.tStat[(int)ConstantSet.ucAMB_P].ssMean.ToString() + CsvSeparator + "mmHg" + CsvSeparator);
             ExportFilterTemperatureStat(tEvent, SB);
             SB.AppendLine();
 
@@ -96,13 +96,13 @@ namespace JalmeRa
 
             SB.AppendLine("Event Maximum/Minimum Statistics" + CsvSeparator);
             SB.AppendLine("Ambient Temperature:" + CsvSeparator);
-            SB.AppendLine("Maximum:" + CsvSeparator + SassUnit0000.IntToDouble(tEvent.tStat[(int)DataIndexID.ucAmbTemp].ssMax, 10.0).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator + "C" + CsvSeparator + tEvent.tStat[(int)DataIndexID.ucAmbTemp].TimeMax.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
-            SB.AppendLine("Minimum:" + CsvSeparator + SassUnit0000.IntToDouble(tEvent.tStat[(int)DataIndexID.ucAmbTemp].ssMin, 10.0).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator + "C" + CsvSeparator + tEvent.tStat[(int)DataIndexID.ucAmbTemp].TimeMin.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
+            SB.AppendLine("Maximum:" + CsvSeparator + SassUnit0000.IntToDouble(tEvent.tStat[(int)ConstantSet.ucAMB_T].ssMax, 10.0).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator + "C" + CsvSeparator + tEvent.tStat[(int)ConstantSet.ucAMB_T].TimeMax.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
+            SB.AppendLine("Minimum:" + CsvSeparator + SassUnit0000.IntToDouble(tEvent.tStat[(int)ConstantSet.ucAMB_T].ssMin, 10.0).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator + "C" + CsvSeparator + tEvent.tStat[(int)ConstantSet.ucAMB_T].TimeMin.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
             SB.AppendLine();
 
             SB.AppendLine("Barometric Pressure:" + CsvSeparator);
-            SB.AppendLine("Maximum:" + CsvSeparator + tEvent.tStat[(int)DataIndexID.ucAmbPress].ssMax.ToString() + CsvSeparator + "mmHg" + CsvSeparator + tEvent.tStat[(int)DataIndexID.ucAmbPress].TimeMax.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
-            SB.AppendLine("Minimum:" + CsvSeparator + tEvent.tStat[(int)DataIndexID.ucAmbPress].ssMin.ToString() + CsvSeparator + "mmHg" + CsvSeparator + tEvent.tStat[(int)DataIndexID.ucAmbPress].TimeMin.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
+            SB.AppendLine("Maximum:" + CsvSeparator + tEvent.tStat[(int)ConstantSet.ucAMB_P].ssMax.ToString() + CsvSeparator + "mmHg" + CsvSeparator + tEvent.tStat[(int)ConstantSet.ucAMB_P].TimeMax.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
+            SB.AppendLine("Minimum:" + CsvSeparator + tEvent.tStat[(int)ConstantSet.ucAMB_P].ssMin.ToString() + CsvSeparator + "mmHg" + CsvSeparator + tEvent.tStat[(int)ConstantSet.ucAMB_P].TimeMin.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
             SB.AppendLine();
             SB.AppendLine("Filter Temperature:" + CsvSeparator);
             ExportFilterMinMaxTemperature(tEvent, SB);
@@ -144,7 +144,7 @@ namespace JalmeRa
         {
             // Only filter 1 is exported. Start and end are the same index, so the loop runs
             // exactly once.
-            ExecExportFilterTemperatureStat(tEvent, SB, (int)DataIndexID.ucFlt1Temp, (int)DataIndexID.ucFlt1Temp, 1);
+            ExecExportFilterTemperatureStat(tEvent, SB, (int)ConstantSet.ucFLTR_T1, (int)ConstantSet.ucFLTR_T1, 1);
         }
         private void ExecExportFilterTemperatureStat(EventType tEvent, System.Text.StringBuilder SB, int IdxStart, int IdxEnd, int IdxLabel)
         {
@@ -167,13 +167,13 @@ namespace JalmeRa
             // canister rows.
             switch(tEvent.tSchedule.usCanisters) {
                 case (int)CanisterSet.ucSet1:
-                    ExecExportFlowStats(tEvent, SB, (int)DataIndexID.ucCan1Flow, (int)DataIndexID.ucCan1Flow, 1);
+                    ExecExportFlowStats(tEvent, SB, (int)ConstantSet.ucFLOW_1, (int)ConstantSet.ucFLOW_1, 1);
                     break;
                 case (int)CanisterSet.ucSet12:
-                    ExecExportFlowStats(tEvent, SB, (int)DataIndexID.ucCan1Flow, (int)DataIndexID.ucCan2Flow, 1);
+                    ExecExportFlowStats(tEvent, SB, (int)ConstantSet.ucFLOW_1, (int)ConstantSet.ucFLOW_2, 1);
                     break;
                 case (int)CanisterSet.ucSet123:
-                    ExecExportFlowStats(tEvent, SB, (int)DataIndexID.ucCan1Flow, (int)DataIndexID.ucCan3Flow, 1);
+                    ExecExportFlowStats(tEvent, SB, (int)ConstantSet.ucFLOW_1, (int)ConstantSet.ucFLOW_3, 1);
                     break;
             }
         }
@@ -185,7 +185,7 @@ namespace JalmeRa
                 // decimals, and its flow is divided by 1e5. For example, a mean of 12345 gives
                 // 0.1235 L/min. Canisters 1 and 2 use 1e3 and 1e2, so a mean of 1650 gives 16.50
                 // L/min.
-                if (i == (int)DataIndexID.ucCan3Flow) {
+                if (i == (int)ConstantSet.ucFLOW_3) {
                         SB.Append((tEvent.tStat[i].flIEngr / 1000000.0F).ToString(UtilityFunc.SixDecimalFormat) + CsvSeparator);
                         SB.Append(SassUnit0000.IntToDouble(tEvent.tStat[i].ssCV, 10.0).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator);
                         SB.Append(SassUnit0000.IntToDouble(tEvent.tStat[i].ssMean, 100000.0).ToString(UtilityFunc.FourDecimalFormat) + CsvSeparator);
@@ -202,13 +202,13 @@ namespace JalmeRa
         }
         private void ExportFilterMinMaxTemperature(EventType tEvent, System.Text.StringBuilder SB)
         {
-            ExecExportFilterMinMaxTempterature(tEvent, SB, (int)DataIndexID.ucFlt1Temp, (int)DataIndexID.ucFlt1Temp);
+            ExecExportFilterMinMaxTempterature(tEvent, SB, (int)ConstantSet.ucFLTR_T1, (int)ConstantSet.ucFLTR_T1);
         }
         private void ExecExportFilterMinMaxTempterature(EventType tEvent, System.Text.StringBuilder SB, int IdxStart, int IdxEnd)
         {
             for (int i = IdxStart; i <= IdxEnd; i++) {
                 // The label is the enum index plus one, not a running counter. It only reads
-                // "Filter 1" if ucFlt1Temp is zero.
+                // "Filter 1" if ucFLTR_T1 is zero.
                 SB.Append("Filter " + (i + 1).ToString() + ":" + CsvSeparator);
                 SB.AppendLine();
                 SB.Append("Maximum:" + CsvSeparator);
@@ -224,7 +224,7 @@ namespace JalmeRa
         }
         private void ExportMaxFilterWarning(EventType tEvent, System.Text.StringBuilder SB)
         {
-            ExecExportMaxFilterWarning(tEvent, SB, (int)DataIndexID.ucFlt1Temp, (int)DataIndexID.ucFlt1Temp);
+            ExecExportMaxFilterWarning(tEvent, SB, (int)ConstantSet.ucFLTR_T1, (int)ConstantSet.ucFLTR_T1);
         }
         private void ExecExportMaxFilterWarning(EventType tEvent, System.Text.StringBuilder SB, int IdxStart, int IdxEnd)
         {
@@ -243,7 +243,7 @@ namespace JalmeRa
         }
         private void ExportMaxFilterDiff(EventType tEvent, System.Text.StringBuilder SB)
         {
-            ExecExportMaxFilterDifference(tEvent, SB, (int)DataIndexID.ucFlt1Temp, (int)DataIndexID.ucFlt1Temp);
+            ExecExportMaxFilterDifference(tEvent, SB, (int)ConstantSet.ucFLTR_T1, (int)ConstantSet.ucFLTR_T1);
         }
         private void ExecExportMaxFilterDifference(EventType tEvent, System.Text.StringBuilder SB, int IdxStart, int IdxEnd)
         {
@@ -261,7 +261,7 @@ namespace JalmeRa
         }
         private void ExportFlowWarning(EventType tEvent, System.Text.StringBuilder SB)
         {
-            // Warning slots are indexed from 0 to 2 directly, not by DataIndexID. Slot 2 is
+            // Warning slots are indexed from 0 to 2 directly, not by ConstantSet. Slot 2 is
             // canister 3.
             switch (tEvent.tSchedule.usCanisters) {
                 case (int)CanisterSet.ucSet1:
@@ -369,36 +369,36 @@ namespace JalmeRa
                 case (int)CanisterSet.ucSet1:
                     SB.Append(
                         tDatalog.TimeStamp.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator +
-                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)DataIndexID.ucAmbTemp], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator +
-                        tDatalog.ssMean[(int)DataIndexID.ucAmbPress].ToString() + CsvSeparator +
-                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)DataIndexID.ucFlt1Temp], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator +
-                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)DataIndexID.ucCan1Flow], 100).ToString(UtilityFunc.TwoDecimalFormat) + CsvSeparator +
-                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)DataIndexID.ucPumpBoxTemp], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator
+                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)ConstantSet.ucAMB_T], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator +
+                        tDatalog.ssMean[(int)ConstantSet.ucAMB_P].ToString() + CsvSeparator +
+                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)ConstantSet.ucFLTR_T1], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator +
+                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)ConstantSet.ucFLOW_1], 100).ToString(UtilityFunc.TwoDecimalFormat) + CsvSeparator +
+                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)ConstantSet.ucBRD_T], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator
                     );
                     SB.AppendLine();
                     break;
                 case (int)CanisterSet.ucSet12:
                     SB.Append(
                         tDatalog.TimeStamp.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator +
-                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)DataIndexID.ucAmbTemp], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator +
-                        tDatalog.ssMean[(int)DataIndexID.ucAmbPress].ToString() + CsvSeparator +
-                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)DataIndexID.ucFlt1Temp], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator +
-                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)DataIndexID.ucCan1Flow], 100).ToString(UtilityFunc.TwoDecimalFormat) + CsvSeparator +
-                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)DataIndexID.ucCan2Flow], 100).ToString(UtilityFunc.TwoDecimalFormat) + CsvSeparator +
-                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)DataIndexID.ucPumpBoxTemp], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator
+                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)ConstantSet.ucAMB_T], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator +
+                        tDatalog.ssMean[(int)ConstantSet.ucAMB_P].ToString() + CsvSeparator +
+                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)ConstantSet.ucFLTR_T1], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator +
+                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)ConstantSet.ucFLOW_1], 100).ToString(UtilityFunc.TwoDecimalFormat) + CsvSeparator +
+                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)ConstantSet.ucFLOW_2], 100).ToString(UtilityFunc.TwoDecimalFormat) + CsvSeparator +
+                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)ConstantSet.ucBRD_T], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator
                     );
                     SB.AppendLine();
                     break;
                 case (int)CanisterSet.ucSet123:
                     SB.Append(
                         tDatalog.TimeStamp.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator +
-                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)DataIndexID.ucAmbTemp], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator +
-                        tDatalog.ssMean[(int)DataIndexID.ucAmbPress].ToString() + CsvSeparator +
-                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)DataIndexID.ucFlt1Temp], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator +
-                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)DataIndexID.ucCan1Flow], 100).ToString(UtilityFunc.TwoDecimalFormat) + CsvSeparator +
-                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)DataIndexID.ucCan2Flow], 100).ToString(UtilityFunc.TwoDecimalFormat) + CsvSeparator +
-                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)DataIndexID.ucCan3Flow], 1e5).ToString(UtilityFunc.FourDecimalFormat) + CsvSeparator +
-                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)DataIndexID.ucPumpBoxTemp], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator
+                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)ConstantSet.ucAMB_T], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator +
+                        tDatalog.ssMean[(int)ConstantSet.ucAMB_P].ToString() + CsvSeparator +
+                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)ConstantSet.ucFLTR_T1], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator +
+                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)ConstantSet.ucFLOW_1], 100).ToString(UtilityFunc.TwoDecimalFormat) + CsvSeparator +
+                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)ConstantSet.ucFLOW_2], 100).ToString(UtilityFunc.TwoDecimalFormat) + CsvSeparator +
+                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)ConstantSet.ucFLOW_3], 1e5).ToString(UtilityFunc.FourDecimalFormat) + CsvSeparator +
+                        SassUnit0000.IntToDouble(tDatalog.ssMean[(int)ConstantSet.ucBRD_T], 10).ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator
                     ); 
                     SB.AppendLine();
                     break;

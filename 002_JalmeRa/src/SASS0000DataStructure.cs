@@ -87,7 +87,7 @@ namespace JalmeRa
             // unchanged, so the stream does not advance.
             switch(SwapData)
             {
-               case DataSwapType.DontSwap:
+               case DataSwapType.NoSwap:
                   usModel   = Reader.ReadInt16();
                   usVersion = Reader.ReadInt16();
                   ssUnitID  = Reader.ReadInt16();
@@ -180,7 +180,7 @@ namespace JalmeRa
          {
             switch(SwapData)
             {
-                case DataSwapType.DontSwap:
+                case DataSwapType.NoSwap:
                     {
                         ssEngr = Reader.ReadInt16();
                         ssIEngr = Reader.ReadInt16();
@@ -326,7 +326,7 @@ namespace JalmeRa
          {
             switch(SwapData)
             {
-            case DataSwapType.DontSwap:
+            case DataSwapType.NoSwap:
                 {
                     usStatus = Reader.ReadInt16();
                     slStartTime = Reader.ReadInt32();
@@ -445,7 +445,7 @@ namespace JalmeRa
             short c;
             switch(SwapData)
             {
-                case DataSwapType.DontSwap:
+                case DataSwapType.NoSwap:
                     {
                         // Read will move to next data structure
                         for (c = 0; c < slFilterWarningTimeStamp.Length; c++)
@@ -607,7 +607,7 @@ namespace JalmeRa
             short c;
             switch(SwapData)
             {
-                case DataSwapType.DontSwap:
+                case DataSwapType.NoSwap:
                     {
                         slTimeStamp = Reader.ReadInt32();
                         // The nested read reuses the same reader and swap mode, so the stream
@@ -713,7 +713,7 @@ namespace JalmeRa
             short c;
             switch(SwapData)
             {
-                case DataSwapType.DontSwap:
+                case DataSwapType.NoSwap:
                     {
                         slTimeStamp = Reader.ReadInt32();
                         // Mean values are read as sixteen 16-bit values in channel order, directly

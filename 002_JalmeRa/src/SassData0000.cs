@@ -7,6 +7,10 @@ namespace JalmeRa
     public abstract class SassData0000
     {
         // Binary data fields
+        protected const int SizeOfByte = sizeof(byte);
+        protected const int SizeOfInt16 = sizeof(Int16);
+        protected const int SizeOfInt32 = sizeof(Int32);
+        protected const int SizeOfUInt32 = sizeof(UInt32);
 
         private long _StartLoc;
         public long StartLoc { get { return _StartLoc; } }

@@ -79,9 +79,10 @@ namespace JalmeRa
 
         /// <summary>
         /// Scales a raw reading by Divider, e.g. 2534 / 100 gives 25.34; a zero Divider gives
-        /// infinity or NaN rather than an exception.
+        /// infinity or NaN rather than an exception. Without a Divider the reading is taken in
+        /// tenths (temperatures).
         /// </summary>
-        protected static double IntToDouble(double Value, double Divider)
+        protected static double IntToDouble(double Value, double Divider = 10)
         {
             return Value / Divider;
         }

@@ -468,7 +468,7 @@ namespace JalmeRa
             record.StdTemp = this.ComboBoxStdTemp.Text;
 
             bool TimeIsShift = false; // No Use
-            if (this.SchdGridViewCtrl.Add(record, true, out TimeIsShift))
+            if (this.SchdGridViewCtrl.Add(record, true, ref TimeIsShift))
             {
                 this.SchdGridViewCtrl.Sort();
                 // After a successful add the picker moves past the new event by its whole days

@@ -799,7 +799,7 @@ namespace JalmeRa
       this.TreeViewSchedules = new System.Windows.Forms.TreeView();
       this.GroupBoxSerialNumber = new System.Windows.Forms.GroupBox();
       this.PanelSN = new System.Windows.Forms.Panel();
-      this.MaskedTextBoxSerialNumber = new ClassLibraryGenericDevice.SerialNumberTextBox();
+      this.MaskedTextBoxSerialNumber = new JalmeRa.SerialNumberTextBox();
       this.PanelEventEditor = new System.Windows.Forms.Panel();
       this.SchdGridViewCtrl = new JalmeRa.SchGridViewCtrlSuperSASS2();
       this.ContextMenuStripTree = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -1266,7 +1266,7 @@ namespace JalmeRa
     private System.Windows.Forms.Panel PanelEventEditor;
     private System.Windows.Forms.ContextMenuStrip ContextMenuStripTree;
     private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemDelete;
-    private ClassLibraryGenericDevice.SerialNumberTextBox MaskedTextBoxSerialNumber;
+    private JalmeRa.SerialNumberTextBox MaskedTextBoxSerialNumber;
     private System.Windows.Forms.Button ButtonClear;
     private System.Windows.Forms.ComboBox ComboBoxFilterNumber;
     private System.Windows.Forms.GroupBox GroupBoxFilterIdToxic;

@@ -1,5 +1,4 @@
 using ClassLibraryBase;
-using JalmeRa.SCH;
 using System;
 using System.Collections;
 using System.ComponentModel;

@@ -113,11 +113,11 @@ namespace JalmeRa
 
         public void Write( StreamWriter Writer, SchDataFormat DataFormat )
         {
-            // Any other format is written as Text.
+            // Any other format is written as RawData.
             switch (DataFormat)
             {
                 default:
-                case SchDataFormat.Text:
+                case SchDataFormat.RawData:
                     // The fields are written unquoted in the order FilterID, Blank, StartTime,
                     // Duration, PMtype, StdTemp. Read splits on every comma, so no value may
                     // contain one.
@@ -176,7 +176,7 @@ namespace JalmeRa
                         switch (DataFormat)
                         {
                             default:
-                            case SchDataFormat.Text:
+                            case SchDataFormat.RawData:
                                 sch.Blank = tokens[1].Trim();
                                 break;
 
@@ -232,7 +232,7 @@ namespace JalmeRa
                         switch (DataFormat)
                         {
                             default:
-                            case SchDataFormat.Text:
+                            case SchDataFormat.RawData:
                                 sch.PMtype = tokens[4].Trim();
                                 sch.StdTemp = tokens[5].Trim();
                                 break;

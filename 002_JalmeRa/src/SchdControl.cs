@@ -162,7 +162,7 @@ namespace JalmeRa
         /// </summary>
         private string GetEventRepoFileName(string FileName, SchdRecordControl.DataFormat DataFormat)
         {
-            string EventRepoFolder = UtilityFunc.GetEventRepoFolderName(this.UnitModel);
+            string EventRepoFolder = SchCtrl0000.GetEventRepoFolderName(this.UnitModel);
 
             FileName = Path.GetFileName(FileName);
             switch (DataFormat)
@@ -239,7 +239,7 @@ namespace JalmeRa
             set
             {
                 this._UnitModel = value;
-                this.GroupBoxSerialNumber.Text = SassIdentifier.GetUnitModelString(value) + " Serial Number";
+                this.GroupBoxSerialNumber.Text = value.ToModelName() + " Serial Number";
             }
         }
 
@@ -267,7 +267,7 @@ namespace JalmeRa
 
 
             #region Add knows id to root
-            string PathDirIndEvent = UtilityFunc.GetEventRepoFolderName(this.UnitModel);
+            string PathDirIndEvent = SchCtrl0000.GetEventRepoFolderName(this.UnitModel);
             if (Directory.Exists(PathDirIndEvent))
             {
                 string[] FileArray;
@@ -509,7 +509,7 @@ namespace JalmeRa
             SchdRecord.PMtype = this.ComboBoxPMtype.Text;
             SchdRecord.StdTemp = this.ComboBoxStdTemp.Text;
             bool IsSaveOldEvent = false;
-            bool IsAdded = this.SchdGridViewCtrl.Add(SchdRecord, true, out IsSaveOldEvent);
+            bool IsAdded = this.SchdGridViewCtrl.Add(SchdRecord, true, ref IsSaveOldEvent);
             // The start time moves on by the repeat interval only after a successful add, so a
             // rejected event can be edited and added again.
             if (IsAdded)

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using ClassLibraryBase;
-using static JalmeRa.SimpleDataStructure;
 using static JalmeRa.SeqFRM0000DataStructure;
 
 namespace JalmeRa
@@ -14,7 +13,7 @@ namespace JalmeRa
         public SeqFRM()
         {
             // Sets the model type so shared code can treat this unit as a sequential FRM sampler.
-            UnitModel = CommonDataStructure.UnitModelType.SequentialFRM;
+            UnitModel = UnitModelType.SequentialFRM;
         }
     }
 }

@@ -193,7 +193,7 @@ namespace JalmeRa
             }
             SB.Append(CsvSeparator);
 
-            SB.Append(tEvent.tStat[(int)ParameterIndex.FlowPump1].flMean.ToString(UtilityFunc.TwoDecimalFormat));
+            SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_FLOW].flMean.ToString(UtilityFunc.TwoDecimalFormat));
             SB.Append(CsvSeparator);
 
             SB.Append(tEvent.flStdDev.ToString(UtilityFunc.TwoDecimalFormat));
@@ -210,72 +210,72 @@ namespace JalmeRa
 
             // A min or max value is shown only when its own timestamp is set, while the mean is
             // always written. This keeps an unrecorded extreme from showing up as a reading.
-            if (tEvent.tStat[(int)ParameterIndex.AmbTemp].slTimeMin > 0)
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_AT].slTimeMin > 0)
             {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.AmbTemp].flMin.ToString(UtilityFunc.OneDecimalFormat));
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_AT].flMin.ToString(UtilityFunc.OneDecimalFormat));
             }
             SB.Append(CsvSeparator);
-            SB.Append(tEvent.tStat[(int)ParameterIndex.AmbTemp].flMean.ToString(UtilityFunc.OneDecimalFormat));
+            SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_AT].flMean.ToString(UtilityFunc.OneDecimalFormat));
             SB.Append(CsvSeparator);
-            if (tEvent.tStat[(int)ParameterIndex.AmbTemp].slTimeMax > 0)
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_AT].slTimeMax > 0)
             {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.AmbTemp].flMax.ToString(UtilityFunc.OneDecimalFormat));
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_AT].flMax.ToString(UtilityFunc.OneDecimalFormat));
             }
             SB.Append(CsvSeparator);
-            if (tEvent.tStat[(int)ParameterIndex.AmbTemp].slTimeMin > 0)
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_AT].slTimeMin > 0)
             {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.AmbTemp].TimeMin.ToString(UtilityFunc.ISO_DateTimeFormat));
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_AT].TimeMin.ToString(UtilityFunc.ISO_DateTimeFormat));
             }
             SB.Append(CsvSeparator);
-            if (tEvent.tStat[(int)ParameterIndex.AmbTemp].slTimeMax > 0)
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_AT].slTimeMax > 0)
             {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.AmbTemp].TimeMax.ToString(UtilityFunc.ISO_DateTimeFormat));
-            }
-            SB.Append(CsvSeparator);
-
-            if (tEvent.tStat[(int)ParameterIndex.AmbPress].slTimeMin > 0)
-            {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.AmbPress].flMin.ToString(UtilityFunc.ZeroDecimalFormat));
-            }
-            SB.Append(CsvSeparator);
-            SB.Append(tEvent.tStat[(int)ParameterIndex.AmbPress].flMean.ToString(UtilityFunc.ZeroDecimalFormat));
-            SB.Append(CsvSeparator);
-            if (tEvent.tStat[(int)ParameterIndex.AmbPress].slTimeMax > 0)
-            {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.AmbPress].flMax.ToString(UtilityFunc.ZeroDecimalFormat));
-            }
-            SB.Append(CsvSeparator);
-            if (tEvent.tStat[(int)ParameterIndex.AmbPress].slTimeMin > 0)
-            {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.AmbPress].TimeMin.ToString(UtilityFunc.ISO_DateTimeFormat));
-            }
-            SB.Append(CsvSeparator);
-            if (tEvent.tStat[(int)ParameterIndex.AmbPress].slTimeMax > 0)
-            {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.AmbPress].TimeMax.ToString(UtilityFunc.ISO_DateTimeFormat));
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_AT].TimeMax.ToString(UtilityFunc.ISO_DateTimeFormat));
             }
             SB.Append(CsvSeparator);
 
-            if (tEvent.tStat[(int)ParameterIndex.FilterTemp1].slTimeMin > 0)
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_BP].slTimeMin > 0)
             {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.FilterTemp1].flMin.ToString(UtilityFunc.OneDecimalFormat));
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_BP].flMin.ToString(UtilityFunc.ZeroDecimalFormat));
             }
             SB.Append(CsvSeparator);
-            SB.Append(tEvent.tStat[(int)ParameterIndex.FilterTemp1].flMean.ToString(UtilityFunc.OneDecimalFormat));
+            SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_BP].flMean.ToString(UtilityFunc.ZeroDecimalFormat));
             SB.Append(CsvSeparator);
-            if (tEvent.tStat[(int)ParameterIndex.FilterTemp1].slTimeMax > 0)
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_BP].slTimeMax > 0)
             {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.FilterTemp1].flMax.ToString(UtilityFunc.OneDecimalFormat));
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_BP].flMax.ToString(UtilityFunc.ZeroDecimalFormat));
             }
             SB.Append(CsvSeparator);
-            if (tEvent.tStat[(int)ParameterIndex.FilterTemp1].slTimeMin > 0)
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_BP].slTimeMin > 0)
             {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.FilterTemp1].TimeMin.ToString(UtilityFunc.ISO_DateTimeFormat));
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_BP].TimeMin.ToString(UtilityFunc.ISO_DateTimeFormat));
             }
             SB.Append(CsvSeparator);
-            if (tEvent.tStat[(int)ParameterIndex.FilterTemp1].slTimeMax > 0)
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_BP].slTimeMax > 0)
             {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.FilterTemp1].TimeMax.ToString(UtilityFunc.ISO_DateTimeFormat));
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_BP].TimeMax.ToString(UtilityFunc.ISO_DateTimeFormat));
+            }
+            SB.Append(CsvSeparator);
+
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_FT].slTimeMin > 0)
+            {
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_FT].flMin.ToString(UtilityFunc.OneDecimalFormat));
+            }
+            SB.Append(CsvSeparator);
+            SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_FT].flMean.ToString(UtilityFunc.OneDecimalFormat));
+            SB.Append(CsvSeparator);
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_FT].slTimeMax > 0)
+            {
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_FT].flMax.ToString(UtilityFunc.OneDecimalFormat));
+            }
+            SB.Append(CsvSeparator);
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_FT].slTimeMin > 0)
+            {
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_FT].TimeMin.ToString(UtilityFunc.ISO_DateTimeFormat));
+            }
+            SB.Append(CsvSeparator);
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_FT].slTimeMax > 0)
+            {
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_FT].TimeMax.ToString(UtilityFunc.ISO_DateTimeFormat));
             }
             SB.Append(CsvSeparator);
 
@@ -497,17 +497,17 @@ namespace JalmeRa
 
             SB.AppendLine("Event Average Parameters" + CsvSeparator);
             SB.Append("Ambient Temperature:" + CsvSeparator);
-            SB.Append(tEvent.tStat[(int)ParameterIndex.AmbTemp].flMean.ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator);
+            SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_AT].flMean.ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator);
             SB.Append("C" + CsvSeparator);
             SB.AppendLine();
 
             SB.Append("Barometric Pressure:" + CsvSeparator);
-            SB.Append(tEvent.tStat[(int)ParameterIndex.AmbPress].flMean.ToString(UtilityFunc.ZeroDecimalFormat) + CsvSeparator);
+            SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_BP].flMean.ToString(UtilityFunc.ZeroDecimalFormat) + CsvSeparator);
             SB.Append("mmHg" + CsvSeparator);
             SB.AppendLine();
 
             SB.Append("Filter Temperature:" + CsvSeparator);
-            SB.Append(tEvent.tStat[(int)ParameterIndex.FilterTemp1].flMean.ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator);
+            SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_FT].flMean.ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator);
             SB.Append("C" + CsvSeparator);
             SB.AppendLine();
             SB.AppendLine();
@@ -525,7 +525,7 @@ namespace JalmeRa
             SB.Append(tEvent.flActVol.ToString(UtilityFunc.ThreeDecimalFormat) + CsvSeparator);
             SB.Append(tEvent.flStdVol.ToString(UtilityFunc.ThreeDecimalFormat) + CsvSeparator);
             SB.Append(tEvent.flCV.ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator);
-            SB.Append(tEvent.tStat[(int)ParameterIndex.FlowPump1].flMean.ToString(UtilityFunc.TwoDecimalFormat) + CsvSeparator);
+            SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_FLOW].flMean.ToString(UtilityFunc.TwoDecimalFormat) + CsvSeparator);
             SB.Append(tEvent.flStdDev.ToString(UtilityFunc.TwoDecimalFormat) + CsvSeparator);
             SB.AppendLine();
             SB.AppendLine();
@@ -534,11 +534,11 @@ namespace JalmeRa
 
             SB.AppendLine("Ambient Temperature:" + CsvSeparator);
             SB.Append("Maximum:" + CsvSeparator);
-            if (tEvent.tStat[(int)ParameterIndex.AmbTemp].slTimeMax > 0)
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_AT].slTimeMax > 0)
             {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.AmbTemp].flMax.ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator);
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_AT].flMax.ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator);
                 SB.Append("C" + CsvSeparator);
-                SB.Append(tEvent.tStat[(int)ParameterIndex.AmbTemp].TimeMax.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_AT].TimeMax.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
             }
             else
             {
@@ -549,11 +549,11 @@ namespace JalmeRa
             SB.AppendLine();
 
             SB.Append("Minimum:" + CsvSeparator);
-            if (tEvent.tStat[(int)ParameterIndex.AmbTemp].slTimeMin > 0)
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_AT].slTimeMin > 0)
             {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.AmbTemp].flMin.ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator);
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_AT].flMin.ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator);
                 SB.Append("C" + CsvSeparator);
-                SB.Append(tEvent.tStat[(int)ParameterIndex.AmbTemp].TimeMin.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_AT].TimeMin.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
             }
             else
             {
@@ -563,11 +563,11 @@ namespace JalmeRa
 
             SB.AppendLine("Barometric Pressure:" + CsvSeparator);
             SB.Append("Maximum:" + CsvSeparator);
-            if (tEvent.tStat[(int)ParameterIndex.AmbPress].slTimeMax > 0)
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_BP].slTimeMax > 0)
             {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.AmbPress].flMax.ToString(UtilityFunc.ZeroDecimalFormat) + CsvSeparator);
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_BP].flMax.ToString(UtilityFunc.ZeroDecimalFormat) + CsvSeparator);
                 SB.Append("mmHg" + CsvSeparator);
-                SB.Append(tEvent.tStat[(int)ParameterIndex.AmbPress].TimeMax.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_BP].TimeMax.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
             }
             else
             {
@@ -576,11 +576,11 @@ namespace JalmeRa
             SB.AppendLine();
 
             SB.Append("Minimum:" + CsvSeparator);
-            if (tEvent.tStat[(int)ParameterIndex.AmbPress].slTimeMin > 0)
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_BP].slTimeMin > 0)
             {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.AmbPress].flMin.ToString(UtilityFunc.ZeroDecimalFormat) + CsvSeparator);
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_BP].flMin.ToString(UtilityFunc.ZeroDecimalFormat) + CsvSeparator);
                 SB.Append("mmHg" + CsvSeparator);
-                SB.Append(tEvent.tStat[(int)ParameterIndex.AmbPress].TimeMin.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_BP].TimeMin.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
             }
             else
             {
@@ -591,13 +591,13 @@ namespace JalmeRa
             SB.AppendLine("Filter Temperature:" + CsvSeparator);
             SB.AppendLine("Filter 1:" + CsvSeparator);
             SB.Append("Maximum:" + CsvSeparator);
-            if (tEvent.tStat[(int)ParameterIndex.FilterTemp1].slTimeMax > 0)
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_FT].slTimeMax > 0)
             {
                 // The separator comes before the unit here instead of after the value, which gives
                 // the same cells as the other extremes.
-                SB.Append(tEvent.tStat[(int)ParameterIndex.FilterTemp1].flMax.ToString(UtilityFunc.OneDecimalFormat));
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_FT].flMax.ToString(UtilityFunc.OneDecimalFormat));
                 SB.Append(CsvSeparator + "C" + CsvSeparator);
-                SB.Append(tEvent.tStat[(int)ParameterIndex.FilterTemp1].TimeMax.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_FT].TimeMax.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
             }
             else
             {
@@ -606,11 +606,11 @@ namespace JalmeRa
             SB.AppendLine();
 
             SB.Append("Minimum:" + CsvSeparator);
-            if (tEvent.tStat[(int)ParameterIndex.FilterTemp1].slTimeMin > 0)
+            if (tEvent.tStat[(int)StatType.StatIdx.eSTAT_FT].slTimeMin > 0)
             {
-                SB.Append(tEvent.tStat[(int)ParameterIndex.FilterTemp1].flMin.ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator);
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_FT].flMin.ToString(UtilityFunc.OneDecimalFormat) + CsvSeparator);
                 SB.Append("C" + CsvSeparator);
-                SB.Append(tEvent.tStat[(int)ParameterIndex.FilterTemp1].TimeMin.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
+                SB.Append(tEvent.tStat[(int)StatType.StatIdx.eSTAT_FT].TimeMin.ToString(UtilityFunc.ISO_DateTimeFormat) + CsvSeparator);
             }
             else
             {

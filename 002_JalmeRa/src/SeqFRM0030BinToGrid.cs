@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using ClassLibraryMisc;
 using ClassLibraryBase;
 using ClassLibraryGenericDevice;
 

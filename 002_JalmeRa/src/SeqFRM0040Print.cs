@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using ClassLibraryBase;
-using SeqFRM0000DataStructure;
+using static JalmeRa.SeqFRM0000DataStructure;
 
 
 namespace JalmeRa

@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using ClassLibraryBase;
 using JalmeRa;
-using ClassLibraryCurrentSass;
 
 namespace JalmeRa
 {

@@ -52,9 +52,9 @@ namespace JalmeRa
 			base.ExecWhenJobProcessing(ResultInfo);
 			switch (ResultInfo.JobToDo)
 			{
-				case ThreadJobType.CheckServer:
-					// The message shows only while a server check runs, and only if this device is
-					// visible. Every other job hides it.
+				case ThreadJobType.StartListening:
+					// The message shows only while the socket server starts listening, and only if
+					// this device is visible. Every other job hides it.
 					MessageVisible = Visible;
 					break;
 				default:
@@ -69,8 +69,8 @@ namespace JalmeRa
 			base.ExecWhenJobDone(ResultInfo);
 			switch (ResultInfo.JobToDo)
 			{
-				case ThreadJobType.CheckServer:
-					// The message is hidden when the check ends, whether it succeeds or fails.
+				case ThreadJobType.StartListening:
+					// The message is hidden when listening has started, whether it succeeds or fails.
 					MessageVisible = false;
 					break;
 				default:
@@ -84,7 +84,7 @@ namespace JalmeRa
 			base.ExecWhenJobFailed(ResultInfo);
 			switch (ResultInfo.JobToDo)
 			{
-				case ThreadJobType.CheckServer:
+				case ThreadJobType.StartListening:
 					MessageVisible = false;
 					break;
 				default:

@@ -17,7 +17,7 @@ namespace JalmeRa
 
         public TerminalThreadFSBraroNex003X(Object ParentCtrl) : base(ParentCtrl)
         {
-            RegisterThreadJob(new JobRegisterControl(ThreadJobType.Diagnostic, RetrieveDiagnostic));
+            RegisterThreadJob(new JobRegisterControl(ThreadJobType.RetrieveDiagnostic, RetrieveDiagnostic));
             RegisterThreadJob(new JobRegisterControl(ThreadJobType.RemoteControl, RemoteControl));
         }
 
@@ -34,7 +34,7 @@ namespace JalmeRa
 
         void SendMessage(string Msg, int ExtraLF)
         {
-            ReportProgressAndWait(0, new ThreadResultControl(ThreadJobType.Message, Msg));
+            ReportProgressAndWait(0, new ThreadResultControl(ThreadJobType.None, Msg));
             TerminalCtrl.SendToTerminal(Msg);
             // ExtraLF line feeds follow the message on the terminal. The one-argument overload
             // uses 1.
@@ -725,7 +725,7 @@ namespace JalmeRa
                         }
                         else
                         {
-                            ReportMessage(ThreadJobType.RetrievalFailure, "Model Not Supported\nRemote Control Window will close.");
+                            ReportMessage(ThreadJobType.RemoteControl, "Model Not Supported\nRemote Control Window will close.");
                             result = false;
                             break;
                         }

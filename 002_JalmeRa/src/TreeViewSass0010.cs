@@ -6,7 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using ClassLibraryBase;
-using GUIRemoteControlPlugin;
+using BAM1022RemoteControlPlugin;
 
 namespace JalmeRa
 {
@@ -489,7 +489,7 @@ namespace JalmeRa
         /// Each file appears at most once, even if a type is repeated in FileTypeList; files keep
         /// the order in which they were added.
         /// </summary>
-        public List<String> GetFileList(RawFileSetType.FileType[] FileTypeList)
+        public List<String> GetFileList(params RawFileSetType.FileType[] FileTypeList)
         {
             List<String> oFileNameList = new List<string>();
 

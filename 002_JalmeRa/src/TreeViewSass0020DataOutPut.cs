@@ -91,7 +91,7 @@ namespace JalmeRa
 
                     SassIdentifier sassIdentifier = new SassIdentifier();
                     UnitModelType UnitModel = sassIdentifier.GetUnitInfo(fnc.FullPath, DataSwapType.NoSwap);
-                    UInt32 SequentialNo = sassIdentifier.UnitID;
+                    UInt32 SequentialNo = (UInt32)sassIdentifier.UnitID;
                     ISassUnit ParserCtrl = GetParserCtrl(UnitModel);
                     if (ParserCtrl != null)
                     {
@@ -119,7 +119,7 @@ namespace JalmeRa
                 {
                     SassIdentifier sassIdentifier = new SassIdentifier();
                     UnitModelType UnitModel = sassIdentifier.GetUnitInfo(fnc.FullPath, DataSwapType.NoSwap);
-                    UInt32 SequentialNo = sassIdentifier.UnitID;
+                    UInt32 SequentialNo = (UInt32)sassIdentifier.UnitID;
                     ISassUnit ParserCtrl = GetParserCtrl(UnitModel);
                     if (ParserCtrl != null)
                     {
@@ -150,7 +150,7 @@ namespace JalmeRa
 
                     SassIdentifier sassIdentifier = new SassIdentifier();
                     UnitModelType UnitModel = sassIdentifier.GetUnitInfo(fnc.FullPath, DataSwapType.NoSwap);
-                    UInt32 SequentialNo = sassIdentifier.UnitID;
+                    UInt32 SequentialNo = (UInt32)sassIdentifier.UnitID;
                     ISassUnit ParserCtrl = GetParserCtrl(UnitModel);
                     if (ParserCtrl != null)
                     {
@@ -175,7 +175,7 @@ namespace JalmeRa
                 {
                     SassIdentifier sassIdentifier = new SassIdentifier();
                     UnitModelType UnitModel = sassIdentifier.GetUnitInfo(fnc.FullPath, DataSwapType.NoSwap);
-                    UInt32 SequentialNo = sassIdentifier.UnitID;
+                    UInt32 SequentialNo = (UInt32)sassIdentifier.UnitID;
                     ISassUnit ParserCtrl = GetParserCtrl(UnitModel);
                     if (ParserCtrl != null)
                     {

@@ -152,7 +152,7 @@ namespace JalmeRa
                 AsciiIniControl IniCtrl = new AsciiIniControl(IniFileName);
                 // Starts from an empty node so that any field missing in the file keeps these
                 // defaults.
-                UnitNodeControl NodeCtrl = new UnitNodeControl(UnitModelType.NONE, string.Empty, new ConnectInfoType(ConnectType.None));
+                UnitNodeControl NodeCtrl = new UnitNodeControl(UnitModelType.NONE, string.Empty, new ConnectInfoType(ConnectType.DISABLED));
                 if (NodeCtrl.LoadConfig(IniCtrl, IniTag.Unit.ToString()))
                 {
                     return NodeCtrl;

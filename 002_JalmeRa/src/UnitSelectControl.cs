@@ -92,7 +92,7 @@ namespace JalmeRa
                             // when that model's ini file exists. An empty UnitName is what marks a
                             // node as the model layer.
                             UnitNodeControl UnitCtrl = new UnitNodeControl(Model, String.Empty,
-                                new ConnectInfoType(ConnectType.OFFLINE));
+                                new ConnectInfoType(ConnectType.DISABLED));
 
                             String FullPath = UnitCtrl.GetIniFileName();
                             if (File.Exists(FullPath) == true)

@@ -24,6 +24,15 @@ namespace JalmeRa
         }
 
         /// <summary>
+        /// Extension form of SassUnit0000.IntToDouble for raw 16-bit readings, e.g. 2534 with
+        /// Divider 100 gives 25.34.
+        /// </summary>
+        public static double IntToDouble(this short Value, double Divider)
+        {
+            return Value / Divider;
+        }
+
+        /// <summary>
         /// Maps a model to its display name, which is also used to build INI file names; unlisted
         /// values such as NONE fall back to the enum member name.
         /// </summary>
@@ -60,7 +69,7 @@ namespace JalmeRa
         /// Recognises a model anywhere inside free text, case-insensitively, and returns NONE when
         /// nothing matches.
         /// </summary>
-        public static UnitModelType GetUnitModelFromStrData(string Data)
+        public static UnitModelType GetUnitModelFromStrData(this string Data)
         {
             UnitModelType UnitModel = UnitModelType.NONE;
             // Spaces become hyphens so "E FRM DC" and "E-FRM-DC" match the same pattern.

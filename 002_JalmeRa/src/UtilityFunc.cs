@@ -186,7 +186,7 @@ namespace JalmeRa
             }
         }
 
-        public static bool ValidDateTime(DateTime Value)
+        public static bool ValidDateTime(this DateTime Value)
         {
             return Value > BaseDateTime && Value < Y2038;
         }

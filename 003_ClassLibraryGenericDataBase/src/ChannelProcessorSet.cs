@@ -653,7 +653,8 @@ namespace ClassLibraryGenericDataBase
 
             switch (LoggerType)
             {
-                case ClassLibraryBase.LoggerModelType.AutoMet:
+                case ClassLibraryBase.LoggerModelType.AUTOMET466A:
+                case ClassLibraryBase.LoggerModelType.AUTOMET466B:
                     // AutoMet channels 9, 10 and 11 get named defaults (RN, SG, BV). Every other
                     // missing number in 1..12 becomes a hidden generic "ChNN" voltage channel.
                     for (int j = 1; j <= AutoMetTotalChannelCount; j++)
@@ -753,7 +754,7 @@ namespace ClassLibraryGenericDataBase
                         }
                     }
                     break;
-                case ClassLibraryBase.LoggerModelType.BAM_1020:
+                case ClassLibraryBase.LoggerModelType.BAM1020:
                     // For BAM-1020 the channel number and the real-time location differ for Conc
                     // (1 to 18) and Qtot (2 to 19); RH, Delta_T and AT use the same number for
                     // both.
@@ -1574,7 +1575,7 @@ namespace ClassLibraryGenericDataBase
 
             switch (LoggerType)
             {
-                case ClassLibraryBase.LoggerModelType.BAM_1020:
+                case ClassLibraryBase.LoggerModelType.BAM1020:
                     ChannelProcessor BAM1020CD01 = this.GetChannelByNumber(1);
                     if (BAM1020CD01 != null && !BAM1020CD01.TopHour) 
                     {

@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using static ClassLibraryGenericDataBase.ChannelProcessor;
+using UpdateStatus = ClassLibraryGenericDataBase.ChannelProcessor.UpdateStatus;
 
 namespace ClassLibraryGenericDataBase
 {

@@ -124,7 +124,7 @@ namespace ClassLibraryGenericDataBase
                 }
                 catch (Exception exception)
                 {
-                    this.ErrMsg = AccessoryLibrary.ShowException(exception, AccessoryLibrary.ShowExceptionType.StayOnCurrentThread);
+                    this.ErrMsg = AccessoryLibrary.ShowException(exception, AccessoryLibrary.ShowExceptionType.FullMessage);
                     flag = false;
                 }
             }
@@ -173,7 +173,7 @@ namespace ClassLibraryGenericDataBase
                     }
                     catch (Exception exception2)
                     {
-                        this.ErrMsg = AccessoryLibrary.ShowException(exception2, AccessoryLibrary.ShowExceptionType.StayOnCurrentThread);
+                        this.ErrMsg = AccessoryLibrary.ShowException(exception2, AccessoryLibrary.ShowExceptionType.FullMessage);
                     }
                     if (flag && !this.DataBaseExists)
                     {
@@ -204,7 +204,7 @@ namespace ClassLibraryGenericDataBase
                         }
                         catch (Exception exception3)
                         {
-                            this.ErrMsg = AccessoryLibrary.ShowException(exception3, AccessoryLibrary.ShowExceptionType.StayOnCurrentThread);
+                            this.ErrMsg = AccessoryLibrary.ShowException(exception3, AccessoryLibrary.ShowExceptionType.FullMessage);
                         }
                     }
                 }

@@ -52,6 +52,10 @@ namespace ClassLibraryGenericDataBase
         ParticlePrimaryRecord,
         ParticleValueRecord,
         ParticleAlarmRecord,
+        /// <summary>
+        /// A table type that DataTableControl never loads, clears or updates.
+        /// </summary>
+        Stat,
         End,
     }
 

@@ -88,9 +88,9 @@ namespace ClassLibraryGenericDataBase
             Row[StationTableControl.FieldName.LoggerModelString.ToString()] = LoggerModelString;
             Row[StationTableControl.FieldName.FileDescriptorCRC.ToString()] = FileDescriptorCRC;
             Row[StationTableControl.FieldName.FileDescriptorType.ToString()] = (int)FileDescriptorType;
-            // Endianness is stored as a single flag. Any value other than littleEndian is written
-            // as false and reads back as bigEndian.
-            Row[StationTableControl.FieldName.IsLittleEndian.ToString()] = ProcessorEndian == Endian.littleEndian;
+            // Endianness is stored as a single flag. Any value other than LittleEndian is written
+            // as false and reads back as BigEndian.
+            Row[StationTableControl.FieldName.IsLittleEndian.ToString()] = ProcessorEndian == Endian.LittleEndian;
 
             if (ChannelDateTime != null)
             {
@@ -145,9 +145,9 @@ namespace ClassLibraryGenericDataBase
                     // A DBNull here also throws. The model, CRC and type were already overwritten
                     // by then, so a false result can leave the object partly updated.
                     if ((bool)StationDataRow[StationTableControl.FieldName.IsLittleEndian.ToString()])
-                    { ProcessorEndian = Endian.littleEndian; }
+                    { ProcessorEndian = Endian.LittleEndian; }
                     else
-                    { ProcessorEndian = Endian.bigEndian; }
+                    { ProcessorEndian = Endian.BigEndian; }
 
                     // A DBNull column gives an empty string here, so it counts as no date/time
                     // channel.
@@ -191,7 +191,7 @@ namespace ClassLibraryGenericDataBase
             IniCtrl.PushIniRecord(Section, StationTableControl.FieldName.LoggerModelString.ToString(), LoggerModelString);
             IniCtrl.PushIniRecord(Section, StationTableControl.FieldName.FileDescriptorCRC.ToString(), FileDescriptorCRC);
             IniCtrl.PushIniRecord(Section, StationTableControl.FieldName.FileDescriptorType.ToString(), (int)FileDescriptorType);
-            IniCtrl.PushIniRecord(Section, StationTableControl.FieldName.IsLittleEndian.ToString(), ProcessorEndian == Endian.littleEndian);
+            IniCtrl.PushIniRecord(Section, StationTableControl.FieldName.IsLittleEndian.ToString(), ProcessorEndian == Endian.LittleEndian);
 
             if (ChannelDateTime != null)
             {
@@ -240,10 +240,10 @@ namespace ClassLibraryGenericDataBase
 
                 // The current endianness is the default, so a missing key leaves ProcessorEndian
                 // unchanged.
-                if (IniCtrl.PopIniRecord(Section, StationTableControl.FieldName.IsLittleEndian.ToString(), ProcessorEndian == Endian.littleEndian))
-                { ProcessorEndian = Endian.littleEndian; }
+                if (IniCtrl.PopIniRecord(Section, StationTableControl.FieldName.IsLittleEndian.ToString(), ProcessorEndian == Endian.LittleEndian))
+                { ProcessorEndian = Endian.LittleEndian; }
                 else
-                { ProcessorEndian = Endian.bigEndian; }
+                { ProcessorEndian = Endian.BigEndian; }
 
                 // When the key is missing or blank, the existing ChannelDateTime is left as it was
                 // rather than cleared. An INI load therefore only adds or replaces channels and

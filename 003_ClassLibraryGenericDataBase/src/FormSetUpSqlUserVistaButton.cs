@@ -16,7 +16,7 @@ namespace ClassLibraryGenericDataBase
         private WinUserToSqlMemberControl0010VistaButton WinUserToSqlMemberCtrl;
         private StatusStrip StatusStripCtrl;
 
-        public FormSetUpSqlUserVistaButton() : base(FormStyleType.VistaStyle, FormBase.SubWindowType.StayOnTop)
+        public FormSetUpSqlUserVistaButton() : base(FormStyleType.TransparentEnabled, FormBase.SubWindowType.ToolWindow)
         {
             this.InitializeComponent();
         }

@@ -10,7 +10,7 @@ using System.Data.SqlClient;
 
 namespace ClassLibraryGenericDataBase
     {
-    public class SqlInstanceControl : ColorSyncControl
+    public class SqlInstanceControl : UserControlBase
         {
         enum SqlInstanceQueryType { WMI_SqlInstanceQuery, SqlDataSourceEnumerator, WindowsRegistry }
         SqlConnection DataBaseConnection = null;

@@ -227,7 +227,7 @@ namespace ClassLibraryGenericDataBase
                     }
                     catch (Exception exception)
                     {
-                        ClassLibraryBase.AccessoryLibrary.ShowException(exception, ClassLibraryBase.AccessoryLibrary.ShowExceptionType.StayOnCurrentThread);
+                        ClassLibraryBase.AccessoryLibrary.ShowException(exception, ClassLibraryBase.AccessoryLibrary.ShowExceptionType.FullMessage);
                     }
                     finally
                     {
@@ -283,7 +283,7 @@ namespace ClassLibraryGenericDataBase
                     }
                     catch (Exception exception)
                     {
-                        ClassLibraryBase.AccessoryLibrary.ShowException(exception, ClassLibraryBase.AccessoryLibrary.ShowExceptionType.StayOnCurrentThread);
+                        ClassLibraryBase.AccessoryLibrary.ShowException(exception, ClassLibraryBase.AccessoryLibrary.ShowExceptionType.FullMessage);
                     }
                     finally
                     {

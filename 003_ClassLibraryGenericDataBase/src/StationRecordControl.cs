@@ -172,17 +172,17 @@ namespace ClassLibraryGenericDataBase
 
                     // ConnectCategory and CloudType are never read from the row. They are derived
                     // from the logger type on every load, so this switch must stay after
-                    // LoggerType is set. EnviroVueN gives Cloud with Spiders, and every other
-                    // model gives Local with None.
+                    // LoggerType is set. GsCloud gives CloudConnect with GsCloud, and every
+                    // other model gives LocalConnect with None.
                     switch (LoggerType)
                     {
-                        case LoggerModelType.EnviroVueN:
-                            ConnectCategory = ConnectCategoryType.Cloud;
-                            CloudType = CloudType.Spiders;
+                        case LoggerModelType.GsCloud:
+                            ConnectCategory = ConnectCategoryType.CloudConnect;
+                            CloudType = CloudType.GsCloud;
                             break;
 
                         default:
-                            ConnectCategory = ConnectCategoryType.Local;
+                            ConnectCategory = ConnectCategoryType.LocalConnect;
                             CloudType = CloudType.None;
                             break;
                     }
@@ -309,13 +309,13 @@ namespace ClassLibraryGenericDataBase
                 // are cloud connected.
                 switch (LoggerType)
                 {
-                    case LoggerModelType.EnviroVueN:
-                        ConnectCategory = ConnectCategoryType.Cloud;
-                        CloudType = CloudType.Spiders;
+                    case LoggerModelType.GsCloud:
+                        ConnectCategory = ConnectCategoryType.CloudConnect;
+                        CloudType = CloudType.GsCloud;
                         break;
 
                     default:
-                        ConnectCategory = ConnectCategoryType.Local;
+                        ConnectCategory = ConnectCategoryType.LocalConnect;
                         CloudType = CloudType.None;
                         break;
                 }

@@ -259,7 +259,7 @@ namespace ClassLibraryGenericDataBase
             // The |= keeps HasChanged true once any step has changed the row; every step still
             // runs because |= does not short-circuit.
             HasChanged |= ValidateStationField(Row, FieldName.StationName, "NewStation");
-            HasChanged |= ValidateStationField(Row, FieldName.ConnectionType, ConnectType.Com.ToString());
+            HasChanged |= ValidateStationField(Row, FieldName.ConnectionType, ConnectType.DIRECT.ToString());
             HasChanged |= ValidateStationField(Row, FieldName.CommPort, "COM1");
             HasChanged |= ValidateStationField(Row, FieldName.BaudRate, 9600);
             HasChanged |= ValidateStationField(Row, FieldName.TCPIPport, 4001);

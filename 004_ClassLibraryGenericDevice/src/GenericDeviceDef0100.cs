@@ -702,7 +702,7 @@ namespace ClassLibraryGenericDevice
                             BackUpString += TwitterRecipient.RecipientName;
                             break;
                     }
-                    _CRC16 = RalvaTo.CRC16(BackUpString);
+                    _CRC16 = DortevikCRC.CRC16(BackUpString);
                 }
                 return _CRC16;
             }

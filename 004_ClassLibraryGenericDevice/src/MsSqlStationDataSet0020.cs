@@ -13,7 +13,7 @@ namespace ClassLibraryGenericDevice
         /// <summary>
         /// Pushed records always overwrite existing rows with the same key.
         /// </summary>
-        protected const OverWriteOption OverWriteExistingData = OverWriteOption.OverWrite;
+        protected const OverWriteOption OverWriteExistingData = OverWriteOption.Allowed;
 
         public string StationCode { get { return _StationCode; } }
 

@@ -64,7 +64,9 @@ namespace FSBraroNex.Tests
                     Terminal.WriteToPort("ping\r");
                     byte[] Buffer = new byte[16];
                     Peer.ReceiveTimeout = 3000;
-                    Assert.Equal("ping\r", Encoding.ASCII.GetString(Buffer, 0, Peer.Receive(Buffer)));
+                    int Count = 0;
+                    while (Count < 5) Count += Peer.Receive(Buffer, Count, Buffer.Length - Count, SocketFlags.None);
+                    Assert.Equal("ping\r", Encoding.ASCII.GetString(Buffer, 0, Count));
                     Peer.Send(Encoding.ASCII.GetBytes("pong"));
                     Assert.True(WaitFor(() => Encoding.ASCII.GetString(Terminal.GetPortByteArray()) == "pong"));
                     Peer.Shutdown(SocketShutdown.Both);
