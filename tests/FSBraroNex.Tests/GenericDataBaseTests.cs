@@ -1,0 +1,65 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Reflection;
+using ClassLibraryBase;
+using ClassLibraryGenericDataBase;
+using Xunit;
+
+namespace FSBraroNex.Tests
+{
+    /// <summary>
+    /// The rules under the SQL Server jobs that hold without a server.
+    /// </summary>
+    public class GenericDataBaseTests
+    {
+        [Fact]
+        public void SqlStringIsQuotedWithInnerQuotesDoubled()
+        {
+            Assert.Equal("'O''Hara''s data'", SqlUtility.GetSqlString("O'Hara's data"));
+        }
+
+        [Fact]
+        public void ExportTemplateJsonHidesTheFtpPasswordAndGivesItBack()
+        {
+            ExportTemplateDataControl Template = new ExportTemplateDataControl();
+            Template.TemplateName = "Hourly";
+            Template.FtpPassword = "s3cret Pass";
+
+            string Json = ExportTemplateTableControl.Serialize(Template);
+            Assert.DoesNotContain("s3cret Pass", Json);
+
+            ExportTemplateDataControl Back = ExportTemplateTableControl.Deserialize(Json);
+            Assert.Equal("Hourly", Back.TemplateName);
+            Assert.Equal("s3cret Pass", Back.FtpPassword);
+        }
+
+        [Fact]
+        public void ChannelValueTableSelectsTheChannelByItsQuotedName()
+        {
+            ProgramStart.Ensure();
+            AccessoryLibrary.ShowExceptionType ShowType = AccessoryLibrary.DefaultExceptionShowType;
+            // No server listens on port 1: the fill fails and is only logged, the query text stays.
+            AccessoryLibrary.DefaultExceptionShowType = AccessoryLibrary.ShowExceptionType.None;
+            try
+            {
+                using (SqlConnection Connection = new SqlConnection("Data Source=127.0.0.1,1;Connect Timeout=1"))
+                {
+                    ValueTableControl0512 ValueTable = new ValueTableControl0512(Connection, new DataSet(), DataTableType.HourlyAvg);
+                    ValueTable.LoadTable(new ChannelProcessor("O'Brien"));
+
+                    SqlDataAdapter Adapter = (SqlDataAdapter)typeof(DataTableControl)
+                        .GetField("DataAdapter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ValueTable);
+                    string[] Lines = Adapter.SelectCommand.CommandText.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                    Assert.Equal("FROM       HourlyAvg", Lines[1]);
+                    Assert.Equal("WHERE    (ChannelName = 'O''Brien')", Lines[2]);
+                    Assert.Equal("ORDER BY DateTime", Lines[3]);
+                }
+            }
+            finally
+            {
+                AccessoryLibrary.DefaultExceptionShowType = ShowType;
+            }
+        }
+    }
+}
