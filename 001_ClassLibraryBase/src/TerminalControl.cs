@@ -1347,6 +1347,13 @@ namespace ClassLibraryBase
         #endregion Port Control Methods
 
         #region Fax-Modem Interface
+        /// <summary>
+        /// The forms without a recording type record into the ring buffer (ByteCircularArray).
+        /// </summary>
+        public bool TalkToLogger(string Command, bool Recording)
+        { return (this.TalkToLogger(Command, Recording, PortRecordingType.ByteCircularArray)); }
+        public bool TalkToLogger(string Command, string WaitResponse, int TimeOutForFirstByte, int TimeOutForInterval)
+        { return (this.TalkToLogger(Command, WaitResponse, TimeOutForFirstByte, TimeOutForInterval, PortRecordingType.ByteCircularArray)); }
         public bool TalkToLogger(string Command, bool Recording, PortRecordingType RecordingType)
         {
             this.ResetJob();

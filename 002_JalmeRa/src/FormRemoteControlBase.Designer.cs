@@ -84,7 +84,7 @@ namespace JalmeRa
             this.TerminalDevice.ExtendFuncSwitchVisible = true;
             this.TerminalDevice.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.TerminalDevice.Location = new System.Drawing.Point(614, 0);
-            this.TerminalDevice.LoggerType = ClassLibraryBase.LoggerModelType.LoggerIsHidden;
+            this.TerminalDevice.LoggerType = ClassLibraryBase.LoggerModelType.NONE;
             this.TerminalDevice.MessageVisible = false;
             this.TerminalDevice.Name = "TerminalDevice";
             this.TerminalDevice.PanelExecVisible = false;

@@ -103,7 +103,7 @@ namespace ClassLibraryGenericDevice
         }
 
         public FormBaseThread(SubWindowType SubWindowStyle)
-           : base(FormStyleType.AllBar1, SubWindowStyle)
+           : base(FormStyleType.None, SubWindowStyle)
         {
             // Required for Windows Form Designer support
             InitializeComponent();

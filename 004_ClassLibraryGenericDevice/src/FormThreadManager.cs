@@ -52,14 +52,14 @@ namespace ClassLibraryGenericDevice
         #endregion
 
         #region Additional Routine
-        public FormThreadManager():base(ClassLibraryBase.FormBase.FormStyleType.AllBar2)
+        public FormThreadManager():base(ClassLibraryBase.FormBase.FormStyleType.TransparentEnabled)
         {
             InitializeComponent();
 
             SetFormToNoBorder(true);
             ShowInTaskbar = false;
 
-            TransparentSetting = ClassLibraryBase.FormBase.TransparentType.DragFormToSeeThru;
+            TransparentSetting = ClassLibraryBase.FormBase.TransparentType.BackGround;
             OpacityValue = 70;
 
             RegisterFormMovingControl(label1);
@@ -240,7 +240,7 @@ namespace ClassLibraryGenericDevice
                         label2.Text = string.Empty;
                         label3.Text = string.Empty;
 
-                        SetWindowStyle(SubWindowType.AllBar1);
+                        SetWindowStyle(SubWindowType.ToolWindow);
                         break;
                 }
             }

@@ -240,7 +240,7 @@ namespace ClassLibraryGenericDevice
         public FileIoInfo OutPutFile2;
 
         private SequencialJobControl _SequentialJob;
-        public ConnectInfoType ConnectInfo = new ConnectInfoType(ConnectType.COM);
+        public ConnectInfoType ConnectInfo = new ConnectInfoType(ConnectType.DIRECT);
 
         // --------------------------------------------------------------------------
         public ThreadJobControl(ThreadJobType JobToDo)
@@ -1144,11 +1144,11 @@ namespace ClassLibraryGenericDevice
 
                 // Two ESC characters are written without waiting for a reply, before the modem is
                 // probed with "AT".
-                TerminalCtrl.TalkToLogger(CtrlString.ESC + CtrlString.ESC, false, PortRecordingType.NoRecord);
+                TerminalCtrl.TalkToLogger(CtrlString.ESC + CtrlString.ESC, false, PortRecordingType.ByteCircularArray);
 
                 // Each step runs only if the one before it succeeded, so a failed "AT" skips
                 // sending. IsDone stays false if an exception is caught.
-                IsDone = TerminalCtrl.TalkToLogger("AT" + CtrlString.CR, "OK", ActiveTimeInfo.WaitFirstByte, ActiveTimeInfo.WaitNextByte, PortRecordingType.NoRecord);
+                IsDone = TerminalCtrl.TalkToLogger("AT" + CtrlString.CR, "OK", ActiveTimeInfo.WaitFirstByte, ActiveTimeInfo.WaitNextByte, PortRecordingType.ByteCircularArray);
 
                 if (IsDone)
                 {
@@ -1158,14 +1158,14 @@ namespace ClassLibraryGenericDevice
                     int AtCmdLength = (MessageLength * 2) + 13;
                     // The modem must answer with the ">" prompt before the PDU can be written.
                     IsDone = TerminalCtrl.TalkToLogger("AT+CMGS=" + AtCmdLength.ToString() + CtrlString.CR, ">", ActiveTimeInfo.WaitFirstByte,
-                                                        ActiveTimeInfo.WaitNextByte, PortRecordingType.NoRecord);
+                                                        ActiveTimeInfo.WaitNextByte, PortRecordingType.ByteCircularArray);
                 }
                 if (IsDone)
                 {
                     // Ctrl-Z (0x1A) ends the AT+CMGS input. The wait for the first byte is tripled
                     // because the final "OK" arrives only after the network has taken the message.
                     IsDone = TerminalCtrl.TalkToLogger(AtMessage + "\u001A", "OK", ActiveTimeInfo.WaitFirstByte * 3,
-                                                        ActiveTimeInfo.WaitNextByte, PortRecordingType.NoRecord);
+                                                        ActiveTimeInfo.WaitNextByte, PortRecordingType.ByteCircularArray);
                 }
             }
             catch (Exception ExpMsg)

@@ -390,7 +390,7 @@ namespace ClassLibraryGenericDevice
             var JobCtrl = default(ThreadJobControl);
 
             // Socket: Server
-            if (ConnectInfo.ConnectType == ConnectType.Network && ConnectInfo.NetWorkInfo.OperateType == SocketOperateType.Server)
+            if (ConnectInfo.ConnectType == ConnectType.TCPIP && ConnectInfo.NetWorkInfo.OperateType == SocketOperateType.SocketServer)
             {
                 JobCtrl = new ThreadJobControl(ThreadJobType.StartListening);
                 JobCtrl.ConnectInfo = ConnectInfo;
@@ -459,7 +459,7 @@ namespace ClassLibraryGenericDevice
             // Hang up and close port
             switch (TerminalCtrl.ConnectType)
             {
-                case ConnectType.Serial:
+                case ConnectType.DIRECT:
                 {
                     var ConnectInfo = GetConnectInfo();
                     var JobCtrl = default(ThreadJobControl);
@@ -478,11 +478,11 @@ namespace ClassLibraryGenericDevice
                     break;
                 }
 
-                case ConnectType.Network:
+                case ConnectType.TCPIP:
                 {
                     switch (TerminalCtrl.OperateType)
                     {
-                        case SocketOperateType.Client:
+                        case SocketOperateType.SocketClient:
                         {
                             var ConnectInfo = GetConnectInfo();
                             var JobCtrl = default(ThreadJobControl);
@@ -499,7 +499,7 @@ namespace ClassLibraryGenericDevice
                             break;
                         }
 
-                        case SocketOperateType.Server:
+                        case SocketOperateType.SocketServer:
                         {
                             var JobCtrl = new ThreadJobControl(ThreadJobType.StopListening);
                             JobCtrl.DataTag = DataTag;
@@ -537,11 +537,11 @@ namespace ClassLibraryGenericDevice
         {
             switch (TerminalCtrl.OperateType)
             {
-                case SocketOperateType.Client:
+                case SocketOperateType.SocketClient:
                     {
                         break;
                     }
-                case SocketOperateType.Server:
+                case SocketOperateType.SocketServer:
                     {
                         break;
                     }
@@ -554,13 +554,13 @@ namespace ClassLibraryGenericDevice
             // listening.
             switch (TerminalCtrl.OperateType)
             {
-                case SocketOperateType.Client:
+                case SocketOperateType.SocketClient:
                     {
                         Disconnect();
                         break;
                     }
 
-                case SocketOperateType.Server:
+                case SocketOperateType.SocketServer:
                     {
                         break;
                     }
@@ -637,7 +637,7 @@ namespace ClassLibraryGenericDevice
         {
             // An Unknown logger type falls back to the device name, which is empty until
             // SetDeviceName is called.
-            if (ShowLoggerTypeString && LoggerType != ClassLibraryBase.LoggerModelType.Unknown)
+            if (ShowLoggerTypeString && LoggerType != ClassLibraryBase.LoggerModelType.NONE)
             {
                 VistaButtonLoggerType.ButtonText = LoggerTypeSet.GetLoggerTypeString(LoggerType);
             }
@@ -813,7 +813,7 @@ namespace ClassLibraryGenericDevice
             // SwitchPort type disables the connect and function controls.
             if (IsThreadRunning == false)
             {
-                EnableTerminalDevice(!(CommConfigCtrl.ConnectType == ClassLibraryBase.ConnectType.SwitchPort));
+                EnableTerminalDevice(!(CommConfigCtrl.ConnectType == ClassLibraryBase.ConnectType.DISABLED));
             }
         }
 
@@ -1341,7 +1341,7 @@ namespace ClassLibraryGenericDevice
             CommConfigCtrl.Font = new Font("Tahoma", 9F);
             CommConfigCtrl.Location = new Point(568, 3);
             CommConfigCtrl.Name = "CommConfigCtrl";
-            CommConfigCtrl.OperateType = SocketOperateType.Client;
+            CommConfigCtrl.OperateType = SocketOperateType.SocketClient;
             CommConfigCtrl.Padding = new Padding(3);
             CommConfigCtrl.PanelDisableVisible = true;
             CommConfigCtrl.PanelPhoneVisible = true;

@@ -82,23 +82,23 @@ namespace ClassLibraryGenericDevice
             // ExecBeforeThreadLoop having set it.
             switch (TerminalCtrl.ConnectType)
             {
-                case ConnectType.Local_Port:
+                case ConnectType.DIRECT:
                     {
                         AddQueue(new ThreadJobControl(ThreadJobType.HangUp));
                         AddQueue(new ThreadJobControl(ThreadJobType.ClosePort));
                     }
                     break;
-                case ConnectType.Remote_Socket:
+                case ConnectType.TCPIP:
                     {
                         switch (TerminalCtrl.OperateType)
                         {
-                            case SocketOperateType.Socket_Dial:
+                            case SocketOperateType.SocketClient:
                                 {
                                     AddQueue(new ThreadJobControl(ThreadJobType.HangUp));
                                     AddQueue(new ThreadJobControl(ThreadJobType.ClosePort));
                                 }
                                 break;
-                            case SocketOperateType.Socket_Listen:
+                            case SocketOperateType.SocketServer:
                                 {
                                     AddQueue(new ThreadJobControl(ThreadJobType.StopListening));
                                 }
@@ -369,7 +369,7 @@ namespace ClassLibraryGenericDevice
                         TerminalCtrl.SendToTerminal("Hanging Up.." + TryCount.ToString() + CtrlString.LF);
                     }
 
-                    if (TerminalCtrl.ConnectType == ConnectType.Local_Port)
+                    if (TerminalCtrl.ConnectType == ConnectType.DIRECT)
                     {
                         int CarrietLostWaitCount = 4;
                         // Dropping DTR asks the modem to hang up; the code waits up to 4 × 500 ms
@@ -406,7 +406,7 @@ namespace ClassLibraryGenericDevice
                     }
                     if (!TerminalCtrl.PortStatus || IsCancelThreadWorkerPending) break;
 
-                    if (TerminalCtrl.ConnectType == ConnectType.Local_Port)
+                    if (TerminalCtrl.ConnectType == ConnectType.DIRECT)
                     {
                         // On a local port the first attempt always ends the loop, and loss of
                         // carrier counts as success even when the modem gave no reply.
@@ -461,7 +461,7 @@ namespace ClassLibraryGenericDevice
             // whatever the job's connect info says.
             TerminalCtrl.ClosePort();
 
-            TerminalCtrl.ConnectType = ConnectType.Remote_Socket;
+            TerminalCtrl.ConnectType = ConnectType.TCPIP;
             TerminalCtrl.IpAddress = JobCtrl.ConnectInfo.NetWorkInfo.IpAddress;
             TerminalCtrl.IpPort = JobCtrl.ConnectInfo.NetWorkInfo.IpPort;
             if (JobCtrl.ConnectInfo.TimeInfo.UseTimeSetting)

@@ -260,7 +260,7 @@ namespace ClassLibraryGenericDevice
                         break;
                     }
 
-                    if (!TerminalCtrl.TalkToLogger(SendCharToLogger, true, PortRecordingType.RecordEntirePacket))
+                    if (!TerminalCtrl.TalkToLogger(SendCharToLogger, true, PortRecordingType.ByteCircularArray))
                     {
                         TerminalCtrl.StopRecording();
                         XmodemAbord = true;
@@ -454,7 +454,7 @@ namespace ClassLibraryGenericDevice
                 // already be copied out by GetXmodemData.
                 XmodemPacketCtrl.Dispose();
 
-                TerminalCtrl.TalkToLogger(EndXmodemString, false, PortRecordingType.RecordEntirePacket);
+                TerminalCtrl.TalkToLogger(EndXmodemString, false, PortRecordingType.ByteCircularArray);
                 TerminalCtrl.TerminalReceiveData = TerminalReceiveDataStatus;
                 TerminalCtrl.SetDisplayOutGoingData(false);
                 // Progress 0 with an empty message clears the progress display, whatever the
