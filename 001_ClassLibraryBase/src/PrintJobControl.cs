@@ -29,10 +29,8 @@ namespace ClassLibraryBase
             // the default printer's page.
             PrinterSettings ps = new PrinterSettings();
             _PageSettings = ps.DefaultPageSettings;
-            _PageSettings.Margins.Top=50;
-            _PageSettings.Margins.Left=50;
-            _PageSettings.Margins.Right=50;
-            _PageSettings.Margins.Bottom=50;
+            // Set as a whole: Mono's getter throws when no printer is installed.
+            _PageSettings.Margins = new System.Drawing.Printing.Margins(50, 50, 50, 50);
         }
         
         public PrintJobControl(IContainer container)
@@ -42,10 +40,8 @@ namespace ClassLibraryBase
             
             PrinterSettings ps = new PrinterSettings();
             _PageSettings = ps.DefaultPageSettings;
-            _PageSettings.Margins.Top=50;
-            _PageSettings.Margins.Left=50;
-            _PageSettings.Margins.Right=50;
-            _PageSettings.Margins.Bottom=50;
+            // Set as a whole: Mono's getter throws when no printer is installed.
+            _PageSettings.Margins = new System.Drawing.Printing.Margins(50, 50, 50, 50);
         }
         
         /// <summary>

@@ -68,7 +68,7 @@ namespace FSBraroNex.Tests
                     while (Count < 5) Count += Peer.Receive(Buffer, Count, Buffer.Length - Count, SocketFlags.None);
                     Assert.Equal("ping\r", Encoding.ASCII.GetString(Buffer, 0, Count));
                     Peer.Send(Encoding.ASCII.GetBytes("pong"));
-                    Assert.True(WaitFor(() => Encoding.ASCII.GetString(Terminal.GetPortByteArray()) == "pong"));
+                    Assert.True(WaitFor(() => Terminal.GetPortString() == "pong"));
                     Peer.Shutdown(SocketShutdown.Both);
                 }
                 Assert.True(WaitFor(() => !Terminal.PortStatus));

@@ -1,5 +1,9 @@
 using System;
 using ClassLibraryBase;
+using Xunit;
+
+// WinForms under Mono must not run on several threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace FSBraroNex.Tests
 {
