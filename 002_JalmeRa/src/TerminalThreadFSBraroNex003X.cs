@@ -73,7 +73,7 @@ namespace JalmeRa
                 Success = TerminalCtrl.TalkToLogger(CommStr,
                     JobCtrl.ConnectInfo.TimeInfo.WaitFirstByte,
                     JobCtrl.ConnectInfo.TimeInfo.WaitNextByte,
-                    PortRecordingType.Record);
+                    PortRecordingType.ByteCircularArray);
 
                 // For E-SEQ-FRM or E-FRM-DC, verify 7500
                 if (Success)
@@ -86,7 +86,7 @@ namespace JalmeRa
                         Success = TerminalCtrl.TalkToLogger("#" + CtrlString.CR, "7500",
                              JobCtrl.ConnectInfo.TimeInfo.WaitFirstByte,
                              JobCtrl.ConnectInfo.TimeInfo.WaitNextByte,
-                             PortRecordingType.Record);
+                             PortRecordingType.ByteCircularArray);
                     }
                 }
 
@@ -104,7 +104,7 @@ namespace JalmeRa
                             Success = TerminalCtrl.TalkToLogger(CtrlString.ESC + "RV" + CtrlString.CR, CtrlString.CR,
                                  JobCtrl.ConnectInfo.TimeInfo.WaitFirstByte,
                                  JobCtrl.ConnectInfo.TimeInfo.WaitNextByte,
-                                 PortRecordingType.Record);
+                                 PortRecordingType.ByteCircularArray);
                             if (Success)
                             {
                                 UnitModelType umType_local = UnitModelType.NONE;
@@ -151,7 +151,7 @@ namespace JalmeRa
                             Success = TerminalCtrl.TalkToLogger(CtrlString.ESC + "SS" + CtrlString.CR, CtrlString.CR,
                                  JobCtrl.ConnectInfo.TimeInfo.WaitFirstByte,
                                  JobCtrl.ConnectInfo.TimeInfo.WaitNextByte,
-                                 PortRecordingType.Record);
+                                 PortRecordingType.ByteCircularArray);
                             if (Success)
                             {
                                 string TmpString = TerminalCtrl.GetPortString();
@@ -216,7 +216,7 @@ namespace JalmeRa
                 result = TerminalCtrl.TalkToLogger(CtrlString.ESC + "RV" + CtrlString.CR,
                      JobCtrl.ConnectInfo.TimeInfo.WaitFirstByte,
                      JobCtrl.ConnectInfo.TimeInfo.WaitNextByte,
-                     PortRecordingType.Record);
+                     PortRecordingType.ByteCircularArray);
 
                 if (result)
                 {
@@ -259,7 +259,7 @@ namespace JalmeRa
                                 result = TerminalCtrl.TalkToLogger("SS" + CtrlString.CR,
                                      JobCtrl.ConnectInfo.TimeInfo.WaitFirstByte,
                                      JobCtrl.ConnectInfo.TimeInfo.WaitNextByte,
-                                     PortRecordingType.Record);
+                                     PortRecordingType.ByteCircularArray);
                                 if (result)
                                 {
                                     string TmpString = TerminalCtrl.GetPortString();
@@ -373,24 +373,23 @@ namespace JalmeRa
                         // settings menu. EventFilter stays empty in that case. Without the "*"
                         // reply, the same {TFA filter as the other older models is used.
                         if (TerminalCtrl.TalkToLogger(CtrlString.CR, "*", JobCtrl.ConnectInfo.TimeInfo.WaitFirstByte,
-                            JobCtrl.ConnectInfo.TimeInfo.WaitNextByte, PortRecordingType.Record))
+                            JobCtrl.ConnectInfo.TimeInfo.WaitNextByte, PortRecordingType.ByteCircularArray))
                         {
                             // Exit Diag Menu 
-                            TerminalCtrl.TalkToLogger(CtrlString.CR, false, PortRecordingType.Record);
+                            TerminalCtrl.TalkToLogger(CtrlString.CR, false, PortRecordingType.ByteCircularArray);
                             // Settings
-                            TerminalCtrl.TalkToLogger("p", false, PortRecordingType.Record);
-                            TerminalCtrl.TalkToLogger("0", false, PortRecordingType.Record);
-                            TerminalCtrl.TalkToLogger(CtrlString.CR, false, PortRecordingType.Record);
-                            TerminalCtrl.TalkToLogger(CtrlString.CR, false, PortRecordingType.Record);
+                            TerminalCtrl.TalkToLogger("p", false, PortRecordingType.ByteCircularArray);
+                            TerminalCtrl.TalkToLogger("0", false, PortRecordingType.ByteCircularArray);
+                            TerminalCtrl.TalkToLogger(CtrlString.CR, false, PortRecordingType.ByteCircularArray);
+                            TerminalCtrl.TalkToLogger(CtrlString.CR, false, PortRecordingType.ByteCircularArray);
                             // Exit Setting Menu
-                            TerminalCtrl.TalkToLogger("b", false, PortRecordingType.Record);
+                            TerminalCtrl.TalkToLogger("b", false, PortRecordingType.ByteCircularArray);
                         }
                         else
                         {
                             EventFilter = CtrlString.ESC + "{TFA"; // Event filter for SASS/SuperSASS
                         }
                         break;
-                    case UnitModelType.PM10:
                     default:
                         EventFilter = CtrlString.ESC + "{TFA";
                         break;
@@ -441,13 +440,13 @@ namespace JalmeRa
                             // 120000 ms rather than taken from the connection settings, presumably
                             // because the device may need time to prepare the records.
                             result = TerminalCtrl.TalkToLogger(EventFilter + CtrlString.CR, " > ",
-                                120000, JobCtrl.ConnectInfo.TimeInfo.WaitNextByte, PortRecordingType.Record);
+                                120000, JobCtrl.ConnectInfo.TimeInfo.WaitNextByte, PortRecordingType.ByteCircularArray);
                             break;
                         default:
                             // Other models give no prompt to wait for, so the command is only
                             // sent. The 500 ms pause gives the device time to start its XMODEM
                             // sender before XmodemRx begins.
-                            result = TerminalCtrl.TalkToLogger(EventFilter + CtrlString.CR, false, PortRecordingType.Record);
+                            result = TerminalCtrl.TalkToLogger(EventFilter + CtrlString.CR, false, PortRecordingType.ByteCircularArray);
                             if (result) Thread.Sleep(500);
                             break;
                     }
@@ -456,7 +455,7 @@ namespace JalmeRa
                 {
                     TerminalThreadXmodemReceiver001X.XmodemStatusType XmodemStatus = 0;
                     byte[] RcvDataBuffer = XmodemRx(JobCtrl, ref XmodemStatus);
-                    result = ((XmodemStatus == TerminalThreadXmodemReceiver001X.XmodemStatusType.Completed) && (RcvDataBuffer != null));
+                    result = ((XmodemStatus == TerminalThreadXmodemReceiver001X.XmodemStatusType.EndXmodem) && (RcvDataBuffer != null));
                     if (result)
                     {
                         int Checksum = 0;
@@ -491,12 +490,12 @@ namespace JalmeRa
                             TerminalCtrl.TerminalReceiveData = false;
                             if (JobCtrl.ShowMessage) { TerminalCtrl.LineFeedTerminal(); SendMessage("Retrieving Datalog Records..."); }
                             result = TerminalCtrl.TalkToLogger(DatalogFilter + CtrlString.CR, " > ",
-                                120000, JobCtrl.ConnectInfo.TimeInfo.WaitNextByte, PortRecordingType.Record);
+                                120000, JobCtrl.ConnectInfo.TimeInfo.WaitNextByte, PortRecordingType.ByteCircularArray);
                             if (result)
                             {
                                 TerminalThreadXmodemReceiver001X.XmodemStatusType XmodemStatus = 0;
                                 byte[] RcvDataBuffer = XmodemRx(JobCtrl, ref XmodemStatus);
-                                result = ((XmodemStatus == TerminalThreadXmodemReceiver001X.XmodemStatusType.Completed) && (RcvDataBuffer != null));
+                                result = ((XmodemStatus == TerminalThreadXmodemReceiver001X.XmodemStatusType.EndXmodem) && (RcvDataBuffer != null));
                                 if (result)
                                 {
                                     result = FileReadWriteUtility.WriteToFile(JobCtrl.DataRetrievalJob.RetrievedDataFileName, RcvDataBuffer);
@@ -510,13 +509,13 @@ namespace JalmeRa
                         {
                             TerminalCtrl.TerminalReceiveData = false;
                             if (JobCtrl.ShowMessage) { TerminalCtrl.LineFeedTerminal(); SendMessage("Retrieving Datalog Records..."); }
-                            result = TerminalCtrl.TalkToLogger(DatalogFilter + CtrlString.CR, false, PortRecordingType.Record);
+                            result = TerminalCtrl.TalkToLogger(DatalogFilter + CtrlString.CR, false, PortRecordingType.ByteCircularArray);
                             if (result)
                             {
                                 Thread.Sleep(500);
                                 TerminalThreadXmodemReceiver001X.XmodemStatusType XmodemStatus = 0;
                                 byte[] RcvDataBuffer = XmodemRx(JobCtrl, ref XmodemStatus);
-                                result = ((XmodemStatus == TerminalThreadXmodemReceiver001X.XmodemStatusType.Completed) && (RcvDataBuffer != null));
+                                result = ((XmodemStatus == TerminalThreadXmodemReceiver001X.XmodemStatusType.EndXmodem) && (RcvDataBuffer != null));
                                 if (result)
                                 {
                                     result = FileReadWriteUtility.WriteToFile(JobCtrl.DataRetrievalJob.RetrievedDataFileName, RcvDataBuffer);
@@ -557,14 +556,14 @@ namespace JalmeRa
                     // to echo back, which confirms the device is ready before any data is
                     // captured.
                     result = TerminalCtrl.TalkToLogger(CtrlString.CR + CtrlString.CR + CtrlString.CR + CtrlString.CR,
-                        false, PortRecordingType.Record);
+                        false, PortRecordingType.ByteCircularArray);
 
                     if (result)
                     {
                         result = TerminalCtrl.TalkToLogger(Cmd, Cmd,
                             JobCtrl.ConnectInfo.TimeInfo.WaitFirstByte,
                             JobCtrl.ConnectInfo.TimeInfo.WaitNextByte,
-                            PortRecordingType.Record);
+                            PortRecordingType.ByteCircularArray);
                     }
 
                     if (result)
@@ -706,7 +705,7 @@ namespace JalmeRa
                 result = TerminalCtrl.TalkToLogger(CtrlString.ESC + "#" + CtrlString.CR, "7500",
                      JobCtrl.ConnectInfo.TimeInfo.WaitFirstByte,
                      JobCtrl.ConnectInfo.TimeInfo.WaitNextByte,
-                     PortRecordingType.Record);
+                     PortRecordingType.ByteCircularArray);
 
                 if (result)
                 {
@@ -714,7 +713,7 @@ namespace JalmeRa
                     result = TerminalCtrl.TalkToLogger(CtrlString.ESC + "RV" + CtrlString.CR, CtrlString.CR,
                      JobCtrl.ConnectInfo.TimeInfo.WaitFirstByte,
                      JobCtrl.ConnectInfo.TimeInfo.WaitNextByte,
-                     PortRecordingType.Record);
+                     PortRecordingType.ByteCircularArray);
                     if (result)
                     {
                         string ModelString = TerminalCtrl.GetPortString();
@@ -739,9 +738,9 @@ namespace JalmeRa
             {
                 ReportMessage(ThreadJobType.RemoteControl, string.Empty);
                 TerminalCtrl.TerminalReceiveData = false;
-                // Port recording is switched off, so session traffic goes only to the remote
-                // window through OnDataReceived.
-                TerminalCtrl.SetRecordingType(PortRecordingType.Ignore);
+                // Port recording is switched off (Byte stores nothing), so session traffic goes
+                // only to the remote window through OnDataReceived.
+                TerminalCtrl.SetRecordingType(PortRecordingType.Byte);
 
                 // Each handler is removed before it is added, so it is attached only once if this
                 // job runs again.
@@ -784,7 +783,7 @@ namespace JalmeRa
 
                 TerminalCtrl.OnDataReceived -= new EventHandler<PortDataEventArg>(TerminalCtrl_OnDataReceived);
 
-                // Restores terminal display of received data. Port recording stays set to Ignore.
+                // Restores terminal display of received data. Port recording stays set to Byte, which stores nothing.
                 TerminalCtrl.TerminalReceiveData = true;
             }
 

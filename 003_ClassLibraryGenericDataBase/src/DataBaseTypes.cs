@@ -142,6 +142,7 @@ namespace ClassLibraryGenericDataBase
     {
         ExactMatch,
         SoftMatch,
+        SearchUnReport,
     }
 
     public struct SqlInstanceInfo

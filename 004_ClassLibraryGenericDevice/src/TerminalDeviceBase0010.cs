@@ -635,7 +635,7 @@ namespace ClassLibraryGenericDevice
 
         private void UpdateLoggerTypeString()
         {
-            // An Unknown logger type falls back to the device name, which is empty until
+            // A NONE logger type falls back to the device name, which is empty until
             // SetDeviceName is called.
             if (ShowLoggerTypeString && LoggerType != ClassLibraryBase.LoggerModelType.NONE)
             {

@@ -45,7 +45,8 @@ namespace FSBraroNex.Tests
 
         static TerminalControl OpenTcpTerminal(TcpListener Listener)
         {
-            // Progress reports without a worker and similar slips are logged, not shown in a dialog.
+            ProgramStart.Ensure();
+            // An unexpected exception is logged rather than shown in a modal box that would hold the run.
             AccessoryLibrary.DefaultExceptionShowType = AccessoryLibrary.ShowExceptionType.None;
             TerminalControl Terminal = new TerminalControl();
             Terminal.CreateControl();
@@ -135,6 +136,7 @@ namespace FSBraroNex.Tests
             finally
             {
                 Terminal.ClosePort();
+                Terminal.Dispose();
                 Listener.Stop();
             }
         }
@@ -178,6 +180,7 @@ namespace FSBraroNex.Tests
             finally
             {
                 Terminal.ClosePort();
+                Terminal.Dispose();
                 Listener.Stop();
             }
         }
@@ -196,6 +199,7 @@ namespace FSBraroNex.Tests
             finally
             {
                 Terminal.ClosePort();
+                Terminal.Dispose();
                 Listener.Stop();
             }
         }
