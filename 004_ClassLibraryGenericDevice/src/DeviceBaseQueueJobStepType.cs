@@ -2,7 +2,7 @@ using ClassLibraryBase;
 using System.Windows.Forms;
 using ClassLibraryGenericDataBase;
 using ClassLibraryCloudProcessors;
-using Twitter;
+using ClassLibraryTwitter;
 
 namespace ClassLibraryGenericDevice
 {

@@ -121,7 +121,7 @@ namespace ClassLibraryGenericDevice
                 // A station data set is only built for a station that is stored and has a known
                 // logger type, because the channel rules depend on that type.
                 if(StationCtrl != null && !StationCtrl.NewStation &&
-                StationCtrl.LoggerType != LoggerModelType.Undefined)
+                StationCtrl.LoggerType != LoggerModelType.NONE)
                 {
                     StationDataSet = new DortevikMsSqlStationDataSet0030(StationCode,
                     StationCtrl.LoggerType, 

@@ -21,7 +21,7 @@ namespace ClassLibraryGenericDevice
 
         #region ========== Properties
 
-        protected LoggerModelType _LoggerType = LoggerModelType.Undefined;
+        protected LoggerModelType _LoggerType = LoggerModelType.NONE;
 
         public LoggerModelType LoggerType
         {
@@ -88,14 +88,14 @@ namespace ClassLibraryGenericDevice
                         HourlyStatusTableCtrl = new StatusTableControl(DataBaseConnection, ThisDataSet, 
                         DataTableType.HourlyStatus);
                         AuxStatusTableCtrl = new StatusTableControl(DataBaseConnection, ThisDataSet, 
-                        DataTableType.AuxiliaryStatus);
+                        DataTableType.Status);
 
                         DailyTableCtrl = new ValueTableControl(DataBaseConnection, ThisDataSet,
-                        DataTableType.DailyValue);
+                        DataTableType.DailyAvg);
                         HourlyTableCtrl = new ValueTableControl(DataBaseConnection, ThisDataSet,
-                        DataTableType.HourlyValue);
+                        DataTableType.HourlyAvg);
                         AuxTableCtrl = new ValueTableControl(DataBaseConnection, ThisDataSet,
-                        DataTableType.AuxiliaryValue);
+                        DataTableType.AuxAvg);
 
                         MultiChTableCtrl = new MultiChannelTableControl(DataBaseConnection,
                         ThisDataSet);
@@ -232,19 +232,19 @@ namespace ClassLibraryGenericDevice
             if (CP != null)
             {
                 ResultDataTime = AuxTableCtrl.GetLastRecordDateTime(
-                ValueTableControl.LogicalFieldName.DataDateTime.ToString(), CP);
+                ValueTableControl.LogicalFieldName.DateTime.ToString(), CP);
 
                 if (ResultDataTime > LastRecDate)
                 { LastRecDate = ResultDataTime; }
 
                 ResultDataTime = HourlyTableCtrl.GetLastRecordDateTime(
-                ValueTableControl.LogicalFieldName.DataDateTime.ToString(), CP);
+                ValueTableControl.LogicalFieldName.DateTime.ToString(), CP);
 
                 if (ResultDataTime > LastRecDate)
                 { LastRecDate = ResultDataTime; }
 
                 ResultDataTime = DailyTableCtrl.GetLastRecordDateTime(
-                ValueTableControl.LogicalFieldName.DataDateTime.ToString(), CP);
+                ValueTableControl.LogicalFieldName.DateTime.ToString(), CP);
 
                 if (ResultDataTime > LastRecDate)
                 { LastRecDate = ResultDataTime; }
@@ -294,19 +294,19 @@ namespace ClassLibraryGenericDevice
                         break;
 
                     case DataBaseThreadJobType.PopMultiChannelDaily:
-                        JobCtrl.Table = MultiChTableCtrl.LoadTable(DataTableType.DailyValue,
+                        JobCtrl.Table = MultiChTableCtrl.LoadTable(DataTableType.DailyAvg,
                         new DateTime[]{JobCtrl.DateTimeValue1, JobCtrl.DateTimeValue2},
                         JobCtrl.SelectedChannelList);
                         break;
 
                     case DataBaseThreadJobType.PopMultiChannelHourly:
-                        JobCtrl.Table = MultiChTableCtrl.LoadTable(DataTableType.HourlyValue,
+                        JobCtrl.Table = MultiChTableCtrl.LoadTable(DataTableType.HourlyAvg,
                         new DateTime[]{JobCtrl.DateTimeValue1, JobCtrl.DateTimeValue2},
                         JobCtrl.SelectedChannelList);
                         break;
 
                     case DataBaseThreadJobType.PopMultiChannelAux:
-                        JobCtrl.Table = MultiChTableCtrl.LoadTable(DataTableType.AuxiliaryValue,
+                        JobCtrl.Table = MultiChTableCtrl.LoadTable(DataTableType.AuxAvg,
                         new DateTime[]{JobCtrl.DateTimeValue1, JobCtrl.DateTimeValue2},
                         JobCtrl.SelectedChannelList);
                         break;
@@ -327,7 +327,7 @@ namespace ClassLibraryGenericDevice
                 {
                     case DataBaseThreadJobType.PushChannelDef:
                         OperationPassed = ChannelTableCtrl.UpdateTable(JobCtrl.ChannelSet)
-                        != ChannelProcessor.UpdateStatus.UnknownError;
+                        != ChannelProcessor.UpdateStatus.Error;
                         break;
 
                     case DataBaseThreadJobType.PushDailyRec:
@@ -410,12 +410,12 @@ namespace ClassLibraryGenericDevice
                     // the check reports a change.
                     case DataBaseThreadJobType.ValidateChannelDef:
                         if(ChannelTableCtrl.ChannelSet.ValidateChannelSet(LoggerType) !=
-                        ChannelProcessor.UpdateStatus.NoChange) 
+                        ChannelProcessor.UpdateStatus.None) 
                         {
                             // It writes JobCtrl.ChannelSet, not the set that was just checked, so
                             // both must be the same instance for the changes to be saved.
                             ChannelSetUpdated = ChannelTableCtrl.UpdateTable(
-                            JobCtrl.ChannelSet) != ChannelProcessor.UpdateStatus.UnknownError;
+                            JobCtrl.ChannelSet) != ChannelProcessor.UpdateStatus.Error;
                         }
                         break;
                 }

@@ -167,7 +167,7 @@ namespace ClassLibraryGenericDevice
 
         /// <summary>
         /// Returns true only for a station push whose DataTag holds a StationRecordControl and
-        /// whose update does not report Failed; every other job returns false.
+        /// whose update does not report Error; every other job returns false.
         /// </summary>
         public override bool PushDataTable(DataBaseThreadJobControl JobCtrl)
         {
@@ -180,7 +180,7 @@ namespace ClassLibraryGenericDevice
                         if (JobCtrl.DataTag != null && JobCtrl.DataTag is StationRecordControl)
                         {
                             StationRecordControl StnRecord = JobCtrl.DataTag as StationRecordControl;
-                            Result = (StationTableCtrl.PushRecordControl(StnRecord) != StationTableControl.UpdateStatus.Failed);
+                            Result = (StationTableCtrl.PushRecordControl(StnRecord) != StationTableControl.UpdateStatus.Error);
                         }
                         break;
 

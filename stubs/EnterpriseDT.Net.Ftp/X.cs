@@ -1,0 +1,1 @@
+namespace EnterpriseDT.Net.Ftp { class X {} }
