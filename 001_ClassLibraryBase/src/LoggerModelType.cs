@@ -37,5 +37,6 @@ namespace ClassLibraryBase
         QmlTcpIp,
         ECOTERRA,
         EvraRen_AirQtrainer,
+        SampleData,         // The sample device (SampleDevice0020) of the generic device library.
     }
 }

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using ClassLibraryBase;
-using ClassLibraryFTP;
+using ClassLibraryGenericDevice;
 
 namespace ClassLibraryGenericDevice
 {

@@ -283,9 +283,8 @@ namespace ClassLibraryGenericDevice
                 
                 if (OnFtpQueueJobEnd != null)
                 {
-                    // The argument is cast with "as" from an FtpQueueJob, so handlers receive null
-                    // unless that job object is also an FtpQueueJobEndEventArgs.
-                    OnFtpQueueJobEnd(this, e.UserState as FtpQueueJobEndEventArgs);
+                    // Handlers receive the finished job (a copy made by the worker).
+                    OnFtpQueueJobEnd(this, new FtpQueueJobEndEventArgs(fqj));
                 }
             }
         }

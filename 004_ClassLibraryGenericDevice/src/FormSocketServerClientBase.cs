@@ -80,14 +80,14 @@ namespace ClassLibraryGenericDevice
             InitializeComponent();
 
             // SocketFormSetup;
-            if (OperateType == SocketOperateType.Server_Send)
+            if (OperateType == SocketOperateType.SocketServer)
             {
                 this.Text = "Socket Communication Module : Socket Server Mode";
 
                 VistaButtonListen.Visible = true;
                 VistaButtonConnect.Visible = false;
             }
-            else if (OperateType == SocketOperateType.Client_Send)
+            else if (OperateType == SocketOperateType.SocketClient)
             {
                 this.Text = "Socket Communication Module : Socket Client Mode";
 
@@ -236,8 +236,11 @@ namespace ClassLibraryGenericDevice
 
         private void TerminalCtrl_SocketServerListening(object sender, System.EventArgs e)
         {
+            // After a remote client leaves, the terminal listens again from its socket thread:
+            // the handler then runs on the form's thread (a disposed form is left alone).
+            if (InvokeRequired) { if (IsHandleCreated) BeginInvoke(new EventHandler(TerminalCtrl_SocketServerListening), sender, e); return; }
             TitleMessage = RemoteMsgCode.SocketServerListening.ToString();
-            PortOPtype = SocketOperateType.Server_Listen;
+            PortOPtype = SocketOperateType.SocketServer;
 
             VistaButtonListen.Enabled = true;
             VistaButtonListen.ButtonText = "Listening";
@@ -257,6 +260,9 @@ namespace ClassLibraryGenericDevice
 
         private void TerminalCtrl_SocketServerStopListen(object sender, System.EventArgs e)
         {
+            // After a remote client leaves, the terminal listens again from its socket thread:
+            // the handler then runs on the form's thread (a disposed form is left alone).
+            if (InvokeRequired) { if (IsHandleCreated) BeginInvoke(new EventHandler(TerminalCtrl_SocketServerStopListen), sender, e); return; }
             // Listening has stopped, so the server queue worker is asked to end. If it is not
             // running, nothing happens.
             if (BackgroundWorkerServerMessageQueue.IsBusy)
@@ -276,16 +282,18 @@ namespace ClassLibraryGenericDevice
             PortOPtype = SocketOperateType.None;
         }
 
+        // The terminal raises the two client events on a socket thread, so the button text goes
+        // through VisualComponentProc, as TitleMessage does.
         private void TerminalCtrl_SocketClientConnected(object sender, System.EventArgs e)
         {
             TitleMessage = "RemoteClientConnected";
-            VistaButtonListen.ButtonText = "Connected";
+            VisualComponentProc.SetVistaButtonText(VistaButtonListen, "Connected");
         }
 
         private void TerminalCtrl_SocketClientDisconnected(object sender, System.EventArgs e)
         {
             TitleMessage = "RemoteClientClosed";
-            VistaButtonListen.ButtonText = "Listening";
+            VisualComponentProc.SetVistaButtonText(VistaButtonListen, "Listening");
         }
         #endregion - GUI control SocketServer Operate -
 
@@ -294,7 +302,7 @@ namespace ClassLibraryGenericDevice
         {
             // Set before OpenPort or ClosePort so the port event handlers treat the result as
             // client activity.
-            PortOPtype = SocketOperateType.Client_Send;
+            PortOPtype = SocketOperateType.SocketClient;
 
             VistaButtonListen.Enabled = false;
             VistaButtonConnect.Enabled = false;
@@ -312,7 +320,7 @@ namespace ClassLibraryGenericDevice
 
         private void TerminalCtrl_CommPortOpened(object sender, System.EventArgs e)
         {
-            if (PortOPtype == SocketOperateType.Client_Send)
+            if (PortOPtype == SocketOperateType.SocketClient)
             {
                 TitleMessage = RemoteMsgCode.ConnectionDone.ToString();
 
@@ -330,7 +338,7 @@ namespace ClassLibraryGenericDevice
 
         private void TerminalCtrl_CommPortClosed(object sender, System.EventArgs e)
         {
-            if (PortOPtype == SocketOperateType.Client_Send)
+            if (PortOPtype == SocketOperateType.SocketClient)
             {
                 TitleMessage = RemoteMsgCode.ConnectionStop.ToString();
 
@@ -349,7 +357,7 @@ namespace ClassLibraryGenericDevice
 
         private void TerminalCtrl_CommPortFailed(object sender, System.EventArgs e)
         {
-            if (PortOPtype == SocketOperateType.Client_Send)
+            if (PortOPtype == SocketOperateType.SocketClient)
             {
                 TitleMessage = RemoteMsgCode.ConnectionStop.ToString();
 
@@ -397,9 +405,9 @@ namespace ClassLibraryGenericDevice
         /// <returns></returns>
         public bool SendMessageToServer(string IpAddr, int IpPort, string Msg, int Retry)
         {
-            // Messages are queued only when the form is not in Server_Send mode. The return value
+            // Messages are queued only when the form is not in SocketServer (listening) mode. The return value
             // is always true, even when nothing is queued.
-            if (PortOPtype != SocketOperateType.Server_Send)
+            if (PortOPtype != SocketOperateType.SocketServer)
             {
                 // Checking the box switches the view to the message-queue tab and sets the server
                 // queue flag through CheckedChanged.
@@ -416,7 +424,7 @@ namespace ClassLibraryGenericDevice
         }
 
         /// <summary>
-        /// Release ThreadSocketQueueJobControl.ClientConnectDone WaitHandle
+        /// Release ThreadSocketClientQueueJobInfo.ClientConnectDone WaitHandle
         /// </summary>
         private void ReleaseAllManualResetEvent()
         {
@@ -451,7 +459,7 @@ namespace ClassLibraryGenericDevice
         #region - BackgroundWorkerClientMessageQueue : ProgressChanged -
         /// <summary>
         /// BackgroundWorkerClientMessageQueue : ProgressChanged
-        /// Progress COMMAND (defined by ThreadSocketQueueJobControl.ProgressCmd)
+        /// Progress COMMAND (defined by SocketClientQueueJobStepType)
         /// (object sender, ProgressChangedEventArgs e)
         /// </summary>
         private void BackgroundWorkerClientMessageQueue_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -462,7 +470,7 @@ namespace ClassLibraryGenericDevice
                 // The worker asks the UI thread to show the next message's address and port. It
                 // waits on ClientSetTextDone, so the handle is set only after both controls hold
                 // the new values.
-                case (int)ThreadSocketQueueJobControl.ProgressCmd.TitleMessageChanged:
+                case (int)SocketClientQueueJobStepType.ClientQueue_SetUp:
                     ComboBoxIPaddr.Text = (e.UserState as SocketMessageSet).IpAddr;
                     NumericUpDownIpPort.Value = (e.UserState as SocketMessageSet).IpPort;
                     ClientControlInfo.ClientSetTextDone.Set();
@@ -470,7 +478,7 @@ namespace ClassLibraryGenericDevice
                 #endregion - UI control -
 
                 #region - Add To ListBox -
-                case (int)ThreadSocketQueueJobControl.ProgressCmd.AddToListBoxOut:
+                case (int)SocketClientQueueJobStepType.ClientQueue_Done:
                     this.ExecAddToListBoxOut("<" + DateTime.Now.ToString(AccessoryLibrary.FormatDateHourMinuteSecond, AccessoryLibrary.CultureInfoCtrl) + ">" + (e.UserState as SocketMessageSet).Msg);
                     // Subscribers receive the sent text with a true status. A message dropped
                     // after its retries are used up is reported below with false.
@@ -484,7 +492,7 @@ namespace ClassLibraryGenericDevice
                 #region -Add to ListBoxOut (Retry Failed)-
                 // The list entry is marked as failed and removed, so a dropped message can be told
                 // apart from one that was sent.
-                case (int)ThreadSocketQueueJobControl.ProgressCmd.AddMessageFailed:
+                case (int)SocketClientQueueJobStepType.ClientQueue_Failed:
                     this.ExecAddToListBoxOut("<" + DateTime.Now.ToString(AccessoryLibrary.FormatDateHourMinuteSecond, AccessoryLibrary.CultureInfoCtrl) + ">[Failed/Removed]>" + (e.UserState as SocketMessageSet).Msg);
                     if (OnClientSendMessage != null)
                     {
@@ -495,9 +503,9 @@ namespace ClassLibraryGenericDevice
 
                 #region - Open Port -
                 // The port is opened from the combo box and numeric control, so this relies on
-                // TitleMessageChanged having filled them first. Any port already open is closed
+                // ClientQueue_SetUp having filled them first. Any port already open is closed
                 // before reopening with the new target.
-                case (int)ThreadSocketQueueJobControl.ProgressCmd.OpenClientPort:
+                case (int)SocketClientQueueJobStepType.ClientQueue_Open:
                     VistaButtonListen.Enabled = false;
                     VistaButtonConnect.Enabled = false;
 
@@ -505,9 +513,9 @@ namespace ClassLibraryGenericDevice
                     {
                         TerminalCtrl.ClosePort();
                     }
-                    // PortOPtype must be Client_Send before OpenPort. The opened, closed and
+                    // PortOPtype must be SocketClient before OpenPort. The opened, closed and
                     // failed handlers only update the client UI in that mode.
-                    PortOPtype = SocketOperateType.Client_Send;
+                    PortOPtype = SocketOperateType.SocketClient;
                     TerminalCtrl.IpAddress = ComboBoxIPaddr.Text;
                     TerminalCtrl.IpPort = (int)NumericUpDownIpPort.Value;
                     TerminalCtrl.OpenPort(true);
@@ -516,7 +524,7 @@ namespace ClassLibraryGenericDevice
 
                 #region - Close Port -
                 // Both buttons are disabled here; the closed event handler enables them again.
-                case (int)ThreadSocketQueueJobControl.ProgressCmd.CloseClientPort:
+                case (int)SocketClientQueueJobStepType.ClientQueue_Close:
                     VistaButtonListen.Enabled = false;
                     VistaButtonConnect.Enabled = false;
 
@@ -886,7 +894,7 @@ namespace ClassLibraryGenericDevice
             // 
             this.TerminalCtrl.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.TerminalCtrl.BackColor = System.Drawing.Color.DarkGreen;
-            this.TerminalCtrl.ConnectType = ClassLibraryBase.ConnectType.Socket_Client;
+            this.TerminalCtrl.ConnectType = ClassLibraryBase.ConnectType.TCPIP;
             this.TerminalCtrl.Delimiter1 = '\n';
             this.TerminalCtrl.Delimiter2 = '\r';
             this.TerminalCtrl.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -905,7 +913,7 @@ namespace ClassLibraryGenericDevice
             this.TerminalCtrl.Size = new System.Drawing.Size(598, 247);
             this.TerminalCtrl.SocketBreakUpCount = 5;
             this.TerminalCtrl.SocketPollWaitTime = 5;
-            this.TerminalCtrl.StatusColorItem = ClassLibraryBase.StatusColorItemType.QUARTER25;
+            this.TerminalCtrl.StatusColorItem = ClassLibraryBase.StatusColorItemType.ForeColor;
             this.TerminalCtrl.StatusOffColor = System.Drawing.Color.White;
             this.TerminalCtrl.TabIndex = 28;
             this.TerminalCtrl.TerminalActive = true;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using ClassLibraryBase;
 using ClassLibraryGenericDataBase;
-using ClassLibraryFTP;
+using ClassLibraryGenericDevice;
 using ClassLibraryCloudProcessors;
 using System.Threading;
 using System.Windows.Forms;

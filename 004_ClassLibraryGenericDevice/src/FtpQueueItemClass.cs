@@ -1,6 +1,6 @@
 using ClassLibraryBase;
-using ClassLibraryCloudProcessor;
-using ClassLibraryFTP;
+using ClassLibraryCloudProcessors;
+using ClassLibraryGenericDevice;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -126,7 +126,7 @@ namespace ClassLibraryGenericDevice
                 // retry path below.
                 if (ControlInfo.TerminalCtrl.PortStatus)
                 {
-                    ResultFlag = ControlInfo.TerminalCtrl.TalkToLogger(SocketDataCoding.EncodeMessage(Job.Msg), false, PortRecordingType.ByteStream);
+                    ResultFlag = ControlInfo.TerminalCtrl.TalkToLogger(SocketDataCoding.EncodeMessage(Job.Msg), false, PortRecordingType.ByteCircularArray);
                     ControlInfo.ClientConnectDone.Reset();
                     Worker.ReportProgress((int)SocketClientQueueJobStepType.ClientQueue_Close);
                     ControlInfo.ClientConnectDone.WaitOne();

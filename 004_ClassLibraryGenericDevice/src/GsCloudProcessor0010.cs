@@ -154,27 +154,27 @@ namespace ClassLibraryGenericDevice
                 Channel.Visible = Field.FieldVisible;
 
                 // Maps the cloud rollup method onto the local data type; any method not listed
-                // falls back to Text.
+                // falls back to NO (the last value).
                 switch (Field.FieldRollupMethod)
                 {
                     case GsCloudFieldDef.GsRollupMethodType.Avg:
-                        Channel.DataType = ChannelValue.CalculatedDataType.Sum;
+                        Channel.DataType = ChannelValue.CalculatedDataType.TOTAL;
                         break;
 
                     case GsCloudFieldDef.GsRollupMethodType.Sum:
-                        Channel.DataType = ChannelValue.CalculatedDataType.Digital;
+                        Channel.DataType = ChannelValue.CalculatedDataType.OR;
                         break;
 
                     case GsCloudFieldDef.GsRollupMethodType.Uns:
-                        Channel.DataType = ChannelValue.CalculatedDataType.Numeric;
+                        Channel.DataType = ChannelValue.CalculatedDataType.SCALAR;
                         break;
 
                     case GsCloudFieldDef.GsRollupMethodType.Ins:
-                        Channel.DataType = ChannelValue.CalculatedDataType.InsVal;
+                        Channel.DataType = ChannelValue.CalculatedDataType.NO;
                         break;
 
                     default:
-                        Channel.DataType = ChannelValue.CalculatedDataType.Text;
+                        Channel.DataType = ChannelValue.CalculatedDataType.NO;
                         break;
                 }
 

@@ -5,16 +5,15 @@ namespace ClassLibraryGenericDevice
     public class NetWorkJobInfo
     {
         public long JobNumber = 0;
-        public ConnectInfoType ConnectionInfo = new ConnectInfoType(ConnectType.Ftp);
+        public ConnectInfoType ConnectionInfo = new ConnectInfoType(ConnectType.TCPIP);
         public string EquipmentID = string.Empty;
         public string ServerFolder = string.Empty;
         public bool Enabled = false;
         public bool FtpActiveMode = false;
         /// <summary>
-        /// Starts null; LoadInfo and SaveInfo dereference it, so it must be assigned before either
-        /// is called.
+        /// A value type: LoadInfo and SaveInfo read and write its fields in place.
         /// </summary>
-        public SmtpJobInfo SmptJobInfo = null;
+        public SmtpJobInfo SmptJobInfo = new SmtpJobInfo();
 
         public bool MailAttachXML = true;
         public bool MailAttachCD11 = true;
@@ -26,9 +25,8 @@ namespace ClassLibraryGenericDevice
 
         public NetWorkJobInfo(NetWorkJobInfo ServerInfo)
         {
-            // ConnectionInfo and SmptJobInfo are copied as references, so the new object shares
-            // them with the source. EquipmentID and Enabled are not copied and keep their
-            // defaults.
+            // ConnectionInfo and SmptJobInfo are value types, so the new object gets its own
+            // copies. EquipmentID and Enabled are not copied and keep their defaults.
             this.ConnectionInfo = ServerInfo.ConnectionInfo;
             this.JobNumber = ServerInfo.JobNumber;
             this.ServerFolder = ServerInfo.ServerFolder;

@@ -64,7 +64,7 @@ namespace ClassLibraryGenericDevice
         {
             bool Success = false;
 
-            ControlInfo.TerminalCtrl.ConnectType = ConnectType.Serial;
+            ControlInfo.TerminalCtrl.ConnectType = ConnectType.DIRECT;
             ControlInfo.TerminalCtrl.ComPortName = RS232Port;
             ControlInfo.TerminalCtrl.ComPortBaudRate = BaudRate;
             if (ControlInfo.TerminalCtrl.OpenPort(true))

@@ -9,7 +9,7 @@ namespace ClassLibraryGenericDevice {
 		protected InterfaceThreadControl<ThreadJobControl> ThreadCtrl = null;
 		protected bool ExecReleaseThreadCtrl = true;
 		private bool _MessageVisible;
-		private ClassLibraryBase.LoggerModelType _LoggerType = ClassLibraryBase.LoggerModelType.Unknown;
+		private ClassLibraryBase.LoggerModelType _LoggerType = ClassLibraryBase.LoggerModelType.NONE;
 		private string DeviceName = string.Empty;
 		private bool _ShowLoggerTypeString = true;
 		private int _TerminalTimeOutInMinutes = 10;
@@ -253,13 +253,13 @@ namespace ClassLibraryGenericDevice {
 			BuildConnect(true, null);
 		}
 		public virtual void BuildConnect(bool ExecWakeUpLogger, object DataTag) {
-			// With no connection type set, nothing is queued and the worker is not started.
-			if (ConnectInfo.ConnectType == ClassLibraryBase.ConnectType.None) {
+			// With the connection disabled, nothing is queued and the worker is not started.
+			if (ConnectInfo.ConnectType == ClassLibraryBase.ConnectType.DISABLED) {
 				return;
             }
 			// A listening socket only needs StartListening. No port is opened, no number is
 			// dialled and no wake-up is sent.
-			if (ConnectInfo.ConnectType == ClassLibraryBase.ConnectType.NetWork && ConnectInfo.NetWorkInfo.OperateType == ClassLibraryBase.SocketOperateType.Listening) {
+			if (ConnectInfo.ConnectType == ClassLibraryBase.ConnectType.TCPIP && ConnectInfo.NetWorkInfo.OperateType == ClassLibraryBase.SocketOperateType.SocketServer) {
 				ThreadJobControl JobCtrl = new ThreadJobControl(ThreadJobType.StartListening);
 				JobCtrl.ConnectInfo = ConnectInfo;
 				JobCtrl.DataTag = DataTag;
@@ -310,9 +310,9 @@ namespace ClassLibraryGenericDevice {
 			CancelPeriodicOperation();
 			InterruptJob();
 			switch (TerminalCtrl.ConnectType) {
-			case ClassLibraryBase.ConnectType.NetWork:
+			case ClassLibraryBase.ConnectType.TCPIP:
 				switch (TerminalCtrl.OperateType) {
-					case ClassLibraryBase.SocketOperateType.Connecting:
+					case ClassLibraryBase.SocketOperateType.SocketClient:
 						ClassLibraryBase.ConnectInfoType NetInfo = ConnectInfo;
 						if (NetInfo.ModemInfo.DialPhoneNumber) {
 							ThreadJobControl JHN = new ThreadJobControl(ThreadJobType.HangUp);
@@ -323,15 +323,15 @@ namespace ClassLibraryGenericDevice {
 						JC.DataTag = DataTag;
 						AddQueue(JC);
 						break;
-					case ClassLibraryBase.SocketOperateType.Listening:
+					case ClassLibraryBase.SocketOperateType.SocketServer:
 						ThreadJobControl JS = new ThreadJobControl(ThreadJobType.StopListening);
 						JS.DataTag = DataTag;
 						AddQueue(JS);
 						break;
 				}
 				break;
-			case ClassLibraryBase.ConnectType.None:
-				// With ConnectType None the terminal is treated as a serial or modem line. It
+			case ClassLibraryBase.ConnectType.DIRECT:
+				// With ConnectType DIRECT the terminal is treated as a serial or modem line. It
 				// hangs up only when the connect info says a number was dialled.
 				ClassLibraryBase.ConnectInfoType INFO = ConnectInfo;
 				if (INFO.ModemInfo.DialPhoneNumber) {
@@ -357,9 +357,9 @@ namespace ClassLibraryGenericDevice {
 		}
 		private void TerminalCtrl_OnSocketClientConnected(object sender, EventArgs e) {
 			switch (TerminalCtrl.OperateType) {
-				case ClassLibraryBase.SocketOperateType.Connecting:
+				case ClassLibraryBase.SocketOperateType.SocketClient:
 					break;
-				case ClassLibraryBase.SocketOperateType.Listening:
+				case ClassLibraryBase.SocketOperateType.SocketServer:
 					break;
 			}
 		}
@@ -368,10 +368,10 @@ namespace ClassLibraryGenericDevice {
 			// Only an outgoing socket is torn down when the remote side drops. A listening socket
 			// keeps waiting for the next client.
 			switch (TerminalCtrl.OperateType) {
-				case ClassLibraryBase.SocketOperateType.Connecting:
+				case ClassLibraryBase.SocketOperateType.SocketClient:
 					Disconnect();
 					break;
-				case ClassLibraryBase.SocketOperateType.Listening:
+				case ClassLibraryBase.SocketOperateType.SocketServer:
 					break;
             }
 		}
@@ -397,9 +397,9 @@ namespace ClassLibraryGenericDevice {
 		public bool VisibleCTS { get { return VistaButtonCTS.Visible; } set { VistaButtonCTS.Visible = value; } }
 
 		private void UpdateLoggerTypeString() {
-			// The name is the fallback when the logger type is Unknown, and then it is shown even
+			// The name is the fallback when the logger type is NONE, and then it is shown even
 			// if ShowLoggerTypeString is true.
-			if (ShowLoggerTypeString && LoggerType != ClassLibraryBase.LoggerModelType.Unknown) {
+			if (ShowLoggerTypeString && LoggerType != ClassLibraryBase.LoggerModelType.NONE) {
 				VistaButtonLoggerType.ButtonText = ClassLibraryBase.LoggerTypeSet.GetLoggerTypeString(LoggerType);
 			} else {
 				VistaButtonLoggerType.ButtonText = DeviceName;

@@ -96,7 +96,8 @@ namespace ClassLibraryGenericDevice
 
         /// <summary>
         /// Selects which CRC implementation GetCRC and ValidateCRC use. Any value that is not
-        /// listed falls back to DortevikCRC.
+        /// listed falls back to DortevikCRC. All four name the same CRC-16/MODBUS, which
+        /// DortevikCRC.CRC16 computes for each of them.
         /// </summary>
         protected enum ModBusCrcType
         {
@@ -130,13 +131,13 @@ namespace ClassLibraryGenericDevice
             switch (ModBusCrc)
             {
                 case ModBusCrcType.ModBusRtuCRC:
-                    ModBusCRC = ModBusRtuCRC.CRC16(Data, 0, Count);
+                    ModBusCRC = DortevikCRC.CRC16(Data, 0, Count);
                     break;
                 case ModBusCrcType.ModBusCRC8BitTable:
-                    ModBusCRC = ModBusCRC8BitTable.CRC16(Data, 0, Count);
+                    ModBusCRC = DortevikCRC.CRC16(Data, 0, Count);
                     break;
                 case ModBusCrcType.ModBusCRC16BitTable:
-                    ModBusCRC = ModBusCRC16BitTable.CRC16(Data, 0, Count);
+                    ModBusCRC = DortevikCRC.CRC16(Data, 0, Count);
                     break;
                 default:
                     ModBusCRC = DortevikCRC.CRC16(Data, 0, Count);
@@ -156,13 +157,13 @@ namespace ClassLibraryGenericDevice
             switch (ModBusCrc)
             {
                 case ModBusCrcType.ModBusRtuCRC:
-                    ModBusCRC = ModBusRtuCRC.CRC16(Data, 0, Count);
+                    ModBusCRC = DortevikCRC.CRC16(Data, 0, Count);
                     break;
                 case ModBusCrcType.ModBusCRC8BitTable:
-                    ModBusCRC = ModBusCRC8BitTable.CRC16(Data, 0, Count);
+                    ModBusCRC = DortevikCRC.CRC16(Data, 0, Count);
                     break;
                 case ModBusCrcType.ModBusCRC16BitTable:
-                    ModBusCRC = ModBusCRC16BitTable.CRC16(Data, 0, Count);
+                    ModBusCRC = DortevikCRC.CRC16(Data, 0, Count);
                     break;
                 default:
                     ModBusCRC = DortevikCRC.CRC16(Data, 0, Count);
@@ -258,10 +259,10 @@ namespace ClassLibraryGenericDevice
                 switch (MessageFraming)
                 {
                     case ModBusMessageFrameType.ASCII:
-                        bOK = TerminalCtrl.TalkToLogger(ModBusASCIIMessage, false, PortRecordingType.ASCII);
+                        bOK = TerminalCtrl.TalkToLogger(ModBusASCIIMessage, false, PortRecordingType.ByteCircularArray);
                         break;
                     default:
-                        bOK = TerminalCtrl.TalkToLogger(ModBusRTUMessage, false, PortRecordingType.Binary);
+                        bOK = TerminalCtrl.TalkToLogger(ModBusRTUMessage, false, PortRecordingType.ByteCircularArray);
                         break;
                 }
                 if (bOK)
@@ -281,12 +282,12 @@ namespace ClassLibraryGenericDevice
                 switch (MessageFraming)
                 {
                     case ModBusMessageFrameType.ASCII:
-                        bOK = TerminalCtrl.TalkToLogger(ModBusASCIIMessage, ActiveTimeInfo.WaitFirstByte, ActiveTimeInfo.WaitNextByte, PortRecordingType.ASCII);
+                        bOK = TerminalCtrl.TalkToLogger(ModBusASCIIMessage, ActiveTimeInfo.WaitFirstByte, ActiveTimeInfo.WaitNextByte, PortRecordingType.ByteCircularArray);
                         if (bOK)
                             TerminalCtrl.GetPortByteArray();
                         break;
                     default:
-                        bOK = TerminalCtrl.TalkToLogger(ModBusRTUMessage, ActiveTimeInfo.WaitFirstByte, ActiveTimeInfo.WaitNextByte, PortRecordingType.Binary);
+                        bOK = TerminalCtrl.TalkToLogger(ModBusRTUMessage, ActiveTimeInfo.WaitFirstByte, ActiveTimeInfo.WaitNextByte, PortRecordingType.ByteCircularArray);
                         if (bOK)
                             ModBusResponse = TerminalCtrl.GetPortByteArray();
                         break;

@@ -8,7 +8,7 @@ namespace ClassLibraryGenericDevice
     /// </summary>
     public class TerminalThreadModBusClient002M : TerminalThreadModBusClient001M
     {
-        ClassLibraryBase.LoggerModelType _LoggerType = ClassLibraryBase.LoggerModelType.Undefined;
+        ClassLibraryBase.LoggerModelType _LoggerType = ClassLibraryBase.LoggerModelType.NONE;
 
         public TerminalThreadModBusClient002M(object ParentCtrl)
             : base(ParentCtrl)

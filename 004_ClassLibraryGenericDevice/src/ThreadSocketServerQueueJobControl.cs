@@ -36,7 +36,7 @@ namespace ClassLibraryGenericDevice
             bool Collecting = false;
             // Recording starts before the loop so that bytes arriving between polls are buffered,
             // not missed.
-            ControlInfo.TerminalCtrl.StartRecording(PortRecordingType.ByteStreamNoEcho);
+            ControlInfo.TerminalCtrl.StartRecording(PortRecordingType.ByteCircularArray);
             while (!Worker.CancellationPending)
             {
                 // While disabled, incoming bytes stay in the recording buffer and are not read

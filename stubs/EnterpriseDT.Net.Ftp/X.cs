@@ -1,1 +1,0 @@
-namespace EnterpriseDT.Net.Ftp { class X {} }
