@@ -783,7 +783,8 @@ namespace JalmeRa
 
                 TerminalCtrl.OnDataReceived -= new EventHandler<PortDataEventArg>(TerminalCtrl_OnDataReceived);
 
-                // Restores terminal display of received data. Port recording stays set to Byte, which stores nothing.
+                // Restores terminal display of received data. Port recording stays set to Byte,
+                // which stores nothing.
                 TerminalCtrl.TerminalReceiveData = true;
             }
 

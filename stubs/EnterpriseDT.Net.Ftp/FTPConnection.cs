@@ -69,6 +69,8 @@ namespace EnterpriseDT.Net.Ftp
         client.Config.DataConnectionConnectTimeout = client.Config.DataConnectionReadTimeout = Timeout;
         client.Config.DataConnectionType =
           (ConnectMode == FTPConnectMode.ACTIVE) ? FtpDataConnectionType.PORT : FtpDataConnectionType.PASV;
+        // Names go to the server as given, as edtFTPnet sends them (".." moves to the parent folder).
+        client.Config.SanitizeTraversal = false;
         client.LegacyLogger = Log;
         try
         {

@@ -291,6 +291,9 @@ namespace FSBraroNex.Tests
             Job.SmptJobInfo.Subject = "Sampler report";
             Job.SmptJobInfo.Body = "Flow 16.7 L/min";
             List<string> Results = new List<string>();
+            // The thread manager's window is made on this (UI) thread, as in the program where the
+            // device threads register first; made on the mail worker it would take the send's completion.
+            _ = ThreadManager.ThreadCount;
             MailThreadControl MailThread = new MailThreadControl(null);
             MailThread.SetStopThreadWhenNoJobInQueue(true);
             MailThread.AddQueue(Job);
@@ -323,11 +326,13 @@ namespace FSBraroNex.Tests
                 List<string> Results = RunMailJob(((IPEndPoint)Listener.LocalEndpoint).Port);
                 Sink.Join(5000);
                 Assert.Equal(new[] { "Processing ", "Done Mail Sent" }, Results);
-                string Text = Mail.ToString();
-                Assert.Contains("From: unit@example.com", Text);
-                Assert.Contains("To: lab@example.com, field@example.com", Text);
-                Assert.Contains("Sampler report", Text);
-                Assert.Contains("Flow 16.7 L/min", Text);
+                string[] HeadAndBody = Mail.ToString().Split(new[] { "\n\n" }, 2, StringSplitOptions.None);
+                Assert.Contains("From: unit@example.com\n", HeadAndBody[0]);
+                Assert.Contains("To: lab@example.com, field@example.com\n", HeadAndBody[0]);
+                Assert.Contains("Subject: Sampler report\n", HeadAndBody[0]);
+                // The body goes out as UTF-8, base64 encoded.
+                Assert.Contains("Content-Transfer-Encoding: base64", HeadAndBody[0]);
+                Assert.Equal("Flow 16.7 L/min", Encoding.UTF8.GetString(Convert.FromBase64String(HeadAndBody[1].Replace("\n", ""))));
             }
             finally
             {
