@@ -18,6 +18,8 @@ namespace ClassLibraryBase
         private Socket _SocketClient;
         private Thread Watcher;
         private volatile bool NotificationPending;
+        /// <summary>Writes begun and not yet completed; Disconnect lets them finish first.</summary>
+        private int PendingSends;
 
         public string RemoteIpAddress { get; set; }
         public int SocketBreakUpCount { get; set; }
@@ -76,6 +78,9 @@ namespace ClassLibraryBase
             Socket OldSocket = _SocketClient;
             _SocketClient = null;
             if (OldSocket == null) return;
+            // Under Mono a begun send may not have reached the socket yet: wait (up to 1 s) so
+            // closing right after a write does not drop it.
+            for (int i = 0; i < 100 && PendingSends > 0; i++) Thread.Sleep(10);
             try { OldSocket.Shutdown(SocketShutdown.Both); } catch (Exception) { }
             OldSocket.Close();
             RaiseMessage(SocketMessageType.Disconnected);
@@ -99,7 +104,9 @@ namespace ClassLibraryBase
         public void WriteAsync(byte[] Data) { WriteAsync(Data, 0, Data.Length); }
         public void WriteAsync(byte[] Data, int Index, int Count)
         {
-            _SocketClient.BeginSend(Data, Index, Count, SocketFlags.None, SendCompleted, _SocketClient);
+            Interlocked.Increment(ref PendingSends);
+            try { _SocketClient.BeginSend(Data, Index, Count, SocketFlags.None, SendCompleted, _SocketClient); }
+            catch (Exception) { Interlocked.Decrement(ref PendingSends); throw; }
         }
 
         private void SendCompleted(IAsyncResult Result)
@@ -110,6 +117,7 @@ namespace ClassLibraryBase
                 RaiseMessage(SocketMessageType.SocketDataSent);
             }
             catch (Exception) { }
+            finally { Interlocked.Decrement(ref PendingSends); }
         }
 
         public void ResetDataAvailableNotification()

@@ -405,8 +405,8 @@ namespace ClassLibraryGenericDevice
         /// <returns></returns>
         public bool SendMessageToServer(string IpAddr, int IpPort, string Msg, int Retry)
         {
-            // Messages are queued only when the form is not in SocketServer (listening) mode. The return value
-            // is always true, even when nothing is queued.
+            // Messages are queued only when the form is not listening (SocketServer). The return
+            // value is always true, even when nothing is queued.
             if (PortOPtype != SocketOperateType.SocketServer)
             {
                 // Checking the box switches the view to the message-queue tab and sets the server

@@ -18,17 +18,25 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>Line colour; empty takes the next palette colour.</summary>
         public Color Color { get; set; } = Color.Empty;
         public Color BorderColor { get; set; } = Color.Empty;
-        public int BorderWidth { get; set; } = 1;
+        // Settings that the chart style panel changes on shown series repaint at once.
+        public int BorderWidth { get { return _BorderWidth; } set { _BorderWidth = value; Chart?.Invalidate(); } }
+        private int _BorderWidth = 1;
         public ChartDashStyle BorderDashStyle { get; set; } = ChartDashStyle.Solid;
         public Color LabelForeColor { get; set; } = Color.Black;
-        public Color MarkerColor { get; set; } = Color.Empty;
-        public Color MarkerBorderColor { get; set; } = Color.Empty;
-        public MarkerStyle MarkerStyle { get; set; } = MarkerStyle.None;
-        public int MarkerSize { get; set; } = 5;
+        public Color MarkerColor { get { return _MarkerColor; } set { _MarkerColor = value; Chart?.Invalidate(); } }
+        private Color _MarkerColor = Color.Empty;
+        public Color MarkerBorderColor { get { return _MarkerBorderColor; } set { _MarkerBorderColor = value; Chart?.Invalidate(); } }
+        private Color _MarkerBorderColor = Color.Empty;
+        public MarkerStyle MarkerStyle { get { return _MarkerStyle; } set { _MarkerStyle = value; Chart?.Invalidate(); } }
+        private MarkerStyle _MarkerStyle = MarkerStyle.None;
+        public int MarkerSize { get { return _MarkerSize; } set { _MarkerSize = value; Chart?.Invalidate(); } }
+        private int _MarkerSize = 5;
         /// <summary>A marker on every n-th point.</summary>
-        public int MarkerStep { get; set; } = 1;
+        public int MarkerStep { get { return _MarkerStep; } set { _MarkerStep = value; Chart?.Invalidate(); } }
+        private int _MarkerStep = 1;
         public bool IsVisibleInLegend { get; set; } = true;
-        public bool IsValueShownAsLabel { get; set; }
+        public bool IsValueShownAsLabel { get { return _IsValueShownAsLabel; } set { _IsValueShownAsLabel = value; Chart?.Invalidate(); } }
+        private bool _IsValueShownAsLabel;
         public ChartValueType XValueType { get; set; } = ChartValueType.Double;
         public ChartValueType YValueType { get; set; } = ChartValueType.Double;
         public AxisType YAxisType { get; set; } = AxisType.Primary;

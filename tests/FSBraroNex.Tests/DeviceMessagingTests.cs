@@ -102,7 +102,8 @@ namespace FSBraroNex.Tests
             {
                 if (Client != null) Client.Close();
                 Form.StopListen();
-                WaitFor(() => true);
+                // Lets the cancelled server worker leave its 100 ms poll before the form goes.
+                Thread.Sleep(300);
                 Form.Dispose();
             }
         }
