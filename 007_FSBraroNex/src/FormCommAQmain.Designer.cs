@@ -104,8 +104,8 @@ namespace FSBraroNex
             // SplitContainerMain
             //
             this.SplitContainerMain.Dock = DockStyle.Fill;
+            this.SplitContainerMain.FixedPanel = FixedPanel.Panel1;
             this.SplitContainerMain.Name = "SplitContainerMain";
-            this.SplitContainerMain.SplitterDistance = 300;
             this.SplitContainerMain.Panel1.Controls.Add(this.TreeViewSearch);
             this.SplitContainerMain.Panel2.Controls.Add(this.TabControlData);
             this.TreeViewSearch.Dock = DockStyle.Fill;

@@ -38,6 +38,7 @@ namespace FSBraroNex
 
         private void FormCommAQmain_Shown(object sender, EventArgs e)
         {
+            SplitContainerMain.SplitterDistance = 320;
             TreeViewSearch.Init(false);
         }
 
