@@ -129,16 +129,18 @@ namespace FSBraroNex
         }
 
         /// <summary>
-        /// The unit folder node that holds NodeCtrl, or NodeCtrl itself when it is one.
+        /// The unit folder node that holds NodeCtrl: the outermost folder node below the model
+        /// (the year and month folders below the unit are folder nodes too).
         /// </summary>
         private static FileNodeControl GetUnitNodeCtrl(FileNodeControl NodeCtrl)
         {
+            FileNodeControl UnitCtrl = null;
             for (TreeNode Node = (NodeCtrl == null) ? null : NodeCtrl.Node; Node != null; Node = Node.Parent)
             {
                 FileNodeControl Ctrl = Node.Tag as FileNodeControl;
-                if (Ctrl != null && Ctrl.NodeType == FileNodeControl.FileNodeType.FolderUnit) return Ctrl;
+                if (Ctrl != null && Ctrl.NodeType == FileNodeControl.FileNodeType.FolderUnit) UnitCtrl = Ctrl;
             }
-            return null;
+            return UnitCtrl;
         }
         #endregion
 

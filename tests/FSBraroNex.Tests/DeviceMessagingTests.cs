@@ -87,6 +87,9 @@ namespace FSBraroNex.Tests
             try
             {
                 Form.StartListen(Port, true);
+                // The server worker starts recording when it starts; bytes that come earlier are
+                // discarded, so the client waits for it as a client of a running server would.
+                Thread.Sleep(500);
                 Assert.True(WaitFor(() =>
                 {
                     try { Client = Client ?? new TcpClient("127.0.0.1", Port); return true; }

@@ -13,7 +13,7 @@ namespace FSBraroNex.Tests
     {
         private readonly string Root = Path.Combine(Path.GetTempPath(), "jalmera_" + Guid.NewGuid().ToString("N"));
         private static readonly DateTime T0 = new DateTime(2021, 3, 4, 5, 6, 7);
-        private static int Sec(DateTime t) => (int)(t - new DateTime(1970, 1, 1)).TotalSeconds;
+        internal static int Sec(DateTime t) => (int)(t - new DateTime(1970, 1, 1)).TotalSeconds;
 
         private readonly string OldRoot = UtilityFunc.RootDataFolder;
         private readonly AccessoryLibrary.ShowExceptionType OldShow = AccessoryLibrary.DefaultExceptionShowType;
@@ -39,16 +39,16 @@ namespace FSBraroNex.Tests
             return path;
         }
 
-        private static void Put(byte[] b, int at, byte[] v, bool bigEndian = false)
+        internal static void Put(byte[] b, int at, byte[] v, bool bigEndian = false)
         {
             if (bigEndian) Array.Reverse(v);
             v.CopyTo(b, at);
         }
 
-        private static void Text(byte[] b, int at, string s) => System.Text.Encoding.ASCII.GetBytes(s).CopyTo(b, at);
+        internal static void Text(byte[] b, int at, string s) => System.Text.Encoding.ASCII.GetBytes(s).CopyTo(b, at);
 
         // SeqFRM event record (512 bytes, little-endian), as SeqFRM0000DataStructure.EventType reads it.
-        private static byte[] SeqEvent(DateTime start, DateTime stop, string filterId, float flowMean)
+        internal static byte[] SeqEvent(DateTime start, DateTime stop, string filterId, float flowMean)
         {
             var b = new byte[512];
             Put(b, 0, BitConverter.GetBytes(Sec(start)));
@@ -66,7 +66,7 @@ namespace FSBraroNex.Tests
             return b;
         }
 
-        private static byte[] SeqDatalog(DateTime t, float flow)
+        internal static byte[] SeqDatalog(DateTime t, float flow)
         {
             var b = new byte[24];
             Put(b, 0, BitConverter.GetBytes(t == DateTime.MinValue ? 0 : Sec(t)));
