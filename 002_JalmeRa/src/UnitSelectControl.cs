@@ -107,7 +107,7 @@ namespace JalmeRa
 
                 //--------------------------------------------
                 // 讀取使用者設定檔案
-                foreach (string FullPath in Directory.GetFiles(UtilityFunc.UnitIniFolder, "*.ini"))
+                foreach (string FullPath in Directory.GetFiles(UtilityFunc.UnitIniFolder, "*.INI"))
                 {
                     // Files whose names contain the model ini marker hold model defaults, not user
                     // units, so they are skipped here.

@@ -75,7 +75,7 @@ namespace FSBraroNex
                 FormXmodem XmodemForm = new FormXmodem();
                 UnitNodeControl UnitNodeCtrl = QueryForm.UnitNodeCtrl;
                 XmodemForm.FormClosed += (s, args) => XmodemForm_FormClosed(XmodemForm, UnitNodeCtrl);
-                XmodemForm.Retrieve(UnitNodeCtrl, true, false, 200);
+                XmodemForm.Retrieve(UnitNodeCtrl, false, false, 200);
             }
         }
 

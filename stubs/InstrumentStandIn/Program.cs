@@ -36,6 +36,7 @@ namespace InstrumentStandIn
         static readonly Dictionary<string, string> Opt = new Dictionary<string, string>();
         static string[] Model;
         static int DropBlock;   // XMODEM block number left out once (0: none)
+        static int FromTime;    // seconds since 1970 of a data command's from-date (0: all records)
         static Socket Sock;
 
         static string Option(string Name) => Opt.TryGetValue(Name, out string v) ? v : null;
@@ -109,6 +110,9 @@ namespace InstrumentStandIn
             else if (Esc && (c.StartsWith("XRF 4") || c.StartsWith("XRF 1")))
             {
                 if (Model[1] == "sass2") Send(" > ");
+                string From = c.Substring(5).Trim();
+                FromTime = From.Length == 0 ? 0 : (int)((From.Length == 14 && long.TryParse(From, out _)
+                    ? DateTime.ParseExact(From, "yyyyMMddHHmmss", null) : DateTime.Parse(From)) - new DateTime(1970, 1, 1)).TotalSeconds;
                 return Option(c.StartsWith("XRF 4") ? "events" : "datalog") ?? "";
             }
             else if (Esc && c == "{TFA") return Option("events") ?? "";
@@ -130,6 +134,17 @@ namespace InstrumentStandIn
         static void SendXmodem(string FileName)
         {
             byte[] Data = File.Exists(FileName) ? File.ReadAllBytes(FileName) : new byte[0];
+            // E-SEQ-FRM / E-FRM DC records (512-byte events, 24-byte datalogs) begin with their
+            // time: a from-date keeps only the records from that time on.
+            if (Model[1] == "seqfrm" && FromTime > 0)
+            {
+                int Size = FileName == Option("events") ? 512 : 24;
+                List<byte> Kept = new List<byte>();
+                for (int At = 0; At + Size <= Data.Length; At += Size)
+                    if (BitConverter.ToInt32(Data, At) >= FromTime) Kept.AddRange(new ArraySegment<byte>(Data, At, Size));
+                Data = Kept.ToArray();
+                FromTime = 0;
+            }
             for (int n = 1; (n - 1) * 128 < Data.Length; n++)
             {
                 byte[] Block = new byte[133];

@@ -54,7 +54,7 @@ namespace FSBraroNex.Tests
             return typeof(FormCommAQmain).GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(MainForm) as T;
         }
 
-        private static object Member(object Owner, string Name)
+        internal static object Member(object Owner, string Name)
         {
             for (Type t = Owner.GetType(); t != null; t = t.BaseType)
             {
@@ -75,6 +75,11 @@ namespace FSBraroNex.Tests
         /// Clicks the menu item with this text, answering each modal dialog that opens meanwhile.
         /// </summary>
         private void ClickMenu(string Text, Action<Form> Answer)
+        {
+            ClickMenu(MainForm, Text, Answer);
+        }
+
+        internal static void ClickMenu(Form MainForm, string Text, Action<Form> Answer)
         {
             ToolStripMenuItem Item = AllItems(MainForm.MainMenuStrip.Items).First(i => i.Text.Replace("&", "") == Text);
             // A dialog is answered on the second tick that sees it, once its Shown handlers have run.
@@ -104,7 +109,7 @@ namespace FSBraroNex.Tests
             }
         }
 
-        private static void Click(Form Owner, string ButtonName)
+        internal static void Click(Form Owner, string ButtonName)
         {
             ((Button)Member(Owner, ButtonName)).PerformClick();
         }
