@@ -123,12 +123,19 @@ namespace JalmeRa
             // into that same unit. At 600 dpi a 100-unit margin becomes 600.
             this.GraphicsWork.PageScale = 72 / this.GraphicsWork.DpiX;
             this.GraphicsWork.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            // libgdiplus (Mono) ignores PageScale and lays text out in the surface's own unit: the
+            // pixel of a preview bitmap, where Pixel is the unit set above; the point of a printer
+            // page (its DpiX is the printer's resolution), where fonts also come out at 96/72 of
+            // their size, so that page is scaled by 72/96 and its margins taken at 96 per inch.
+            bool MonoPrinter = Type.GetType("Mono.Runtime") != null && this.GraphicsWork.DpiX == e.PageSettings.PrinterResolution.X;
+            if (Type.GetType("Mono.Runtime") != null && !MonoPrinter) this.GraphicsWork.PageUnit = GraphicsUnit.Pixel;
+            if (MonoPrinter) this.GraphicsWork.Transform = new System.Drawing.Drawing2D.Matrix(0.75f, 0, 0, 0.75f, 0, 0);
 
             this.RectPageSurface = new Rectangle();
-            this.RectPageSurface.X = (int)(e.MarginBounds.X * this.GraphicsWork.DpiX / 100);
-            this.RectPageSurface.Y = (int)(e.MarginBounds.Y * this.GraphicsWork.DpiY / 100);
-            this.RectPageSurface.Width = (int)(e.MarginBounds.Width * this.GraphicsWork.DpiX / 100);
-            this.RectPageSurface.Height = (int)(e.MarginBounds.Height * this.GraphicsWork.DpiY / 100);
+            this.RectPageSurface.X = (int)(e.MarginBounds.X * (MonoPrinter ? 96 : this.GraphicsWork.DpiX) / 100);
+            this.RectPageSurface.Y = (int)(e.MarginBounds.Y * (MonoPrinter ? 96 : this.GraphicsWork.DpiY) / 100);
+            this.RectPageSurface.Width = (int)(e.MarginBounds.Width * (MonoPrinter ? 96 : this.GraphicsWork.DpiX) / 100);
+            this.RectPageSurface.Height = (int)(e.MarginBounds.Height * (MonoPrinter ? 96 : this.GraphicsWork.DpiY) / 100);
 
             this.SizeOfString = new SizeF();
             string TestString = "+-1234567890." + "+-1234567890." + "+-1234567890." + "+-1234567890.";

@@ -165,27 +165,72 @@ namespace FSBraroNex.Tests
         [Fact]
         public void ReportPreviewDrawsThePagesOfTheSelectedEvent()
         {
-            SelectEvent();
-            PrintJobControl PrintJob = (PrintJobControl)Member(Field<TreeViewSass0030Search>("TreeViewSearch"), "PrintJobCtrl");
-            List<string> Printed = new List<string>();
-            PrintJob.OnPrintPageEvent += (s, e) =>
-            {
-                object Parser = Member(Field<TreeViewSass0030Search>("TreeViewSearch"), "ParserCtrl");
-                foreach (object Item in (System.Collections.IEnumerable)Member(Parser, "EventHeader"))
-                    Printed.Add((string)Member(Item, "Data"));
-            };
-            int Pages = 0;
+            SelectLongEvent();
+            List<Bitmap> Pages = new List<Bitmap>();
 
             ClickMenu("Print Preview...", Dialog =>
             {
                 PrintPreviewControl Preview = Dialog.Controls.OfType<PrintPreviewControl>().First();
-                PreviewPageInfo[] Infos = (PreviewPageInfo[])Member(Preview, "page_infos");
-                Pages = Infos == null ? 0 : Infos.Length;
+                foreach (PreviewPageInfo Info in (PreviewPageInfo[])Member(Preview, "page_infos"))
+                    Pages.Add(new Bitmap(Info.Image));
                 Dialog.Close();
             });
 
-            Assert.True(Pages > 0);
-            Assert.Contains(Printed, line => line.Contains("F0001"));
+            // Page 1: the summary's body lines below the title; then the centred Datalog Report
+            // title and its rows down the page, over at least two pages.
+            Assert.True(Pages.Count >= 3);
+            Assert.True(Ink(Pages[0], 0.2, 0.5, 0.1, 0.5));
+            Assert.True(Ink(Pages[1], 0.05, 0.15, 0.4, 0.6));
+            Assert.True(Ink(Pages[1], 0.6, 0.8, 0.3, 0.7));
+            Assert.True(Ink(Pages[2], 0.1, 0.2, 0.3, 0.7));
+        }
+
+        [Fact]
+        public void ReportPrintsEveryDatalogRowOnThePrinter()
+        {
+            SelectLongEvent();
+            string PdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            DateTime Start = DateTime.Now.AddSeconds(-1);
+
+            ClickMenu("Print Report...", Dialog => Dialog.AcceptButton.PerformClick());
+
+            // The cups-pdf printer writes the job into ~/PDF.
+            string Text = "";
+            for (int i = 0; i < 100 && Text == ""; i++)
+            {
+                System.Threading.Thread.Sleep(200);
+                string Pdf = Directory.Exists(PdfFolder) ? Directory.GetFiles(PdfFolder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= Start) : null;
+                if (Pdf == null) continue;
+                System.Threading.Thread.Sleep(500);
+                System.Diagnostics.Process Convert = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + Pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+                Text = Convert.StandardOutput.ReadToEnd();
+                File.Delete(Pdf);
+            }
+            Assert.Contains("F0001 Event Summary", Text);
+            Assert.Equal(120, Text.Split('\n').Count(l => l.Contains("21.5") && l.Contains("16.60")));
+            Assert.True(Text.Count(c => c == '\f') >= 3);
+        }
+
+        /// <summary>
+        /// Selects the event with 120 datalog records, so that the Datalog Report runs over more
+        /// than one page.
+        /// </summary>
+        private void SelectLongEvent()
+        {
+            File.WriteAllBytes(EvtFile, JalmeRaDataTests.SeqEvent(T0, T0.AddHours(24), "F0001", 16.67f)
+                .Concat(Enumerable.Range(1, 120).SelectMany(i => JalmeRaDataTests.SeqDatalog(T0.AddMinutes(5 * i), 16.6f))).ToArray());
+            SelectEvent();
+        }
+
+        /// <summary>
+        /// Whether the band of the page (as shares of its height and width) holds a dark pixel.
+        /// </summary>
+        private static bool Ink(Bitmap Page, double Top, double Bottom, double Left, double Right)
+        {
+            for (int y = (int)(Page.Height * Top); y < Page.Height * Bottom; y++)
+                for (int x = (int)(Page.Width * Left); x < Page.Width * Right; x++)
+                    if (Page.GetPixel(x, y).GetBrightness() < 0.5) return true;
+            return false;
         }
 
         [Fact]
