@@ -434,7 +434,11 @@ namespace JalmeRa
                     break;
 
                 case ThreadJobStatusType.Failed:
-                    this.FailedJobType = e.JobToDo;
+                    // The container reports its own failure after the failed step; keep the step.
+                    if (e.JobToDo != ThreadJobType.SequentialJobList)
+                    {
+                        this.FailedJobType = e.JobToDo;
+                    }
                     break;
 
                 default:

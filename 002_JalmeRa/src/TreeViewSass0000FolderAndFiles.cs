@@ -333,9 +333,7 @@ namespace JalmeRa
                         string FolderNameFull = Path.Combine(UnitModelFolderFileNodeCtrl.FullPath, FileUpdateInfo.UnitName);
                         UnitNode = MNode.Nodes.Add(FileUpdateInfo.UnitName);
                         SetupImageIndex(UnitNode, FileNodeControl.FileNodeType.FolderUnit);
-                        // A unit node added here gets an empty unit name, unlike one built by
-                        // BuildUnitTree, which stores the folder name.
-                        UnitNode.Tag = new FileNodeControl(UnitNode, FileNodeControl.FileNodeType.FolderUnit, FolderNameFull, FileUpdateInfo.UnitModel, "");
+                        UnitNode.Tag = new FileNodeControl(UnitNode, FileNodeControl.FileNodeType.FolderUnit, FolderNameFull, FileUpdateInfo.UnitModel, FileUpdateInfo.UnitName);
                     }
 
                     if (UnitNode == null) break; // never happen..., checking purpose only

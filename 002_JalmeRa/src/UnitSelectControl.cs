@@ -246,7 +246,7 @@ namespace JalmeRa
                 {
                     // The node is removed from the tree only if deleting its ini file succeeds.
                     if ((TreeViewCtrl.SelectedNode.Tag as UnitNodeControl).DeleteINI())
-                        TreeViewCtrl.Nodes.Remove(TreeViewCtrl.SelectedNode);
+                        TreeViewCtrl.SelectedNode.Remove();
                 }
             }
         }

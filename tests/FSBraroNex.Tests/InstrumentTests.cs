@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using BAM1022RemoteControlPlugin;
@@ -26,6 +28,8 @@ namespace FSBraroNex.Tests
         private Process StandIn;
         private int Port;
         private readonly FormCommAQmain MainForm;
+        // The user's own E-SEQ-FRM units, set aside while the tests run and put back by Dispose.
+        private readonly Dictionary<string, byte[]> UserUnits;
 
         public InstrumentTests()
         {
@@ -33,7 +37,8 @@ namespace FSBraroNex.Tests
             AccessoryLibrary.DefaultExceptionShowType = AccessoryLibrary.ShowExceptionType.None;
             UtilityFunc.RootDataFolder = Path.Combine(Root, "data");
             Directory.CreateDirectory(Root);
-            foreach (string Ini in Directory.GetFiles(UtilityFunc.UnitIniFolder, "E-SEQ-FRM*")) File.Delete(Ini);
+            UserUnits = Directory.GetFiles(UtilityFunc.UnitIniFolder, "E-SEQ-FRM*").ToDictionary(f => f, File.ReadAllBytes);
+            foreach (string Ini in UserUnits.Keys) File.Delete(Ini);
             MainForm = new FormCommAQmain();
             MainForm.Show();
             Application.DoEvents();
@@ -44,6 +49,8 @@ namespace FSBraroNex.Tests
             MainForm.Close();
             MainForm.Dispose();
             if (StandIn != null && !StandIn.HasExited) StandIn.Kill();
+            foreach (string Ini in Directory.GetFiles(UtilityFunc.UnitIniFolder, "E-SEQ-FRM*")) File.Delete(Ini);
+            foreach (KeyValuePair<string, byte[]> Unit in UserUnits) File.WriteAllBytes(Unit.Key, Unit.Value);
             UtilityFunc.RootDataFolder = null;
             Directory.Delete(Root, true);
         }
@@ -70,13 +77,23 @@ namespace FSBraroNex.Tests
         /// </summary>
         private static void WaitFor(Func<bool> Done, int Seconds)
         {
+            Assert.Null(RunUntilMessage(Done, Seconds));
+            Assert.True(Done());
+        }
+
+        /// <summary>
+        /// Runs the window's events until Done holds or a message box is met (and closed); returns
+        /// the box's title and text, or null.
+        /// </summary>
+        private static string RunUntilMessage(Func<bool> Done, int Seconds)
+        {
             string Message = null;
             System.Windows.Forms.Timer Watcher = new System.Windows.Forms.Timer { Interval = 500 };
             Watcher.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
-                    Message = f.Text + ": " + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text));
+                    Message = f.Text + ": " + Member(f, "msgbox_text") + " " + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text));
                     f.Close();
                 }
             };
@@ -88,8 +105,7 @@ namespace FSBraroNex.Tests
                 Thread.Sleep(20);
             }
             Watcher.Stop();
-            Assert.Null(Message);
-            Assert.True(Done());
+            return Message;
         }
 
         private ConnectInfoType Tcp()
@@ -133,6 +149,11 @@ namespace FSBraroNex.Tests
             ClickMenu(MainForm, "Retrieve Data...", Dialog => AnswerConnectInfo(Dialog, "", "RadioButtonAll"));
             WaitFor(() => File.Exists(Path.Combine(Folder, "2021-03-06_05_06_07_F0002.EVT")), 90);
 
+            // The new unit's node carries its name into the export dialog.
+            string ExportUnitName = null;
+            ClickMenu(MainForm, "Export CSV...", Dialog => { ExportUnitName = ((FormCsvExport)Dialog).UnitNodeCtrl.UnitName; Dialog.Close(); });
+            Assert.Equal("SQ000123", ExportUnitName);
+
             // The first event with the 48 datalog records inside its day.
             byte[] Evt = File.ReadAllBytes(First);
             Assert.Equal(512 + 48 * 24, Evt.Length);
@@ -145,6 +166,19 @@ namespace FSBraroNex.Tests
             ClickMenu(MainForm, "Retrieve Data...", Dialog => AnswerConnectInfo(Dialog, "SQ000123", "RadioButtonNew"));
             WaitFor(() => File.Exists(Path.Combine(Folder, "2021-03-08_05_06_07_F0003.EVT")), 90);
             Assert.Equal(FirstWritten, File.GetLastWriteTimeUtc(First));
+        }
+
+        [Fact]
+        public void RetrievalFromAPortWhereNothingListensSaysOpenPortFailed()
+        {
+            TcpListener Closed = new TcpListener(IPAddress.Loopback, 0);
+            Closed.Start();
+            Port = ((IPEndPoint)Closed.LocalEndpoint).Port;
+            Closed.Stop();
+
+            ClickMenu(MainForm, "Retrieve Data...", Dialog => AnswerConnectInfo(Dialog, "", "RadioButtonAll"));
+            Assert.Equal("Data Retrieval: Open Port Failed OK", RunUntilMessage(() => false, 20));
+            WaitFor(() => !Application.OpenForms.OfType<FormXmodem>().Any(), 10);
         }
 
         [Fact]
