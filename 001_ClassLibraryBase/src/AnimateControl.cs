@@ -51,16 +51,24 @@ namespace ClassLibraryBase
 
         private void OnFrameChanged(object o, EventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new EventHandler(this.OnFrameChanged), o, e);
+                return;
+            }
             if (IsAnimating)
             {
                 ImageAnimator.UpdateFrames(BitmapAnimationImage);
                 // The frame is copied into a new GDI bitmap, and the handle must be freed with
                 // DeleteObject, since FromHbitmap copies the pixels. Each frame replaces
-                // BackgroundImage without disposing the previous image.
+                // BackgroundImage and disposes the previous image.
                 IntPtr hBitmap = this.BitmapAnimationImage.GetHbitmap();
                 try
                 {
+                    Image previousImage = this.BackgroundImage;
                     this.BackgroundImage = System.Drawing.Image.FromHbitmap(hBitmap);
+                    if (previousImage != null)
+                        previousImage.Dispose();
                 }
                 finally
                 {
