@@ -91,7 +91,7 @@ namespace ClassLibraryBase
 
         protected override void OnPaint(PaintEventArgs pe)
         {
-            using (var Graph = pe.Graphics)
+            var Graph = pe.Graphics;
             {
                 Graph.Clear(BackColor);
 
@@ -160,6 +160,7 @@ namespace ClassLibraryBase
         }
         public void StartBouncing()
         {
+            TimerBouncing.Tick -= TimerBouncing_Tick;
             TimerBouncing.Tick += TimerBouncing_Tick;
             TimerBouncing.Enabled = true;
         }
