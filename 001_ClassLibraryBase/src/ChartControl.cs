@@ -219,6 +219,11 @@ namespace ClassLibraryBase
             if (VisibleXmax > Xmax) VisibleXmax = Xmax;
             if(Xmin > Xmax)
                 {double Utmp = Xmin; Xmin = Xmax; Xmax = Utmp;}
+            if (Xmin >= Xmax)
+                {
+                EndXscale();
+                return;
+                }
             if(VisibleXmin > VisibleXmax)
                 {double Utmp = VisibleXmin; VisibleXmin = VisibleXmax; VisibleXmax = Utmp;}
 
