@@ -197,6 +197,7 @@ namespace ClassLibraryBase
                 {
                     Item.MarkerBorderColor = Item.Color;
                     Item.MarkerColor = Item.Color;
+                    Item.MarkerStyle = Item.MarkerStyle == MarkerStyle.None ? MarkerStyle.Circle : Item.MarkerStyle;
                     // Example: BorderWidth 3 gives a marker of at least 9, while an existing
                     // larger size is kept.
                     Item.MarkerSize = Math.Max(Item.MarkerSize, Item.BorderWidth * 3);
@@ -216,6 +217,7 @@ namespace ClassLibraryBase
                     {
                         s1.MarkerBorderColor = s1.Color;
                         s1.MarkerColor = s1.Color;
+                        s1.MarkerStyle = s1.MarkerStyle == MarkerStyle.None ? MarkerStyle.Circle : s1.MarkerStyle;
                         s1.MarkerSize = Math.Max(s1.MarkerSize, s1.BorderWidth * 3);
                         s1.MarkerStep = (int)NumericUpDownMarkerStep.Value;
 
