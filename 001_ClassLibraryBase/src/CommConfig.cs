@@ -20,13 +20,13 @@ namespace ClassLibraryBase
         {
             InitializeComponent();
 
-            // Copy the designer's visibility into the backing fields so the getters report what is
-            // actually shown. PanelSocket and PanelSwitchPort start hidden in the designer, so
-            // _PanelSocketVisible begins false.
-            _PanelPhoneVisible = PanelPhone.Visible;
+            // The designer shows the phone, TCP/IP and serial panels, but their Visible getters read
+            // false until the control is shown, so those flags start true. PanelSocket and
+            // PanelSwitchPort start hidden in the designer, so _PanelSocketVisible begins false.
+            _PanelPhoneVisible = true;
             _PanelSocketVisible = PanelSocket.Visible;
-            _PanelTcpIpVisible = PanelTcpIp.Visible;
-            _PanelSerialVisible = PanelSerial.Visible;
+            _PanelTcpIpVisible = true;
+            _PanelSerialVisible = true;
 
             // The port list is read once here and read again each time the list drops down, so
             // ports added later still appear.
