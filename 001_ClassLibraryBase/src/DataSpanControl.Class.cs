@@ -396,6 +396,8 @@ namespace ClassLibraryBase
 
             if (this.CheckBoxLock.Checked)
             {
+                RefreshRequired = true;
+
                 if (this.DateTimePickerAnchor == this.DateTimePickerBegin)
                 {
                     this.DateTimePickerEnd.Value = this.DateTimePickerBegin.Value.AddDays((double)this.NumericUpDownSpan.Value);
