@@ -237,13 +237,13 @@ namespace ClassLibraryBase
 
         private void ExecSetCheckedFiles(TreeNode Node, List<string> ListFileNameToSearch, List<InterfaceFileTreeViewItem> ListMatchingFileItem)
         {
-            for (TreeNode ChildNode = Node.FirstNode; ChildNode != null; ChildNode = ChildNode.NextNode)
-                ExecSetCheckedFiles(ChildNode, ListFileNameToSearch, ListMatchingFileItem);
             // Every visited node is unchecked first, so after this call the only checked nodes are
-            // the matched files and whatever SetNodeChecked cascades under them. Children are
-            // visited before their parent, and that order keeps a parent's reset from clearing a
+            // the matched files and whatever SetNodeChecked cascades under them. A node is reset
+            // before its children are visited, and that order keeps a parent's reset from clearing a
             // child matched earlier.
             Node.Checked = false;
+            for (TreeNode ChildNode = Node.FirstNode; ChildNode != null; ChildNode = ChildNode.NextNode)
+                ExecSetCheckedFiles(ChildNode, ListFileNameToSearch, ListMatchingFileItem);
             if (ListFileNameToSearch.Count > 0)
             {
                 if (Node.Tag is InterfaceFileTreeViewItem)
@@ -285,6 +285,7 @@ namespace ClassLibraryBase
         public void ClearFileTree()
         {
             TreeViewCtrl.Nodes.Clear();
+            RootNode = null;
         }
         public void SearchFiles()
         {
@@ -331,6 +332,7 @@ namespace ClassLibraryBase
                         AccessoryLibrary.ShowException(ex);
                         // A scan error clears the whole tree, not only the folder being scanned.
                         TreeViewCtrl.Nodes.Clear();
+                        RootNode = null;
                     }
                     finally
                     {
