@@ -51,7 +51,7 @@ namespace ClassLibraryBase
         DialogResult = DialogResult.Cancel;
         return;
       }
-      SelectedPrinter = Document.PrinterSettings;
+      SelectedPrinter = (PrinterSettings)Document.PrinterSettings.Clone();
 
       int CntlgAdapter;
       // Only printers whose settings report IsValid are listed. The one whose name matches the
