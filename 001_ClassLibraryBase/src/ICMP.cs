@@ -26,7 +26,7 @@ namespace ClassLibraryBase
             try
             {
                 // An empty address list and a failed lookup both throw and end up in this catch.
-                epDest = new IPEndPoint(Dns.GetHostEntry(Host).AddressList[0], 0);
+                epDest = new IPEndPoint(Array.Find(Dns.GetHostEntry(Host).AddressList, a => a.AddressFamily == AddressFamily.InterNetwork), 0);
             }
             catch
             {
@@ -36,7 +36,7 @@ namespace ClassLibraryBase
 
             try
             {
-                epSrc = new IPEndPoint(Dns.GetHostEntry(Dns.GetHostName()).AddressList[0], 0);
+                epSrc = new IPEndPoint(Array.Find(Dns.GetHostEntry(Dns.GetHostName()).AddressList, a => a.AddressFamily == AddressFamily.InterNetwork), 0);
             }
             catch
             {
