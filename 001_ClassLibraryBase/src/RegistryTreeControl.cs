@@ -310,6 +310,18 @@ namespace ClassLibraryBase
 									ListViewItem.Items.Add(item_2);
 								}
 							}
+							else if(obj is byte[])
+							{
+								ListViewItem item_3 = new ListViewItem(Name);
+								item_3.SubItems.Add(BitConverter.ToString((byte[]) obj));
+								ListViewItem.Items.Add(item_3);
+							}
+							else
+							{
+								ListViewItem item_4 = new ListViewItem(Name);
+								item_4.SubItems.Add(obj.ToString());
+								ListViewItem.Items.Add(item_4);
+							}
 						}
 						// Closing happens here even when ThisKey is the hive key itself, which is
 						// the case when the path is empty.
