@@ -49,7 +49,7 @@ namespace ClassLibraryBase
         }
         public void Listen(int IpPort)
         {
-            KeepListen = true;
+            KeepListen = false;
             this.IpPort = IpPort;
 
             // Only one client is kept at a time, so any current connection is dropped before
@@ -59,6 +59,11 @@ namespace ClassLibraryBase
                 ClientSocketCtrl.Disconnect();
             }
             this.ClientSocketCtrl = null;
+            KeepListen = true;
+            if (SocketServer != null)
+            {
+                SocketServer.Close();
+            }
             IPEndPoint ipLocalEndPoint = new IPEndPoint(IPAddress.Any, IpPort);
             try
             {
@@ -148,6 +153,8 @@ namespace ClassLibraryBase
             }
             catch
             {
+                // A listener that Listen replaced leaves the new listener and its client alone.
+                if (SocketServer != null && SocketServer != AsyncResult.AsyncState) return;
                 ClientSocketCtrl = null;
 
                 if(OnEventMessage != null)
@@ -211,6 +218,7 @@ namespace ClassLibraryBase
         private void InitializeComponent()
         {
             components = new Container();
+            IpPort = 4001;
         }
     }
 }
