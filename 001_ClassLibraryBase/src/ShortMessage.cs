@@ -105,9 +105,12 @@ namespace ClassLibraryBase
         if (MessageCtrl.InvokeRequired)
         {
           // Cross-thread close is deferred by one second, as in ShortMessageWithBusyBar.
-          TimerFunc.Tick += new EventHandler(TimerClose_Tick);
-          TimerFunc.Interval = 1000;
-          TimerFunc.Enabled = true;
+          MessageCtrl.BeginInvoke(new MethodInvoker(delegate
+          {
+            TimerFunc.Tick += new EventHandler(TimerClose_Tick);
+            TimerFunc.Interval = 1000;
+            TimerFunc.Enabled = true;
+          }));
         }
         else
         {
