@@ -70,18 +70,24 @@ namespace ClassLibraryBase
     {
       if (MessageCtrl != null)
       {
-        MessageCtrl.Stop();
         MessageCtrl.Message = string.Empty;
-        // From another thread the form is not closed directly. The close is deferred to a
-        // one-second tick of the shared timer.
+        // From another thread the form is not closed directly. The bar is stopped on the form's
+        // thread and the close is deferred to a one-second tick of the shared timer.
         if (MessageCtrl.InvokeRequired)
         {
-          TimerFunc.Tick += new EventHandler(TimerFunc_Tick);
-          TimerFunc.Interval = 1000;
-          TimerFunc.Enabled = true;
+          MessageCtrl.BeginInvoke(new MethodInvoker(delegate
+          {
+            MessageCtrl.Stop();
+            TimerFunc.Tick += new EventHandler(TimerFunc_Tick);
+            TimerFunc.Interval = 1000;
+            TimerFunc.Enabled = true;
+          }));
         }
         else
         {
+          // A direct close also cancels a deferred one, so it cannot close a later notice.
+          TimerFunc.Enabled = false;
+          MessageCtrl.Stop();
           MessageCtrl.Close();
         }
       }
