@@ -27,9 +27,13 @@ namespace ClassLibraryBase
         private bool ExecDiscardNull;
         /// <summary>
         /// Shared by the serial handler and both socket handlers. While one handler is reading, the
-        /// others return without reading.
+        /// socket handlers return without reading.
         /// </summary>
         private bool PortDataProcessing;
+        /// <summary>
+        /// Serialises the serial DataReceived handler, so a later call waits and then reads.
+        /// </summary>
+        private readonly object SerialReadLock = new object();
         /// <summary>
         /// Running total of bytes read since the last SetRecordingType. The wait loops watch it for
         /// progress.
@@ -1723,8 +1727,8 @@ namespace ClassLibraryBase
             // closed port would throw.
             if (this.SerialPortCtrl.IsOpen == false) return;
             // Re-entry guard: a DataReceived raised while the previous one is still running
-            // returns without reading. The bytes stay in the driver buffer for a later read.
-            if (this.PortDataProcessing == true) return;
+            // waits for it to finish and then reads what is left in the driver buffer.
+            Monitor.Enter(this.SerialReadLock);
             this.PortDataProcessing = true;
             try
             {
@@ -1769,6 +1773,7 @@ namespace ClassLibraryBase
             finally
             {
                 this.PortDataProcessing = false;
+                Monitor.Exit(this.SerialReadLock);
             }
         }
         #endregion // Serial Port Events //
