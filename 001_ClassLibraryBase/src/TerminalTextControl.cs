@@ -79,18 +79,20 @@ namespace ClassLibraryBase
         {
             try
             {
-                // The flag must be set before SendWait so ProcessCmdKey and ProcessKeyMessage let
-                // the backspace through; finally clears it even if sending throws.
+                // The flag is set while the last character is removed; finally clears it even if
+                // removing throws.
                 SkipKeyBoardEvent = true;
-                // Move the caret to the end so the backspace deletes the last received character.
-                this.SelectionStart = this.Text.Length;
-                this.Focus();
-                SendKeys.SendWait(((char)(0x08)).ToString());
+                // Delete the last received character directly and leave the caret at the end.
+                if (this.TextLength > 0)
+                {
+                    this.SelectionStart = this.TextLength - 1;
+                    this.SelectionLength = 1;
+                    this.SelectedText = string.Empty;
+                }
             }
             finally
             {
                 SkipKeyBoardEvent = false;
-                this.Focus();
             }
         }
 
@@ -98,8 +100,8 @@ namespace ClassLibraryBase
                 Flags = SecurityPermissionFlag.UnmanagedCode)]
         protected override bool ProcessCmdKey(ref Message m, Keys keyData)
         {
-            // While BackSpace is sending its own key, pass keys to the base handler so the
-            // synthetic backspace edits the text instead of being reported as a key press.
+            // While BackSpace removes a character, keys go to the base handler and are not
+            // reported as a key press.
             if (SkipKeyBoardEvent) return (base.ProcessCmdKey(ref m, keyData));
 
             // Enter and Backspace arrive here before any WM_CHAR, so they are reported and
@@ -189,6 +191,11 @@ namespace ClassLibraryBase
         {
             if (TotalCharCount > MaxTerminalBufferSize)
             {
+                TotalCharCount = TextLength;
+                if (TotalCharCount <= MaxTerminalBufferSize)
+                {
+                    return;
+                }
                 // Drops the first quarter of the buffer, then trims up to the next line break so
                 // the kept text starts on a whole line; with no later break everything is cleared.
                 string DataToDelete = Text.Substring(MaxTerminalBufferSize / 4);
@@ -231,6 +238,7 @@ namespace ClassLibraryBase
             {
                 try
                 {
+                    CheckTextCtrlSize();
                     int StartLocation = TextLength;
                     ProcessChar(CharData);
                     if (ResetTerminalFont)
