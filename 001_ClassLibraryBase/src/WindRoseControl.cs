@@ -956,9 +956,14 @@ namespace ClassLibraryBase
                         try
                         {
                             BackgroundImageLayout = ImageLayout.Stretch;
-                            // The background is set from an HBITMAP copy, and the working bitmap
-                            // is freed in the finally block.
-                            BackgroundImage = Image.FromHbitmap(OutImage.GetHbitmap());
+                            // The background is set from a copy and the previous one is freed;
+                            // the working bitmap is freed in the finally block.
+                            Image OldImage = BackgroundImage;
+                            BackgroundImage = new Bitmap(OutImage);
+                            if (OldImage != null)
+                            {
+                                OldImage.Dispose();
+                            }
                         }
                         finally
                         {
