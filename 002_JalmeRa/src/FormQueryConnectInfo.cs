@@ -118,6 +118,7 @@ namespace JalmeRa
 					PanelRetrieval.Enabled = true;
 					break;
 				default:
+					PanelRetrieval.Enabled = false;
 					break;
 			}
 
