@@ -179,14 +179,15 @@ namespace JalmeRa
                     }
                 }
 
-                // The duplicate filter ID check runs before the time checks for that row, and the
-                // loop stops at the first match.
+                // The duplicate filter ID check runs before the time checks for that row; a row to
+                // be replaced is skipped and the remaining rows are still checked.
                 if (NewRecord.FilterID == s.FilterID)
                 {
                     if (MessageBox.Show("Duplicated [Filter ID]!!" + '\n' + "Replace Existing One?", "Add Record",
                                         MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
                     {
                         Result = i + 1;
+                        continue;
                     }
                     else
                     {
@@ -492,8 +493,7 @@ namespace JalmeRa
                 SchdRecordControl RowRecord = RowToRecord(i);
                 //Store the row in a tag for sorting
                 DataGridViewSchedules.Rows[i].Tag = RowRecord;
-                // A null record here (bad cell data) throws rather than returning false.
-                if (RowRecord.StartTime < DateTime.Now)
+                if ((DateTime)DataGridViewSchedules.Rows[i].Cells[ColumnStartTime.Index].Value < DateTime.Now)
                 {
                     return true;
                 }
