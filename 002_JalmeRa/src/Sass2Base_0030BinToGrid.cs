@@ -78,9 +78,9 @@ namespace JalmeRa
                     if (DataGridPowerFailure != null)
                         BinToGridPowerFailure(tEvent);
 
-                    // BuildGridDataLog always returns true, so the data records are always read.
-                    // Its column setup must run before any record row is appended.
-                    if (BuildGridDataLog(tEvent))
+                    // BuildGridDataLog always returns true, so the data records are read whenever a
+                    // data log grid is attached. Its column setup must run before any record row is appended.
+                    if (DataGridDataLog != null && BuildGridDataLog(tEvent))
                     {
                         // Records follow the event header in the same stream, so this read must
                         // come after EventType.Read. Reading stops at the first null record.
@@ -147,10 +147,12 @@ namespace JalmeRa
             CellItems.Add(new DataControl(DataGridEvent.ColumnName.Description.ToString(), tEvent.StartTime));
             DataGridEvent.AppendRecord(CellItems);
 
+            CellItems.Clear();
             CellItems.Add(new DataControl(DataGridEvent.ColumnName.Name.ToString(), "Stop"));
             CellItems.Add(new DataControl(DataGridEvent.ColumnName.Description.ToString(), tEvent.EndTime));
             DataGridEvent.AppendRecord(CellItems);
 
+            CellItems.Clear();
             CellItems.Add(new DataControl(DataGridEvent.ColumnName.Name.ToString(), "Elapse"));
             CellItems.Add(new DataControl(DataGridEvent.ColumnName.Description.ToString(), tEvent.ElapsedTime));
             DataGridEvent.AppendRecord(CellItems);
