@@ -275,6 +275,7 @@ namespace JalmeRa
         public UnitModelType GetUnitInfo(string FileName, DataSwapType PreSetSwapData)
         {
             UnitModel = UnitModelType.NONE;
+            Is7500 = false;
             if (File.Exists(FileName))
             {
                 BinaryReader Reader = null;
