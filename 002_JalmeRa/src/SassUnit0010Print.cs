@@ -160,6 +160,7 @@ namespace JalmeRa
             // The header for the page type of the first remaining item is drawn once at the top of
             // every page, with the page number right-aligned on the line of the first header item.
             bool FirstLoop = true;
+            int StartLine = this.CurrentLine;
             while (this.CurrentLine < this.PrintBuffer.Count)
             {
                 PrintItem TempItem = (PrintItem)this.PrintBuffer[this.CurrentLine];
@@ -217,6 +218,11 @@ namespace JalmeRa
                 // one more line of that height still fits in the remaining surface.
                 if (this.IsPageOut(1))
                 {
+                    if (this.CurrentLine == StartLine)
+                    {
+                        this.ClearPrintBuffer();
+                        return;
+                    }
                     e.HasMorePages = true;
                     return;
                 }
@@ -240,7 +246,7 @@ namespace JalmeRa
                     // next page.
                     if (TempItem.FontType == PrintFontType.MainTitle)
                     {
-                        if (this.IsPageOut(4))
+                        if (this.IsPageOut(4) && this.CurrentLine != StartLine)
                         {
                             e.HasMorePages = true;
                             return;
@@ -248,7 +254,7 @@ namespace JalmeRa
                     }
                     if (TempItem.FontType == PrintFontType.SubTitle)
                     {
-                        if (this.IsPageOut(3))
+                        if (this.IsPageOut(3) && this.CurrentLine != StartLine)
                         {
                             e.HasMorePages = true;
                             return;
