@@ -195,10 +195,11 @@ namespace JalmeRa
                         this.SchdGridViewCtrl.SaveToUSB(FileName, SchDataFormat.IndexCode, SaveAll);
                     }
                 }
-                catch
+                catch (Exception Ex)
                 {
-                    // Any failure in the drive dialog or the write ends the export silently; the
+                    // Any failure in the drive dialog or the write is shown and ends the export; the
                     // finally block still disposes the dialog.
+                    AccessoryLibrary.ShowException(Ex);
                     return;
                 }
                 finally
