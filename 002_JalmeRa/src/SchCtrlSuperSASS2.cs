@@ -237,8 +237,9 @@ namespace JalmeRa
           SchdGridViewCtrl.SaveToUSB(saveSN, SchDataFormat.IndexCode, saveAll);
         }
       }
-      catch
+      catch (Exception ex)
       {
+        AccessoryLibrary.ShowException(ex);
       }
       finally
       {
