@@ -121,15 +121,16 @@ namespace JalmeRa
                     }
                 }
 
-                // A matching Filter ID ends validation at once with a replace-or-reject answer.
-                // The time checks below are not run for that row.
+                // A matching Filter ID asks to replace that row or reject the record. A row to be
+                // replaced skips the time checks below, and the remaining rows are still checked.
                 if (NewRecord.FilterID == Record.FilterID)
                 {
                     if (MessageBox.Show("Duplicated [Filter ID]!!" + CtrlString.LF +
                             "Replace Existing One?", "Add Record",
                         MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
                     {
-                        return (RetVal = (iRow+1));
+                        RetVal = iRow + 1;
+                        continue;
                     }
                     else
                     {
@@ -369,7 +370,7 @@ namespace JalmeRa
         {
             for (int iRow = 0; iRow < DataGridViewSchedules.Rows.Count; iRow++)
             {
-                DateTime    StartTime = this.RowToRecord(iRow).StartTime;
+                DateTime    StartTime = (DateTime)DataGridViewSchedules[ColumnStartTime.Index, iRow].Value;
                 if (StartTime < DateTime.Now)
                 {
                     return true;
@@ -450,7 +451,7 @@ namespace JalmeRa
 
         private void DataGridViewSchedules_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == ColumnDel.Index)
+            if (e.ColumnIndex == ColumnDel.Index && e.RowIndex >= 0)
             {
                 // The Delete button column removes the row at once with no confirmation.
                 this.Dirty = true;
