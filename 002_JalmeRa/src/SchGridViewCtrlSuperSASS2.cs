@@ -366,9 +366,8 @@ namespace JalmeRa
             bool Stat = false;
             for (int i = 0; i < DataGridViewSchedules.Rows.Count; i++)
             {
-                SchRec0010SuperSASS2 Record = RowToRecord(i);
                 // Compared with local time; a start time equal to now is not expired.
-                if (Record.StartTime < DateTime.Now)
+                if ((DateTime)DataGridViewSchedules[ColumnStartTime.Index, i].Value < DateTime.Now)
                 {
                     Stat = true;
                     break;
@@ -556,7 +555,7 @@ namespace JalmeRa
 
         private void DataGridViewSchedules_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == ColumnDel.Index)
+            if (e.ColumnIndex == ColumnDel.Index && e.RowIndex >= 0)
             {
                 int GroupID = (int)DataGridViewSchedules[ColumnGroupID.Index, e.RowIndex].Value;
 
