@@ -150,6 +150,7 @@ namespace JalmeRa
                 string FileNameNoExt = SassUnit0000.GetFileName(FolderEVT, EVT.tSchedule.StartTime, FilterID, string.Empty);
 
                 string FileName = Path.ChangeExtension(FileNameNoExt, UtilityFunc.FileExtEVT);
+                string Suffix = string.Empty;
                 bool IsDuplicated = false;
                 // Probes name, name[1], name[2] and so on, up to name[999]. It stops at the first
                 // free name, or at a file whose first record has the same schedule and event
@@ -158,7 +159,10 @@ namespace JalmeRa
                 for (int i = 0; i < 1000; i++)
                 {
                     if (i > 0)
-                        FileName = Path.ChangeExtension(FileNameNoExt + "[" + i.ToString() + "]", UtilityFunc.FileExtEVT);
+                    {
+                        Suffix = "[" + i.ToString() + "]";
+                        FileName = Path.ChangeExtension(FileNameNoExt + Suffix, UtilityFunc.FileExtEVT);
+                    }
                     if (!File.Exists(FileName))
                         break;
                     BinaryReader BR = null;
@@ -231,7 +235,7 @@ namespace JalmeRa
                     }
                 }
 
-                string FileNameCSV = SassUnit0000.GetFileName(FolderCSV, EVT.tSchedule.StartTime, FilterID, UtilityFunc.FileExtCSV);
+                string FileNameCSV = (Suffix.Length == 0) ? SassUnit0000.GetFileName(FolderCSV, EVT.tSchedule.StartTime, FilterID, UtilityFunc.FileExtCSV) : Path.ChangeExtension(SassUnit0000.GetFileName(FolderCSV, EVT.tSchedule.StartTime, FilterID, string.Empty) + Suffix, UtilityFunc.FileExtCSV);
 
                 // The CSV export runs even if the binary write above failed.
                 EvtToCsv(FileName, FileNameCSV);
