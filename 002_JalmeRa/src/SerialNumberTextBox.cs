@@ -114,8 +114,8 @@ namespace JalmeRa
 			}
 			else if( !Char.IsControl( keyChar ) )
 			{
-				// Append the new character to the current text
-				text = m_textBox.Text + keyChar.ToString();
+				// Put the new character after the text that precedes the selection
+				text = m_textBox.Text.Substring( 0, selectionStart ) + keyChar.ToString();
 				// An empty trim set makes TrimEnd remove trailing white space.
 				text = text.TrimEnd( new char[] {});
 
