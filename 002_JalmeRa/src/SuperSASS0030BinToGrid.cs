@@ -132,6 +132,7 @@ namespace JalmeRa
             Items.Add(new DataControl(DataGridEvent.ColumnName.Description.ToString(), tEvent.tSchedule.StartTime));
             DataGridEvent.AppendRecord(Items);
 
+            Items.Clear();
             Items.Add(new DataControl(DataGridEvent.ColumnName.Name.ToString(), "Stop"));
             Items.Add(new DataControl(DataGridEvent.ColumnName.Description.ToString(), tEvent.tSchedule.StopTime));
             DataGridEvent.AppendRecord(Items);
@@ -139,6 +140,7 @@ namespace JalmeRa
             // Elapsed seconds are turned into a TimeSpan. For example, 3725 seconds gives
             // 01:02:05.
             TimeSpan tsElapsed = TimeSpan.FromSeconds(tEvent.tSchedule.slElapsed);
+            Items.Clear();
             Items.Add(new DataControl(DataGridEvent.ColumnName.Name.ToString(), "Elapse"));
             Items.Add(new DataControl(DataGridEvent.ColumnName.Description.ToString(), tEvent.tSchedule.TsElapsed));
             DataGridEvent.AppendRecord(Items);
