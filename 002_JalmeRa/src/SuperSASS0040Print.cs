@@ -505,7 +505,7 @@ namespace JalmeRa
                         PrintFlowWarning(0, 1, 5);
                         break;
                     case 0x07:
-                        PrintFlowWarning(0, 1, 7);
+                        PrintFlowWarning(2, 3, 7);
                         break;
 
                     case 0x08:
