@@ -340,8 +340,10 @@ namespace JalmeRa
 
                     // Step 3) Rebuild the unit's sub nodes //
                     UnitNode.Nodes.Clear();
-                    // The unit's children are rebuilt with BuildUnitFolderTree, which gives TXT
-                    // and EVT files and sub folders but skips the CSV folder.
+                    // The unit's children are rebuilt as in BuildUnitTree: TXT and EVT files,
+                    // then sub folders, skipping the CSV folder.
+                    BuildUnitTxtTree(UnitNode);
+                    BuildUnitEvtTree(UnitNode);
                     BuildUnitFolderTree(UnitNode);
 
                         // Step 4) Change Color
