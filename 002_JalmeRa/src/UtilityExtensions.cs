@@ -148,6 +148,10 @@ namespace JalmeRa
             {
                 UnitModel = UnitModelType.IndiaSASS;
             }
+            else if (Data.IndexOf("C-SASS", StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                UnitModel = UnitModelType.CarbonSASS;
+            }
 
             return UnitModel;
         }
