@@ -253,12 +253,16 @@ namespace ClassLibraryGenericDataBase
                 RetVal = ExecPushChannelSetToDataTable(ChannelSet);
                 if (RetVal != UpdateStatus.None)
                 {
-                    // This is the override, which commits and then reloads, so Table and
-                    // ChannelSet are rebuilt after a push.
-                    UpdateTable();
-                    // Any committed change is reported as Done, replacing the Deleted, Modified or
-                    // AddNew status from the push.
-                    RetVal = UpdateStatus.Done;
+                    // The changes are committed and then reloaded, so Table and ChannelSet are
+                    // rebuilt after a successful push. A failed commit keeps the local edits.
+                    if (base.UpdateTable() <= 0) { RetVal = UpdateStatus.Error; }
+                    else
+                    {
+                        LoadTable();
+                        // Any committed change is reported as Done, replacing the Deleted, Modified or
+                        // AddNew status from the push.
+                        RetVal = UpdateStatus.Done;
+                    }
                 }
             }
             catch (Exception ex)
