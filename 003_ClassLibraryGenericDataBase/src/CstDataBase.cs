@@ -182,10 +182,11 @@ namespace ClassLibraryGenericDataBase
                         {
                             StringBuilder builder2 = new StringBuilder();
                             builder2.AppendLine("USE [master] ");
-                            builder2.AppendLine("CREATE DATABASE [" + this.DataBaseName.Replace("]", "]]") + "] ON  PRIMARY ");
+                            builder2.AppendLine("CREATE DATABASE [" + this.DataBaseName.Replace("]", "]]") + "] ");
                             // Without a folder, the server picks its default file locations.
                             if (!string.IsNullOrEmpty(this.DataBaseFolder))
                             {
+                                builder2.AppendLine("ON  PRIMARY ");
                                 builder2.AppendLine("( NAME = " + SqlUtility.GetSqlString(this.DataBaseName) + CtrlString.COMMA);
                                 builder2.AppendLine("  FILENAME = " + SqlUtility.GetSqlString(this.DataBaseFolder + @"\" + this.DataBaseName + ".mdf") + ")");
                                 builder2.AppendLine("LOG ON ");
@@ -214,8 +215,8 @@ namespace ClassLibraryGenericDataBase
 
         public virtual void CloseConnection()
         {
-            // Only acts after a successful connect; otherwise tables and connection are left
-            // unchanged.
+            // Clears tables only after a successful connect; the connection is closed either
+            // way.
             if (this.DataBaseExists)
             {
                 for (int i = 0; i < this.ThisDataSet.Tables.Count; i++)
@@ -226,6 +227,10 @@ namespace ClassLibraryGenericDataBase
                 this.ThisDataSet.Tables.Clear();
                 this.DataBaseConnection.Close();
                 this.DataBaseExists = false;
+            }
+            else if (this._DataBaseConnection != null)
+            {
+                this._DataBaseConnection.Close();
             }
         }
 
