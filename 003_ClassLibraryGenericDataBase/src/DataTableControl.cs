@@ -165,8 +165,8 @@ namespace ClassLibraryGenericDataBase
         }
 
         /// <summary>
-        /// Fills every DBNull column that has a definition. Date and time types get 1970-01-01
-        /// 00:00:00, numeric and Bit types get 0, and text types get an empty string. Returns true
+        /// Fills every DBNull column that has a definition. DateTime and Date types get 1970-01-01
+        /// 00:00:00, Time gets 00:00:00, numeric and Bit types get 0, and text types get an empty string. Returns true
         /// if any defined column was DBNull, even one of another type that stays DBNull. Every
         /// defined field name must exist as a column of Row, or the indexer throws.
         /// </summary>
@@ -184,8 +184,10 @@ namespace ClassLibraryGenericDataBase
                     {
                         case System.Data.SqlDbType.DateTime:
                         case System.Data.SqlDbType.Date:
-                        case System.Data.SqlDbType.Time:
                             Row[DefinitionString.FieldName] = new DateTime(1970, 1, 1, 0, 0, 0);
+                            break;
+                        case System.Data.SqlDbType.Time:
+                            Row[DefinitionString.FieldName] = TimeSpan.Zero;
                             break;
                         case System.Data.SqlDbType.BigInt:
                         case System.Data.SqlDbType.Bit:
@@ -772,7 +774,7 @@ namespace ClassLibraryGenericDataBase
                         bool ToRemove = true;
                         for (int FieldIndex = 0; FieldIndex < FieldDefList.Count; FieldIndex++)
                         {
-                            if (StructureInfoCollection[StructureIndex]["ColumnName"].ToString() == FieldDefList[FieldIndex].FieldName)
+                            if (string.Compare(StructureInfoCollection[StructureIndex]["ColumnName"].ToString().ToUpper(), FieldDefList[FieldIndex].FieldName.ToUpper()) == 0)
                             {
                                 ToRemove = false;
                                 break;
