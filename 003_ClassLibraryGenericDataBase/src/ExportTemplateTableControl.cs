@@ -203,9 +203,17 @@ namespace ClassLibraryGenericDataBase
 
       public static String Serialize (ExportTemplateDataControl TemplateCtrl)
       {
-         TemplateCtrl.FtpPassword = DoEncrypt (TemplateCtrl.FtpPassword);
-         String JsonString = JsonConvert.SerializeObject (TemplateCtrl);
-         return JsonString;
+         String PlainPassword = TemplateCtrl.FtpPassword;
+         TemplateCtrl.FtpPassword = DoEncrypt (PlainPassword);
+         try
+         {
+            String JsonString = JsonConvert.SerializeObject (TemplateCtrl);
+            return JsonString;
+         }
+         finally
+         {
+            TemplateCtrl.FtpPassword = PlainPassword;
+         }
       } // Serialize
 
       public static ExportTemplateDataControl Deserialize (String JsonString)
