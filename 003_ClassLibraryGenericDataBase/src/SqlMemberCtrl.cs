@@ -172,7 +172,12 @@ namespace ClassLibraryGenericDataBase
                     while ((num < base.Table.Rows.Count) && (str == base.Table.Rows[num][FieldName.MemberName.ToString()].ToString()))
                     {
                         SqlMember.SqlServerRoleType result;
-                        if (Enum.TryParse<SqlMember.SqlServerRoleType>(base.Table.Rows[num][FieldName.RoleName.ToString()].ToString(), out result))
+                        string roleName = base.Table.Rows[num][FieldName.RoleName.ToString()].ToString();
+                        if (roleName == "serveradmin")
+                        {
+                            item.ListSqlServerRole.Add(SqlMember.SqlServerRoleType.severadmin);
+                        }
+                        else if (Enum.TryParse<SqlMember.SqlServerRoleType>(roleName, out result))
                         {
                             item.ListSqlServerRole.Add(result);
                         }
@@ -190,6 +195,11 @@ namespace ClassLibraryGenericDataBase
         private static string EscapeIdentifier(string Name)
         {
             return string.IsNullOrEmpty(Name) ? Name : Name.Replace("]", "]]");
+        }
+
+        private static string GetRoleName(SqlMember.SqlServerRoleType Role)
+        {
+            return Role == SqlMember.SqlServerRoleType.severadmin ? "serveradmin" : Role.ToString();
         }
 
         /// <summary>
@@ -261,7 +271,7 @@ namespace ClassLibraryGenericDataBase
                     builder.AppendLine("CREATE LOGIN [" + EscapeIdentifier(Convert.ToString(obj2)) + "] FROM WINDOWS");
                     foreach (SqlMember.SqlServerRoleType type in ServerRoles)
                     {
-                        builder.AppendLine("EXEC master..sp_addsrvrolemember @loginame = [" + EscapeIdentifier(obj2.GetDomainUserName()) + "], @rolename = " + SqlUtility.GetSqlString(type.ToString()));
+                        builder.AppendLine("EXEC master..sp_addsrvrolemember @loginame = [" + EscapeIdentifier(obj2.GetDomainUserName()) + "], @rolename = " + SqlUtility.GetSqlString(GetRoleName(type)));
                     }
                 }
                 SqlCommand command = new SqlCommand(builder.ToString(), base.DataBaseConnection);
@@ -346,8 +356,8 @@ namespace ClassLibraryGenericDataBase
         }
 
         /// <summary>
-        /// Member names must match server role names exactly, because rows are parsed with
-        /// Enum.TryParse and names are passed to sp_addsrvrolemember.
+        /// Member names must match server role names exactly, except severadmin, which is mapped
+        /// to serveradmin when rows are parsed and when names are passed to sp_addsrvrolemember.
         /// </summary>
         public enum SqlServerRoleType
         {
