@@ -182,9 +182,7 @@ namespace ClassLibraryGenericDataBase
         /// <param name="SourceStationRecordCtrl"></param>
         public StationRecordControlBase(StationRecordControlBase SourceStationRecordCtrl)
         {
-            // Field initializers run first, then CopyFrom overwrites them; TimeZoneID and
-            // TimeZoneOffsetInMilliSecond keep their defaults because CopyFrom does not assign
-            // them.
+            // Field initializers run first, then CopyFrom overwrites them.
             CopyFrom(SourceStationRecordCtrl);
         }
         /// <summary>
@@ -274,8 +272,9 @@ namespace ClassLibraryGenericDataBase
             ApiKey = SourceStationRecordCtrl.ApiKey;
             SerialNumber = SourceStationRecordCtrl.SerialNumber;
 
-            // TimeZoneID and TimeZoneOffsetInMilliSecond are not copied here, so a copy keeps its
-            // own time zone values.
+            // Time zone values are copied together with daylight saving.
+            TimeZoneID = SourceStationRecordCtrl.TimeZoneID;
+            TimeZoneOffsetInMilliSecond = SourceStationRecordCtrl.TimeZoneOffsetInMilliSecond;
             DayLightSaving = SourceStationRecordCtrl.DayLightSaving;
         }
 
