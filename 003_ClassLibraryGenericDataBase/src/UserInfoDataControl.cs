@@ -44,12 +44,24 @@ namespace ClassLibraryGenericDataBase
             return UserName;
         }
 
+        private static readonly object IdLock = new object();
+        private static long LastId = 0;
+
+        private static long NextId()
+        {
+            lock (IdLock)
+            {
+                long Now = AccessoryLibrary.EpochMilli(DateTime.Now);
+                LastId = Now > LastId ? Now : LastId + 1;
+                return LastId;
+            }
+        }
+
         public UserInfoDataControl()
         {
-            // A new contact takes the current time in epoch milliseconds as its ID. Two contacts
-            // created in the same millisecond get the same ID, which clashes with the table's
-            // primary key.
-            ID = AccessoryLibrary.EpochMilli(DateTime.Now);
+            // A new contact takes the current time in epoch milliseconds as its ID. Contacts
+            // created in the same millisecond get the next free value, so each ID stays unique.
+            ID = NextId();
             UserName = string.Empty;
             EmailAddress = string.Empty;
             SmsPhone = string.Empty;
@@ -94,7 +106,7 @@ namespace ClassLibraryGenericDataBase
         {
             // Defaults are set before parsing, so any element missing from the XML keeps its
             // default, and the ID stays time-based unless UserID is present.
-            ID = AccessoryLibrary.EpochMilli(DateTime.Now);
+            ID = NextId();
             UserName = string.Empty;
             EmailAddress = string.Empty;
             SmsPhone = string.Empty;
