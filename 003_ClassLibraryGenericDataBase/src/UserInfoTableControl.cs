@@ -104,50 +104,57 @@ namespace ClassLibraryGenericDataBase
         /// </summary>
         public override int UpdateTable()
         {
-            for (int Index = 0; Index < Table.Rows.Count; Index++)
+            int Result;
+            try
             {
-                // The ID is read before any deletion; Delete only marks the row, so the indexes
-                // stay valid.
-                Int64 ID = (Int64)Table.Rows[Index][FieldName.ID.ToString()];
-                UserInfoDataControl UserInfoControl = null;
-
-                for (int ListIndex = 0; ListIndex < _UserInfoList.Count; ListIndex++) // for shorter list to loop
+                for (int Index = 0; Index < Table.Rows.Count; Index++)
                 {
-                    if (_UserInfoList[ListIndex].ID == ID) // exist
+                    // The ID is read before any deletion; Delete only marks the row, so the indexes
+                    // stay valid.
+                    Int64 ID = (Int64)Table.Rows[Index][FieldName.ID.ToString()];
+                    UserInfoDataControl UserInfoControl = null;
+
+                    for (int ListIndex = 0; ListIndex < _UserInfoList.Count; ListIndex++) // for shorter list to loop
                     {
-                        UserInfoControl = _UserInfoList[ListIndex];
+                        if (_UserInfoList[ListIndex].ID == ID) // exist
+                        {
+                            UserInfoControl = _UserInfoList[ListIndex];
 
-                        Table.Rows[Index].BeginEdit();
-                        UserInfoControl.PushToDataRow(Table.Rows[Index]);
-                        Table.Rows[Index].EndEdit();
+                            Table.Rows[Index].BeginEdit();
+                            UserInfoControl.PushToDataRow(Table.Rows[Index]);
+                            Table.Rows[Index].EndEdit();
 
-                        break;
+                            break;
+                        }
+                    }
+
+                    if (UserInfoControl == null) // not in the list
+                    {
+                        Table.Rows[Index].Delete();
+                    }
+                    else
+                    {
+                        // Matched entries are removed so that only new contacts are left after this
+                        // loop.
+                        _UserInfoList.Remove(UserInfoControl); // remaining ones are the new one
                     }
                 }
 
-                if (UserInfoControl == null) // not in the list
+                foreach (UserInfoDataControl UserInfoControl in _UserInfoList) // remaining new ones to be added
                 {
-                    Table.Rows[Index].Delete();
+                    DataRow Row = Table.NewRow();
+                    UserInfoControl.PushToDataRow(Row);
+                    Table.Rows.Add(Row);
                 }
-                else
-                {
-                    // Matched entries are removed so that only new contacts are left after this
-                    // loop.
-                    _UserInfoList.Remove(UserInfoControl); // remaining ones are the new one
-                }
-            }
 
-            foreach (UserInfoDataControl UserInfoControl in _UserInfoList) // remaining new ones to be added
+                Result = base.UpdateTable();
+            }
+            finally
             {
-                DataRow Row = Table.NewRow();
-                UserInfoControl.PushToDataRow(Row);
-                Table.Rows.Add(Row);
+                // Reloading brings back the list that was consumed above, along with the stored
+                // values.
+                LoadTable();
             }
-
-            int Result = base.UpdateTable();
-            // Reloading brings back the list that was consumed above, along with the stored
-            // values.
-            LoadTable();
 
             return Result;
         }
