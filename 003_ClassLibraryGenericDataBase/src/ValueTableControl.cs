@@ -2,6 +2,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Text;
 using System;
+using System.Collections.Generic;
 using ClassLibraryBase;
 using System.ComponentModel;
 
@@ -350,6 +351,7 @@ namespace ClassLibraryGenericDataBase
             AvgRecData CalculatedValue = null;
 
             StringBuilder SqlCommandText = new StringBuilder();
+            List<SqlParameter> ChannelDateTimeParams = new List<SqlParameter>();
 
             for (int i = 0; i < ChannelSet.Count; i++)
             {
@@ -363,10 +365,12 @@ namespace ClassLibraryGenericDataBase
                     {
                         string CsvDataDateTime = SqlUtility.GetSqlString(CalculatedValue.DataDateTime.ToString(AccessoryLibrary.FormatSqlDateTime, AccessoryLibrary.SqlCultureInfoCtrl));
 
-                        // Only one @Param1 is bound, and it takes the timestamp of the last valid
-                        // channel. Every IF NOT EXISTS and UPDATE block in the batch matches that
-                        // single time.
-                        DataDateTime = CalculatedValue.DataDateTime;
+                        // @Param1 takes the timestamp of the first valid channel for the shared
+                        // status row. Each channel's IF NOT EXISTS and UPDATE block matches that
+                        // channel's own time through its own parameter.
+                        if (!Exist) { DataDateTime = CalculatedValue.DataDateTime; }
+                        string ChannelDateTimeParam = "@Param" + (i + 2);
+                        ChannelDateTimeParams.Add(new SqlParameter(ChannelDateTimeParam, SqlDbType.DateTime) { Value = CalculatedValue.DataDateTime });
 
                         // The shared status row is written only once per batch, using the first
                         // valid channel's status.
@@ -391,7 +395,7 @@ namespace ClassLibraryGenericDataBase
                             }
                         }
 
-                        SqlCommandText.AppendLine("IF NOT EXISTS (SELECT * FROM " + GetPhysicalTableName(CP, TableType) + " WHERE " + FieldName.DateTime.ToString() + " = @Param1)");
+                        SqlCommandText.AppendLine("IF NOT EXISTS (SELECT * FROM " + GetPhysicalTableName(CP, TableType) + " WHERE " + FieldName.DateTime.ToString() + " = " + ChannelDateTimeParam + ")");
                         SqlCommandText.AppendLine("BEGIN");
                         SqlCommandText.AppendLine("   INSERT [" + GetPhysicalTableName(CP, TableType) + "]");
                         SqlCommandText.AppendLine("      (" + FieldName.DateTime.ToString() + CtrlString.COMMA + FieldName.Value.ToString() + CtrlString.COMMA + FieldName.MaxValue.ToString() + CtrlString.COMMA + FieldName.MinValue.ToString() + CtrlString.COMMA + FieldName.Outlier.ToString() + ")");
@@ -423,7 +427,7 @@ namespace ClassLibraryGenericDataBase
                                 SqlCommandText.AppendLine("          " + FieldName.MinValue.ToString() + "=" + SqlUtility.GetSqlString(CalculatedValue.MinValue.ToString(AccessoryLibrary.SqlCultureInfoCtrl)) + CtrlString.COMMA);
                                 SqlCommandText.AppendLine("          " + FieldName.Outlier.ToString() + "=" + SqlUtility.GetSqlString("0"));
                             }
-                            SqlCommandText.AppendLine("   WHERE " + FieldName.DateTime.ToString() + " = @Param1");
+                            SqlCommandText.AppendLine("   WHERE " + FieldName.DateTime.ToString() + " = " + ChannelDateTimeParam);
                             SqlCommandText.AppendLine("END");
                         }
                     }
@@ -439,6 +443,7 @@ namespace ClassLibraryGenericDataBase
                 ThisSqlCommand.Parameters.Clear();
                 ThisSqlCommand.Parameters.Add(new SqlParameter("@Param1", SqlDbType.DateTime));
                 ThisSqlCommand.Parameters["@Param1"].Value = DataDateTime;
+                ThisSqlCommand.Parameters.AddRange(ChannelDateTimeParams.ToArray());
 
                 if (this.MutexUpdateTable.WaitOne())
                 {
