@@ -3,6 +3,7 @@ namespace ClassLibraryGenericDevice
     using System;
     using System.Drawing;
     using System.ComponentModel;
+    using System.Collections.Generic;
     using System.Windows.Forms;
     using ClassLibraryBase;
 
@@ -11,6 +12,7 @@ namespace ClassLibraryGenericDevice
     { 
         protected InterfaceThreadControl<ThreadJobControl> ThreadCtrl;
         protected bool ExecReleaseThreadCtrl = true;
+        private List<ThreadJobControl> PendingJobs = new List<ThreadJobControl>();
         #region ========== User Interface
 
         private System.ComponentModel.IContainer components;
@@ -102,6 +104,11 @@ namespace ClassLibraryGenericDevice
         {
             Start();
             JobCtrl.TimeAddInQueue = DateTime.Now;
+            if (BackgroundWorkerCtrl.CancellationPending)
+            {
+                PendingJobs.Add(JobCtrl);
+                return;
+            }
             ThreadCtrl.AddQueue(JobCtrl);
         }
 
@@ -157,6 +164,15 @@ namespace ClassLibraryGenericDevice
             Release_Object();
             if (OnThreadTerminated != null)
             { OnThreadTerminated(this, new EventArgs()); }
+
+            if (PendingJobs.Count > 0)
+            {
+                ThreadJobControl[] Jobs = PendingJobs.ToArray();
+                PendingJobs.Clear();
+                Start();
+                foreach (ThreadJobControl Job in Jobs)
+                { ThreadCtrl.AddQueue(Job); }
+            }
         }
 
         public event EventHandler<ThreadResultControl> OnMessageAvailable;
