@@ -156,12 +156,13 @@ namespace ClassLibraryGenericDevice
 
         private void BackGroundWorkerCtrl_DoWork(object sender, DoWorkEventArgs e)
         {
-            // DoThreadJob runs the whole job loop, so OnThreadStarted is raised only after the
-            // loop ends.
-            ThreadCtrl.DoThreadJob(BackGroundWorkerCtrl, e);
-
+            // DoThreadJob runs the whole job loop, so OnThreadStarted is raised before the loop
+            // starts, once per subscriber.
             if (OnThreadStarted != null)
-                OnThreadStarted.BeginInvoke(this, new EventArgs(), null, null);
+                foreach (EventHandler Handler in OnThreadStarted.GetInvocationList())
+                    Handler.BeginInvoke(this, new EventArgs(), null, null);
+
+            ThreadCtrl.DoThreadJob(BackGroundWorkerCtrl, e);
         }
 
         public event EventHandler OnThreadTerminated;
