@@ -115,6 +115,9 @@ namespace ClassLibraryGenericDevice
                 // The thread control is created before RunWorkerAsync so DoWork finds ThreadCtrl
                 // set.
                 CreateDefaultThreadControl();
+                // A setup that failed, and was shown, leaves no thread control: the job is not run.
+                if (ThreadCtrl == null)
+                    return;
 
                 BackGroundWorkerCtrl.RunWorkerAsync(
                         new DataSetPairType(SystemDataSet, StationDataSet));

@@ -68,6 +68,7 @@ namespace ClassLibraryGenericDevice
                     // setup is kept.
                     Release_Object();
                     _StationCtrl = null;
+                    return;
                 }
             }
             
