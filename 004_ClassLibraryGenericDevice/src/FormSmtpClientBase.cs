@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
+using System.Collections.Generic;
 using ClassLibraryBase;
 using ClassLibraryCloudProcessors;
 
@@ -10,6 +11,8 @@ namespace ClassLibraryGenericDevice
     {
         private InterfaceThreadControl<MailThreadJobControl> ThreadCtrl = null;
         private bool UpdateControl = false;
+        private List<MailThreadJobControl> JobsAfterStop = new List<MailThreadJobControl>();
+        private bool StopQueued = false;
 
         protected override void OnWindowsColorToneChagned()
         {
@@ -133,6 +136,13 @@ namespace ClassLibraryGenericDevice
         {
             UpdateControl = true;
 
+            // Once a stop job is queued the loop ends there and the queue is dropped, so a job
+            // added now waits here and goes to a new worker when this one has ended.
+            if (StopQueued)
+            {
+                JobsAfterStop.Add(JobCtrl);
+                return;
+            }
             if (ThreadCtrl == null)
             {
                 CreateDefaultThreadControl();
@@ -156,8 +166,12 @@ namespace ClassLibraryGenericDevice
                 // The event is released before the stop job is queued, so the loop can pick up the
                 // new job.
                 ThreadCtrl.ReleaseManualResetEvent();
-                ThreadCtrl.AddQueue(JobCtrl);
-
+                // A stop asked for behind waiting jobs waits with them.
+                if (JobsAfterStop.Count > 0)
+                    JobsAfterStop.Add(JobCtrl);
+                else
+                    ThreadCtrl.AddQueue(JobCtrl);
+                StopQueued = true;
             }
         }
 
@@ -260,11 +274,21 @@ namespace ClassLibraryGenericDevice
         {
             // The thread control is dropped when the worker ends. The next AddMailJob or DoWork
             // builds a new one through CreateDefaultThreadControl.
+            List<MailThreadJobControl> Pending = new List<MailThreadJobControl>(JobsAfterStop);
+            JobsAfterStop.Clear();
+            StopQueued = false;
             if (ThreadCtrl is IDisposable)
             {
                 ((IDisposable)ThreadCtrl).Dispose();
             }
             ThreadCtrl = null;
+            foreach (MailThreadJobControl Job in Pending)
+            {
+                if (Job.JobToDo == MailThreadJobType.StopThreadLoop)
+                    StopMailThread();
+                else
+                    AddMailJob(Job);
+            }
         }
     }
 }
