@@ -773,7 +773,13 @@ namespace ClassLibraryGenericDevice
                                         // A local folder already matching the request is reported
                                         // done at once, since setting it again would raise no
                                         // change event to resume the queue.
-                                        if (FtpCtrl.LocalDirectory != ControlInfo.LocalDirName)
+                                        if (FtpCtrl == null)
+                                        {
+                                            ResultInfo.JobStatus = FtpJobStatusType.JobFailed;
+                                            Worker.ReportProgress(0, new FtpJobResultControl(ResultInfo));
+                                            ControlInfo.ResumeQueue();
+                                        }
+                                        else if (FtpCtrl.LocalDirectory != ControlInfo.LocalDirName)
                                         {
                                             try
                                             {
