@@ -375,9 +375,11 @@ namespace ClassLibraryGenericDevice
             bool Result = false;
             try
             {
-                MailMessage MailMsgCtrl = GetMailMessage(JobCtrl);
-                SmtpClient SmtpCtrl = GetSmtpClient(JobCtrl);
-                Result = ExecSmtpSend(MailMsgCtrl, SmtpCtrl, ref JobCtrl.Message);
+                using (MailMessage MailMsgCtrl = GetMailMessage(JobCtrl))
+                using (SmtpClient SmtpCtrl = GetSmtpClient(JobCtrl))
+                {
+                    Result = ExecSmtpSend(MailMsgCtrl, SmtpCtrl, ref JobCtrl.Message);
+                }
             }
             catch (Exception Ex)
             {
