@@ -112,6 +112,7 @@ namespace ClassLibraryGenericDevice
                 }
                 catch (Exception ex)
                 {
+                    Success = false;
                     AccessoryLibrary.ShowException(ex);
                 }
                 finally
