@@ -54,9 +54,12 @@ namespace ClassLibraryGenericDevice
                 return;
             }
 
-            // The previous controller is disposed even if this panel did not create it. The new
+            // The controller is not replaced while the worker is running on it.
+            if (IsThreadRunning) return;
+
+            // The previous controller is disposed only if this panel created it. The new
             // one is marked as not owned, so it is never disposed here.
-            if (this.ThreadCtrl is IDisposable) (this.ThreadCtrl as IDisposable).Dispose();
+            if (ExecReleaseThreadCtrl && this.ThreadCtrl is IDisposable) (this.ThreadCtrl as IDisposable).Dispose();
             this.ThreadCtrl = ThreadCtrl;
             ExecReleaseThreadCtrl = false;
         }
