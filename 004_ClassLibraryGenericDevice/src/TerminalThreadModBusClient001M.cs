@@ -216,15 +216,16 @@ namespace ClassLibraryGenericDevice
                     {
                         byte Checksum;
                         // ASCII frame: each byte is written as two uppercase hex digits. The
-                        // checksum is the XOR of those characters, appended as two more hex
+                        // checksum is the LRC of the message bytes, appended as two more hex
                         // digits, followed by CRLF. The leading colon is added last, so it is not
                         // part of the checksum.
                         for (int i = 0; i < MessageLength; i++)
                             ModBusASCIIMessage += Message[i].ToString("X2");
 
                         Checksum = 0;
-                        for (int i = 0; i < ModBusASCIIMessage.Length; i++)
-                            Checksum ^= (byte)ModBusASCIIMessage[i];
+                        for (int i = 0; i < MessageLength; i++)
+                            Checksum += Message[i];
+                        Checksum = (byte)(-Checksum);
 
                         ModBusASCIIMessage += Checksum.ToString("X2");
                         ModBusASCIIMessage += CtrlString.CRLF;
@@ -273,7 +274,7 @@ namespace ClassLibraryGenericDevice
             }
 
             // Every path through the loop either returns true or uses up one attempt. Attempts
-            // without a port reply just move on to the next one.
+            // without a port reply are recorded as a timeout and move on to the next one.
             int Retry = ModBusRetry;
             while (Retry > 0)
             {
@@ -284,7 +285,16 @@ namespace ClassLibraryGenericDevice
                     case ModBusMessageFrameType.ASCII:
                         bOK = TerminalCtrl.TalkToLogger(ModBusASCIIMessage, ActiveTimeInfo.WaitFirstByte, ActiveTimeInfo.WaitNextByte, PortRecordingType.ByteCircularArray);
                         if (bOK)
-                            TerminalCtrl.GetPortByteArray();
+                        {
+                            // The reply is a colon, two hex digits a byte and CRLF; it is turned
+                            // back into its bytes. They end in a one-byte LRC where an RTU reply
+                            // ends in a two-byte CRC, so one byte more is kept and the length
+                            // checks below hold for both framings.
+                            string ModBusASCIIResponse = System.Text.Encoding.ASCII.GetString(TerminalCtrl.GetPortByteArray()).Trim().TrimStart(':');
+                            ModBusResponse = new byte[ModBusASCIIResponse.Length / 2 + 1];
+                            for (int i = 0; i + 1 < ModBusASCIIResponse.Length; i += 2)
+                                byte.TryParse(ModBusASCIIResponse.Substring(i, 2), System.Globalization.NumberStyles.HexNumber, null, out ModBusResponse[i / 2]);
+                        }
                         break;
                     default:
                         bOK = TerminalCtrl.TalkToLogger(ModBusRTUMessage, ActiveTimeInfo.WaitFirstByte, ActiveTimeInfo.WaitNextByte, PortRecordingType.ByteCircularArray);
@@ -294,7 +304,10 @@ namespace ClassLibraryGenericDevice
                 }
 
                 if (bOK == false)
+                {
+                    ModBusStatus = DortevikModBusStatusType.TimeOut;
                     continue;
+                }
 
                 int ResponseLength = ModBusResponse.Length;
                 // The reply is long enough for a normal answer, so the address and function code
