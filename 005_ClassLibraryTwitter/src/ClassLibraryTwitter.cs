@@ -55,9 +55,13 @@ namespace ClassLibraryTwitter
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
                 var param = Tweetinvi.Auth.CreateCredentials(ConsumerKey, ConsumerSecret, Token, TokenSecret);
                 var user = Tweetinvi.User.GetAuthenticatedUser(param);
-                user.PublishTweet(Msg);
+                var tweet = user.PublishTweet(Msg);
 
-                result = true;
+                result = tweet != null;
+                if (!result)
+                {
+                    ErrMessage = "The tweet was not published.";
+                }
             }
             catch (Exception ex)
             {
