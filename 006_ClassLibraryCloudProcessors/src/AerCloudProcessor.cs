@@ -361,7 +361,7 @@ namespace ClassLibraryCloudProcessors
                 // An unparsable time skips the record, and TryParse leaves FirstRecordDateTime at
                 // DateTime.MinValue; the ref ends on the last record examined, not necessarily the
                 // last one kept.
-                bExec = DateTime.TryParse( FieldList[0].Data, out FirstRecordDateTime );
+                bExec = DateTime.TryParse( FieldList[0].Data.Trim().Trim( '"' ), out FirstRecordDateTime );
               }
               else
               {
