@@ -71,8 +71,14 @@ namespace ClassLibraryCloudProcessors
       {
         var service = new TwitterService(ConsumerKey, ConsumerSecret);
         service.AuthenticateWith( Token, TokenSecret );
-        service.SendTweet(new SendTweetOptions { Status = Msg });
-        Result = true;
+        var Status = service.SendTweet(new SendTweetOptions { Status = Msg });
+        if ( Status != null )
+        {
+          Result = true;
+        } else
+        {
+          ErrMessage = "The tweet was not sent.";
+        }
       } catch (Exception e)
       {
         ErrMessage = e.Message;
