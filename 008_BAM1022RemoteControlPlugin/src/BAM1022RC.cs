@@ -319,17 +319,17 @@ namespace BAM1022RemoteControlPlugin
 
             // Every accepted command, and also an empty line, is acknowledged with ">" followed by
             // CR.
-            CmdToSend(this, new CommandEventArgs(">" + CR));
+            if (CmdToSend != null) { CmdToSend(this, new CommandEventArgs(">" + CR)); }
         }
 
         private void BadResponse()
         {
-            CmdToSend(this, new CommandEventArgs("!" + CR));
+            if (CmdToSend != null) { CmdToSend(this, new CommandEventArgs("!" + CR)); }
         }
 
         private void UnkownResponse()
         {
-            CmdToSend(this, new CommandEventArgs("?" + CR));
+            if (CmdToSend != null) { CmdToSend(this, new CommandEventArgs("?" + CR)); }
         }
 
         public void LogResponse(string Response)
@@ -342,7 +342,7 @@ namespace BAM1022RemoteControlPlugin
                 // The file is written to the working directory under a name made from the local
                 // date in yyyy_MM_dd_ form followed by Log.txt. Failures show a message box and
                 // are not thrown.
-                using (var wr = new StreamWriter(now.ToString("yyyy_MM_dd_") + LOG_FILENAME))
+                using (var wr = new StreamWriter(now.ToString("yyyy_MM_dd_") + LOG_FILENAME, true))
                 {
                     wr.WriteLine(String.Format("[{0}] {1}", now.ToString("yyyy-MM-dd HH:mm:ss"), Response.Replace("\n", "")));
                 }
@@ -360,7 +360,7 @@ namespace BAM1022RemoteControlPlugin
                 const string LOG_FILENAME = "Log.txt";
                 var now = DateTime.Now;
 
-                using (var wr = new StreamWriter(now.ToString("yyyy_MM_dd_") + LOG_FILENAME))
+                using (var wr = new StreamWriter(now.ToString("yyyy_MM_dd_") + LOG_FILENAME, true))
                 {
                     wr.WriteLine(String.Format("[{0}] {1}", now.ToString("yyyy-MM-dd HH:mm:ss"), Response.Replace("\n", "")));
 
