@@ -66,6 +66,8 @@ namespace ClassLibraryGenericDataBase
             NewRec.DescriptorInfo = this.DescriptorInfo.Clone();
             NewRec.ApiKey = this.ApiKey;
             NewRec.SerialNumber = this.SerialNumber;
+            NewRec.TimeZoneID = this.TimeZoneID;
+            NewRec.TimeZoneOffsetInMilliSecond = this.TimeZoneOffsetInMilliSecond;
             NewRec.DayLightSaving = this.DayLightSaving;
             return NewRec;
         }
@@ -404,10 +406,6 @@ namespace ClassLibraryGenericDataBase
         public DescriptorInfoControl DescriptorInfo = new DescriptorInfoControl();
         public String ApiKey = String.Empty;
         public String SerialNumber = String.Empty;
-        /// <summary>
-        /// Not included in Clone, so a clone keeps these at their initial values until the clone is
-        /// loaded from a row or INI section.
-        /// </summary>
         public String TimeZoneID = String.Empty;
         public Int64 TimeZoneOffsetInMilliSecond;
         //**********************************************************
