@@ -161,10 +161,12 @@ namespace JalmeRa
 			Items.Add (new DataControl (DataGridEvent.ColumnName.Description.ToString (), tEvent.tSchedule.StartTime));
 			DataGridEvent.AppendRecord (Items);
 
+			Items.Clear ();
 			Items.Add (new DataControl (DataGridEvent.ColumnName.Name.ToString (), "Stop"));
 			Items.Add (new DataControl (DataGridEvent.ColumnName.Description.ToString (), tEvent.tSchedule.StopTime));
 			DataGridEvent.AppendRecord (Items);
 
+			Items.Clear ();
 			Items.Add (new DataControl (DataGridEvent.ColumnName.Name.ToString (), "Elapse"));
 			Items.Add (new DataControl (DataGridEvent.ColumnName.Description.ToString (), tEvent.tSchedule.TsElapsed));
 			DataGridEvent.AppendRecord (Items);
