@@ -4,7 +4,9 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Collections.Generic;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using ClassLibraryBase;
 using Xunit;
 
@@ -74,6 +76,74 @@ namespace FSBraroNex.Tests
                 Assert.True(WaitFor(() => !Terminal.PortStatus));
             }
             Listener.Stop();
+        }
+
+        [Fact]
+        public void FileTreeKeepsFilesMarkedInACheckedFolderAndForgetsThemWhenCleared()
+        {
+            string Root = Path.Combine(Path.GetTempPath(), "FileTree" + Guid.NewGuid().ToString("N"));
+            string Sub = Path.Combine(Root, "Data");
+            Directory.CreateDirectory(Sub);
+            string Wanted = Path.Combine(Sub, "a.mca");
+            File.WriteAllText(Wanted, "a");
+            File.WriteAllText(Path.Combine(Sub, "b.mca"), "b");
+            using (Form Host = new Form())
+            using (FileTreeView Tree = new FileTreeView())
+            {
+                Host.Controls.Add(Tree);
+                Host.Show();
+                Tree.ShowCheckBox = true;
+                Tree.RootPath = Root;
+                Tree.SearchFiles();
+                // The user ticks the folder, which ticks both files under it.
+                TreeView View = FindControl<TreeView>(Tree);
+                View.Nodes[0].Nodes[0].Checked = true;
+                Assert.Equal(2, Tree.GetCheckedFiles().Count);
+
+                List<InterfaceFileTreeViewItem> Matching;
+                List<string> NotFound;
+                Tree.SetCheckedFiles(new List<string> { Wanted }, out Matching, out NotFound);
+                Assert.Empty(NotFound);
+                List<InterfaceFileTreeViewItem> Checked = Tree.GetCheckedFiles();
+                Assert.Single(Checked);
+                Assert.Equal(Wanted, Checked[0].FullFileName);
+
+                Tree.ClearFileTree();
+                Assert.Empty(Tree.GetCheckedFiles());
+            }
+            Directory.Delete(Root, true);
+        }
+
+        [Fact]
+        public void ChartMarkersShowWhenTheMarkerBoxIsTicked()
+        {
+            using (Form Host = new Form())
+            using (ChartControl Chart = new ChartControl())
+            {
+                Host.Controls.Add(Chart);
+                Host.Show();
+                // Series are added the way the data log adds them, with no marker style.
+                Chart.ClearChart(true);
+                Series Line = new Series();
+                Line.ChartType = SeriesChartType.Line;
+                Line.BorderWidth = 2;
+                Chart.Chart.Series.Add(Line);
+                Chart.ShowMarker = true;
+                Assert.NotEqual(MarkerStyle.None, Line.MarkerStyle);
+                Chart.ShowMarker = false;
+                Chart.ShowMarker = true;
+                Assert.NotEqual(MarkerStyle.None, Line.MarkerStyle);
+            }
+        }
+
+        private static T FindControl<T>(Control Parent) where T : Control
+        {
+            foreach (Control Child in Parent.Controls)
+            {
+                T Found = Child as T ?? FindControl<T>(Child);
+                if (Found != null) return Found;
+            }
+            return null;
         }
 
         internal static bool WaitFor(Func<bool> Condition)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Reflection;
@@ -54,6 +55,48 @@ namespace FSBraroNex.Tests
                     Assert.Equal("FROM       HourlyAvg", Lines[1]);
                     Assert.Equal("WHERE    (ChannelName = 'O''Brien')", Lines[2]);
                     Assert.Equal("ORDER BY DateTime", Lines[3]);
+                }
+            }
+            finally
+            {
+                AccessoryLibrary.DefaultExceptionShowType = ShowType;
+            }
+        }
+
+        [Fact]
+        public void ContactsMadeOneAfterAnotherGetDistinctIds()
+        {
+            HashSet<long> Ids = new HashSet<long>();
+            for (int i = 0; i < 20; i++)
+            {
+                Assert.True(Ids.Add(new UserInfoDataControl().ID));
+            }
+        }
+
+        [Fact]
+        public void ChannelPushWhoseCommitFailsIsReportedAsError()
+        {
+            ProgramStart.Ensure();
+            AccessoryLibrary.ShowExceptionType ShowType = AccessoryLibrary.DefaultExceptionShowType;
+            // No server listens on port 1, so the commit of the pushed row fails; an empty
+            // ChnlDef table stands in for the loaded one.
+            AccessoryLibrary.DefaultExceptionShowType = AccessoryLibrary.ShowExceptionType.None;
+            try
+            {
+                using (SqlConnection Connection = new SqlConnection("Data Source=127.0.0.1,1;Connect Timeout=1"))
+                {
+                    ChannelTableControl ChannelTable = new ChannelTableControl(Connection, new DataSet());
+                    DataTable Table = new DataTable(ChannelTableControl.GetTableName());
+                    foreach (ChannelTableControl.FieldName Name in Enum.GetValues(typeof(ChannelTableControl.FieldName)))
+                    {
+                        Table.Columns.Add(Name.ToString());
+                    }
+                    typeof(DataTableControl).GetProperty("Table").SetValue(ChannelTable, Table);
+
+                    ChannelProcessorSet ChannelSet = new ChannelProcessorSet();
+                    ChannelSet.AddChannel(new ChannelProcessor(1)).ChannelName = "PM10";
+
+                    Assert.Equal(ChannelProcessor.UpdateStatus.Error, ChannelTable.UpdateTable(ChannelSet));
                 }
             }
             finally

@@ -129,6 +129,29 @@ namespace FSBraroNex.Tests
         }
 
         [Fact]
+        public void SeqFrmEventsSharingAScheduleStartKeepEachCsv()
+        {
+            // Two runs of one schedule: the second event stops earlier, so it is no duplicate and
+            // its EVT file gets the [1] suffix; its CSV must not overwrite the first one's.
+            byte[] second = SeqEvent(T0, T0.AddHours(24), "F0001", 12.5f);
+            Put(second, 32, BitConverter.GetBytes(Sec(T0.AddHours(12))));
+            var raw = new RawFileSetType();
+            raw.AddEventFile(Write("evt.bin", SeqEvent(T0, T0.AddHours(24), "F0001", 16.67f).Concat(second).ToArray()));
+
+            using (var tree = new TreeViewSass0010DataProcessing())
+            {
+                tree.Init(false);
+                tree.RawToEvt(raw, null);
+            }
+
+            string unit = Path.Combine(UtilityFunc.RootDataFolder, "E-SEQ-FRM", "SQ000123");
+            Assert.True(File.Exists(Path.Combine(unit, "2021", "03", "2021-03-04_05_06_07_F0001[1].EVT")));
+            string csv = File.ReadAllText(Path.Combine(unit, "CSV", "2021", "03", "2021-03-04_05_06_07_F0001.CSV"));
+            string csv1 = File.ReadAllText(Path.Combine(unit, "CSV", "2021", "03", "2021-03-04_05_06_07_F0001[1].CSV"));
+            Assert.NotEqual(csv, csv1);
+        }
+
+        [Fact]
         public void LegacyEfrmDumpIsSwappedIntoEvtAndCsv()
         {
             // Big-endian memory dump: model header (70), event table (444 bytes each), datalog ring from 16384.
@@ -196,6 +219,50 @@ namespace FSBraroNex.Tests
             Assert.Contains(",FA,", rows[1]);
             Assert.Contains("16.67", rows[1]);
             Assert.Contains(",FB,", rows[2]);
+        }
+
+        [Fact]
+        public void EventGridOfAnUnfinishedEventLeavesStopAndElapseBlank()
+        {
+            // EFRM .EVT (little-endian): model header (70), then the event, sampling, no stop yet.
+            var evt = new byte[70 + 444];
+            Put(evt, 0, BitConverter.GetBytes((short)1));
+            Put(evt, 2, BitConverter.GetBytes((short)0x0200));
+            Put(evt, 4, BitConverter.GetBytes((short)42));
+            Put(evt, 70 + 4, BitConverter.GetBytes((short)3));
+            Put(evt, 70 + 6, BitConverter.GetBytes(Sec(T0)));
+            string file = Write("run.EVT", evt);
+
+            using (var grid = new DataGridEvent())
+            using (var parser = new EFRM { DataGridEvent = grid })
+            {
+                parser.EvtToGrid(file);
+                var view = (DataGridView)MainWindowTests.Member(grid, "DataGridViewCtrl");
+                var rows = view.Rows.Cast<DataGridViewRow>().ToDictionary(r => (string)r.Cells["Name"].Value, r => r.Cells["Description"].Value);
+                Assert.Equal(T0.ToString(UtilityFunc.ISO_DateTimeFormat), rows["Start"]);
+                Assert.Null(rows["Stop"]);
+                Assert.Null(rows["Elapse"]);
+            }
+        }
+
+        [Fact]
+        public void ReportOnAPageWithNoRoomBelowItsHeaderEnds()
+        {
+            string evt = Write("short.EVT", SeqEvent(T0, T0.AddHours(24), "F0001", 16.67f).Concat(SeqDatalog(T0.AddMinutes(5), 16.6f)).ToArray());
+            int pages = 0;
+            using (var parser = new SeqFRM())
+            using (var doc = new System.Drawing.Printing.PrintDocument())
+            {
+                parser.SetFont("Courier New", 10f);
+                parser.BeginPageEvent(new FileNodeControl(null, FileNodeControl.FileNodeType.FileEVT, evt, UnitModelType.SequentialFRM));
+                // A strip one inch high: the page header leaves no room for a line of the report.
+                doc.DefaultPageSettings.PaperSize = new System.Drawing.Printing.PaperSize("Strip", 850, 100);
+                doc.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(25, 25, 25, 25);
+                doc.PrintController = new System.Drawing.Printing.PreviewPrintController();
+                doc.PrintPage += (s, e) => { parser.PrintPageEvent(e); if (++pages == 20) e.HasMorePages = false; };
+                doc.Print();
+            }
+            Assert.True(pages < 20);
         }
     }
 }
