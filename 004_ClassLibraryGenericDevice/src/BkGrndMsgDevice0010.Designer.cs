@@ -55,7 +55,11 @@ namespace ClassLibraryGenericDevice
                 return;
             }
 
-            if (this.ThreadCtrl is IDisposable)
+            // The controller is not replaced while the worker is running on it.
+            if (IsThreadRunning) return;
+
+            // The previous controller is disposed only if this panel created it.
+            if (ExecReleaseThreadCtrl && this.ThreadCtrl is IDisposable)
             { (this.ThreadCtrl as IDisposable).Dispose(); }
             
             this.ThreadCtrl = ThreadCtrl;

@@ -38,9 +38,13 @@ namespace ClassLibraryGenericDevice {
         /// </summary>
         /// <param name="ThreadCtrl"></param>
         public void SetThreadControl(InterfaceThreadControl<MessageJobControl> ThreadCtrl) {
-            // The old controller is disposed only when it differs from the new one, so passing the
-            // current object again does not dispose the object about to be kept.
-            if (this.ThreadCtrl is IDisposable && !ReferenceEquals(this.ThreadCtrl, ThreadCtrl)) {
+            // The controller is not replaced while the worker is running on it.
+            if (IsThreadRunning) return;
+
+            // The old controller is disposed only when this control created it and it differs from
+            // the new one, so passing the current object again does not dispose the object about
+            // to be kept.
+            if (ExecReleaseThreadCtrl && this.ThreadCtrl is IDisposable && !ReferenceEquals(this.ThreadCtrl, ThreadCtrl)) {
                 (this.ThreadCtrl as IDisposable).Dispose();
             }
 

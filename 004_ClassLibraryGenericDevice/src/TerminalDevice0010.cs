@@ -51,10 +51,12 @@ namespace ClassLibraryGenericDevice {
 				System.Windows.Forms.MessageBox.Show("Null ThreadCtrl");
 				return;
 			}
+			// The controller is not replaced while the worker is running on it.
+			if (IsThreadRunning) return;
 			// An injected controller replaces the current one, and the current one is disposed
-			// whoever created it. The injected one is never disposed by this panel, because
-			// ExecReleaseThreadCtrl is false.
-			if (this.ThreadCtrl is IDisposable) { (this.ThreadCtrl as IDisposable).Dispose(); }
+			// only if this panel created it. The injected one is never disposed by this panel,
+			// because ExecReleaseThreadCtrl is false.
+			if (ExecReleaseThreadCtrl && this.ThreadCtrl is IDisposable) { (this.ThreadCtrl as IDisposable).Dispose(); }
 			this.ThreadCtrl = ThreadCtrl;//ThreadCtrl is object reference
 			ExecReleaseThreadCtrl = false;
 		}
