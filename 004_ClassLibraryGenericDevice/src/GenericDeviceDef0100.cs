@@ -1170,6 +1170,7 @@ namespace ClassLibraryGenericDevice
             }
             catch (Exception ExpMsg)
             {
+                IsDone = false;
                 AccessoryLibrary.ShowException(ExpMsg);
             }
             finally
