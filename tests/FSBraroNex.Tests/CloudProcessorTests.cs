@@ -46,5 +46,33 @@ namespace FSBraroNex.Tests
             Assert.False(ClassLibraryTwitter.TwitterProcessor.SendTweet("ck", "cs", "t", "ts", "hello"));
             Assert.False(string.IsNullOrEmpty(ClassLibraryTwitter.TwitterProcessor.ErrMessage));
         }
+
+        // A model whose first field is the time tag: the record's own JSON string time is read,
+        // and the row starts with an empty column, as the header does.
+        [Fact]
+        public void AerTimeTagFieldGivesTheRecordTime()
+        {
+            string model = "{\"id\":\"m2\",\"sclDataSchema\":{\"encoding\":\"JSON\",\"parameters\":["
+                + "{\"name\":\"DateTime\",\"type\":\"STRING\",\"metainfo\":{}},"
+                + "{\"name\":\"temp\",\"type\":\"FLOAT\",\"metainfo\":{}}]}}";
+            var fields = AerCloudProcessor.JsonDataModel.ParseToFieldList(model);
+            string page = "{\"contentInstances\":["
+                + "{\"creationTime\":1500000000000,\"content\":{\"contentTypeBinary\":\"{\\\"DateTime\\\":\\\"2017-07-14 10:40:00\\\",\\\"temp\\\":21.5}\"}}]}";
+            DateTime first = DateTime.MinValue, last = DateTime.MinValue;
+            string next = null;
+            var rows = AerCloudProcessor.JsonDataRecord.ParseToCsvStringList(fields, page, ref first, ref last, ref next);
+
+            Assert.Equal(new[] { ",\"2017-07-14 10:40:00\",21.5" }, rows);
+            Assert.Equal(new DateTime(2017, 7, 14, 10, 40, 0), first);
+            Assert.Equal(first, last);
+        }
+
+        // TweetSharp answers a refused tweet with no status: SendTweet reports false and says why.
+        [Fact]
+        public void SendTweetWithoutStatusReportsFalse()
+        {
+            Assert.False(ClassLibraryCloudProcessors.TwitterProcessor.SendTweet("ck", "cs", "t", "ts", "hello"));
+            Assert.False(string.IsNullOrEmpty(ClassLibraryCloudProcessors.TwitterProcessor.ErrMessage));
+        }
     }
 }

@@ -116,7 +116,10 @@ namespace FSBraroNex.Tests
         {
             public List<string> Results = new List<string>();
 
-            public ModBusProbe() : base(null) { }
+            public ModBusProbe(bool Ascii = false) : base(null)
+            {
+                if (Ascii) MessageFraming = ModBusMessageFrameType.ASCII;
+            }
 
             protected override bool GetConfig(ThreadJobControl JobCtrl)
             {
@@ -226,6 +229,49 @@ namespace FSBraroNex.Tests
                 Slave.Join(5000);
                 Assert.Equal(6, Requests.Count);
                 Assert.Equal(new[] { "ModBusException 2", "CrcError" }, Probe.Results);
+            }
+            finally
+            {
+                Listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void ModBusAscii_ReadHoldingRegisters_RequestWithLrc_ReplyDecoded()
+        {
+            TcpListener Listener = new TcpListener(IPAddress.Loopback, 0);
+            Listener.Start();
+            List<string> Requests = new List<string>();
+            // The same exchange in ASCII framing: hex digits, then the LRC (the two's complement
+            // of the byte sum) and CRLF.
+            Thread Slave = new Thread(() =>
+            {
+                try
+                {
+                    using (Socket Master = Listener.AcceptSocket())
+                    {
+                        Master.ReceiveTimeout = 10000;
+                        StringBuilder Request = new StringBuilder();
+                        byte[] One = new byte[1];
+                        while (Master.Receive(One) == 1)
+                        {
+                            Request.Append((char)One[0]);
+                            if (One[0] == '\n') break;
+                        }
+                        Requests.Add(Request.ToString());
+                        Master.Send(Encoding.ASCII.GetBytes(":110306AE4156524340CC\r\n"));
+                    }
+                }
+                catch (SocketException) { }
+            }) { IsBackground = true };
+            Slave.Start();
+            try
+            {
+                ModBusProbe Probe = new ModBusProbe(true);
+                Probe.Run(((IPEndPoint)Listener.LocalEndpoint).Port, 1);
+                Slave.Join(5000);
+                Assert.Equal(new[] { ":1103006B00037E\r\n" }, Requests);
+                Assert.Equal(new[] { "ReadSuccessful AE41,5652,4340" }, Probe.Results);
             }
             finally
             {

@@ -7,6 +7,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using ClassLibraryBase;
 using ClassLibraryGenericDevice;
 using Xunit;
@@ -201,6 +202,50 @@ namespace FSBraroNex.Tests
                 Terminal.ClosePort();
                 Terminal.Dispose();
                 Listener.Stop();
+            }
+        }
+
+        // A job queued right after Stop, while the worker is still winding down, runs on a
+        // restarted worker instead of going to the old queue, which is dropped when it ends.
+        [Fact]
+        public void BkGrndMsgDevice_JobQueuedWhileStopping_RunsAfterTheRestart()
+        {
+            ProgramStart.Ensure();
+            AccessoryLibrary.DefaultExceptionShowType = AccessoryLibrary.ShowExceptionType.None;
+            Form Host = new Form();
+            BkGrndMsgDevice0010 Device = new BkGrndMsgDevice0010();
+            Host.Controls.Add(Device);
+            Host.Show();
+            List<ThreadJobControl> Done = new List<ThreadJobControl>();
+            Device.OnJobStatusAvailable += (Sender, Result) =>
+            {
+                if (Result.JobStatus == ThreadJobStatusType.Done) Done.Add(Result.JobCtrl);
+            };
+            Func<Func<bool>, bool> WaitFor = Condition =>
+            {
+                for (int i = 0; i < 500 && !Condition(); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                return Condition();
+            };
+            try
+            {
+                ThreadJobControl First = new ThreadJobControl(ThreadJobType.JobMarker) { ShowMessage = false };
+                Device.AddQueue(First);
+                Assert.True(WaitFor(() => Done.Contains(First)));
+
+                Device.Stop();
+                ThreadJobControl Second = new ThreadJobControl(ThreadJobType.JobMarker) { ShowMessage = false };
+                Device.AddQueue(Second);
+                Assert.True(WaitFor(() => Done.Contains(Second)));
+            }
+            finally
+            {
+                Device.Stop();
+                WaitFor(() => !Device.IsThreadRunning);
+                Host.Dispose();
             }
         }
     }
