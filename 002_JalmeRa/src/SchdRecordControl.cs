@@ -128,7 +128,8 @@ namespace JalmeRa
         }
         public static SchdRecordControl Read(StreamReader Reader, DataFormat DataFormat)
         {
-            // Null means end of stream, a short line, or any failure while decoding a field.
+            // Null means end of stream or a short line; the caller stops reading at null. A failure
+            // while decoding a field returns the record filled up to that point.
             SchdRecordControl Record = null; ;
             try
             {
@@ -152,8 +153,8 @@ namespace JalmeRa
                             case DataFormat.IndexCode:
                                 if (Int32.TryParse(Fields[1].Trim(), out i1))
                                 {
-                                    // A code outside 0..1 throws and the outer catch turns the
-                                    // whole record into null. An unparsable code leaves Blank null
+                                    // A code outside 0..1 throws and the outer catch returns the
+                                    // record filled up to here. An unparsable code leaves Blank null
                                     // instead.
                                     Record.Blank = BlankValueList[i1];
                                 }
@@ -215,8 +216,8 @@ namespace JalmeRa
                             case DataFormat.IndexCode:
                                 Int32.TryParse(Fields[4].Trim(), out i1);
                                 // Subtracts one to undo the one-based coding of PMtype. A code of
-                                // 0 or a failed parse gives index -1, which throws and makes Read
-                                // return null.
+                                // 0 or a failed parse gives index -1, which throws and leaves
+                                // PMtype and StdTemp null.
                                 Record.PMtype = PMtypeValueList[i1 - 1];
                                 Int32.TryParse(Fields[5].Trim(), out i1);
                                 Record.StdTemp = StdTempValueList[i1];
