@@ -109,16 +109,16 @@ namespace JalmeRa
                     this.FilterNameLength = Math.Max(this.FilterNameLength, statistic.Name.Length);
                     this.FilterLabelLength = Math.Max(this.FilterLabelLength, statistic.Label.Length);
                 }
-                foreach (Sass2Base_0000DataStructure.DataLog_FlowStatistic statistic2 in this.tEvent.FilterFlowStats)
+                foreach (Sass2Base_0000DataStructure.DataLog_FlowStatistic flowStat in this.tEvent.FilterFlowStats)
                 {
-                    this.FlowLabelLength = Math.Max(this.FlowLabelLength, statistic2.Label.Length);
+                    this.FlowLabelLength = Math.Max(this.FlowLabelLength, flowStat.Label.Length);
                 }
                 // Standard-flow labels count toward the width only for the model that prints them.
                 if (base.UnitModel == UnitModelType.ToxicSampler)
                 {
-                    foreach (Sass2Base_0000DataStructure.DataLog_FlowStatistic statistic3 in this.tEvent.FilterFlowStdStats)
+                    foreach (Sass2Base_0000DataStructure.DataLog_FlowStatistic flowStdStat in this.tEvent.FilterFlowStdStats)
                     {
-                        this.FlowLabelLength = Math.Max(this.FlowLabelLength, statistic3.Label.Length);
+                        this.FlowLabelLength = Math.Max(this.FlowLabelLength, flowStdStat.Label.Length);
                     }
                 }
                 base.SetEventPage();
@@ -139,18 +139,18 @@ namespace JalmeRa
                 base.AddToPrintBufferLine(" Barometric Pressure(mmHg) : " + this.tEvent.BP.Mean.ToString(UtilityFunc.OneDecimalFormat));
                 base.AddToPrintBufferLine(" Ambient Temperature(C)    : " + this.tEvent.AT.Mean.ToString(UtilityFunc.OneDecimalFormat));
                 base.AddToPrintBufferLine(" Pump Box Temperature(C)   : " + this.tEvent.BoardTemp.Mean.ToString(UtilityFunc.OneDecimalFormat));
-                foreach (Sass2Base_0000DataStructure.DataLog_FilterStatistic statistic4 in this.tEvent.FilterTempStats)
+                foreach (Sass2Base_0000DataStructure.DataLog_FilterStatistic tempStat in this.tEvent.FilterTempStats)
                 {
-                    base.AddToPrintBufferLine(" " + statistic4.Label.PadRight(this.FilterLabelLength) + " Temperature(C): " + statistic4.Mean.ToString(UtilityFunc.OneDecimalFormat));
+                    base.AddToPrintBufferLine(" " + tempStat.Label.PadRight(this.FilterLabelLength) + " Temperature(C): " + tempStat.Mean.ToString(UtilityFunc.OneDecimalFormat));
                 }
                 base.AddNewLine();
                 base.AddToPrintBuffer("Event Act.Flow Statistics", StringAlignment.Near, SassUnit0010Print.PrintFontType.SubTitle);
                 base.AddNewLine();
                 base.AddToPrintBufferLine(" " + "Flow".PadRight(this.FlowLabelLength, ' ') + " Vol(m3)      CV(%)  Flow(L/min) Std Dev(L/min)");
                 base.AddToPrintBufferLine(" " + "----".PadRight(this.FlowLabelLength, '-') + " ----------- ------- ----------- --------------");
-                foreach (Sass2Base_0000DataStructure.DataLog_FlowStatistic statistic5 in this.tEvent.FilterFlowStats)
+                foreach (Sass2Base_0000DataStructure.DataLog_FlowStatistic flowStat in this.tEvent.FilterFlowStats)
                 {
-                    base.AddToPrintBufferLine(" " + statistic5.Label.ToString().PadRight(this.FlowLabelLength) + statistic5.IEngValue.ToString(UtilityFunc.ThreeDecimalFormat).PadLeft(12) + statistic5.CV.ToString(UtilityFunc.OneDecimalFormat).PadLeft(8) + statistic5.Mean.ToString(UtilityFunc.TwoDecimalFormat).PadLeft(12) + statistic5.StDev.ToString(UtilityFunc.TwoDecimalFormat).PadLeft(15));
+                    base.AddToPrintBufferLine(" " + flowStat.Label.ToString().PadRight(this.FlowLabelLength) + flowStat.IEngValue.ToString(UtilityFunc.ThreeDecimalFormat).PadLeft(12) + flowStat.CV.ToString(UtilityFunc.OneDecimalFormat).PadLeft(8) + flowStat.Mean.ToString(UtilityFunc.TwoDecimalFormat).PadLeft(12) + flowStat.StDev.ToString(UtilityFunc.TwoDecimalFormat).PadLeft(15));
                 }
                 base.AddNewLine();
                 if (base.UnitModel == UnitModelType.ToxicSampler)
@@ -159,9 +159,9 @@ namespace JalmeRa
                     base.AddNewLine();
                     base.AddToPrintBufferLine(" " + "Flow".PadRight(this.FlowLabelLength, ' ') + " Vol(m3)      CV(%)  Flow(L/min) Std Dev(L/min)");
                     base.AddToPrintBufferLine(" " + "----".PadRight(this.FlowLabelLength, '-') + " ----------- ------- ----------- --------------");
-                    foreach (Sass2Base_0000DataStructure.DataLog_FlowStatistic statistic6 in this.tEvent.FilterFlowStdStats)
+                    foreach (Sass2Base_0000DataStructure.DataLog_FlowStatistic flowStdStat in this.tEvent.FilterFlowStdStats)
                     {
-                        base.AddToPrintBufferLine(" " + statistic6.Label.ToString().PadRight(this.FlowLabelLength) + statistic6.IEngValue.ToString(UtilityFunc.ThreeDecimalFormat).PadLeft(12) + statistic6.CV.ToString(UtilityFunc.OneDecimalFormat).PadLeft(8) + statistic6.Mean.ToString(UtilityFunc.TwoDecimalFormat).PadLeft(12) + statistic6.StDev.ToString(UtilityFunc.TwoDecimalFormat).PadLeft(15));
+                        base.AddToPrintBufferLine(" " + flowStdStat.Label.ToString().PadRight(this.FlowLabelLength) + flowStdStat.IEngValue.ToString(UtilityFunc.ThreeDecimalFormat).PadLeft(12) + flowStdStat.CV.ToString(UtilityFunc.OneDecimalFormat).PadLeft(8) + flowStdStat.Mean.ToString(UtilityFunc.TwoDecimalFormat).PadLeft(12) + flowStdStat.StDev.ToString(UtilityFunc.TwoDecimalFormat).PadLeft(15));
                     }
                     base.AddNewLine();
                 }
@@ -181,11 +181,11 @@ namespace JalmeRa
                 base.AddToPrintBufferLine("  Average: " + this.tEvent.BoardTemp.Mean.ToString(UtilityFunc.OneDecimalFormat).PadLeft(6));
                 base.AddToPrintBufferLine("  Maximum: " + this.tEvent.BoardTemp.MaxValue.ToString(UtilityFunc.OneDecimalFormat).PadLeft(6) + this.tEvent.BoardTemp.MaxTime.ToString(UtilityFunc.ISO_DateTimeFormat).PadLeft(UtilityFunc.ISO_DateTimeFormat.Length + 2));
                 base.AddToPrintBufferLine("  Minimum: " + this.tEvent.BoardTemp.MinValue.ToString(UtilityFunc.OneDecimalFormat).PadLeft(6) + this.tEvent.BoardTemp.MinTime.ToString(UtilityFunc.ISO_DateTimeFormat).PadLeft(UtilityFunc.ISO_DateTimeFormat.Length + 2));
-                foreach (Sass2Base_0000DataStructure.DataLog_FilterStatistic statistic7 in this.tEvent.FilterTempStats)
+                foreach (Sass2Base_0000DataStructure.DataLog_FilterStatistic tempStat in this.tEvent.FilterTempStats)
                 {
-                    base.AddToPrintBufferLine(" " + statistic7.Label + " Temperature(C):");
-                    base.AddToPrintBufferLine("  Maximum: " + statistic7.MaxValue.ToString(UtilityFunc.OneDecimalFormat).PadLeft(6) + statistic7.MaxTime.ToString(UtilityFunc.ISO_DateTimeFormat).PadLeft(UtilityFunc.ISO_DateTimeFormat.Length + 2));
-                    base.AddToPrintBufferLine("  Minimum: " + statistic7.MinValue.ToString(UtilityFunc.OneDecimalFormat).PadLeft(6) + statistic7.MinTime.ToString(UtilityFunc.ISO_DateTimeFormat).PadLeft(UtilityFunc.ISO_DateTimeFormat.Length + 2));
+                    base.AddToPrintBufferLine(" " + tempStat.Label + " Temperature(C):");
+                    base.AddToPrintBufferLine("  Maximum: " + tempStat.MaxValue.ToString(UtilityFunc.OneDecimalFormat).PadLeft(6) + tempStat.MaxTime.ToString(UtilityFunc.ISO_DateTimeFormat).PadLeft(UtilityFunc.ISO_DateTimeFormat.Length + 2));
+                    base.AddToPrintBufferLine("  Minimum: " + tempStat.MinValue.ToString(UtilityFunc.OneDecimalFormat).PadLeft(6) + tempStat.MinTime.ToString(UtilityFunc.ISO_DateTimeFormat).PadLeft(UtilityFunc.ISO_DateTimeFormat.Length + 2));
                 }
                 base.AddNewLine();
                 base.AddToPrintBuffer("Warnings", StringAlignment.Near, SassUnit0010Print.PrintFontType.SubTitle);
@@ -237,16 +237,16 @@ namespace JalmeRa
                 base.AddNewLine();
                 base.AddToPrintBufferLine(" " + "Flow".PadRight(this.FlowLabelLength, ' ') + " Warning Flow(L/min) Date/Time");
                 base.AddToPrintBufferLine(" " + "----".PadRight(this.FlowLabelLength, '-') + " ------- ----------- -------------------");
-                foreach (Sass2Base_0000DataStructure.DataLog_FlowWarning warning2 in this.tEvent.Warnings.FlowWarnings)
+                foreach (Sass2Base_0000DataStructure.DataLog_FlowWarning flowWarning in this.tEvent.Warnings.FlowWarnings)
                 {
                     // A flow value of exactly zero is taken to mean no flow warning occurred.
-                    if (warning2.Value != 0.0)
+                    if (flowWarning.Value != 0.0)
                     {
-                        base.AddToPrintBufferLine(" " + warning2.Label.PadRight(this.FlowLabelLength) + "   Yes  " + warning2.Value.ToString(UtilityFunc.TwoDecimalFormat).PadLeft(12) + warning2.WarningTime.ToString(UtilityFunc.ISO_DateTimeFormat).PadLeft(UtilityFunc.ISO_DateTimeFormat.Length + 1));
+                        base.AddToPrintBufferLine(" " + flowWarning.Label.PadRight(this.FlowLabelLength) + "   Yes  " + flowWarning.Value.ToString(UtilityFunc.TwoDecimalFormat).PadLeft(12) + flowWarning.WarningTime.ToString(UtilityFunc.ISO_DateTimeFormat).PadLeft(UtilityFunc.ISO_DateTimeFormat.Length + 1));
                     }
                     else
                     {
-                        base.AddToPrintBufferLine(" " + warning2.Label.PadRight(this.FlowLabelLength) + "   No   ");
+                        base.AddToPrintBufferLine(" " + flowWarning.Label.PadRight(this.FlowLabelLength) + "   No   ");
                     }
                 }
                 base.AddNewLine();
@@ -259,13 +259,13 @@ namespace JalmeRa
                 base.AddToPrintBuffer("Power Failure", StringAlignment.Near, SassUnit0010Print.PrintFontType.SubTitle);
                 base.AddNewLine();
                 // Counts printed power failures so "None" can be shown for an empty list.
-                int num = 0;
+                int failureCount = 0;
                 foreach (DateTime time in this.tEvent.Warnings.PowerFailures)
                 {
-                    num++;
-                    base.AddToPrintBufferLine(" " + ("Event " + num.ToString() + ": ").PadRight(12) + time.ToString(UtilityFunc.ISO_DateTimeFormat));
+                    failureCount++;
+                    base.AddToPrintBufferLine(" " + ("Event " + failureCount.ToString() + ": ").PadRight(12) + time.ToString(UtilityFunc.ISO_DateTimeFormat));
                 }
-                if (num == 0)
+                if (failureCount == 0)
                 {
                     base.AddToPrintBufferLine(" --- None ---");
                 }
@@ -279,47 +279,47 @@ namespace JalmeRa
                     base.AddFormFeed();
                 }
                 base.SetDatalogPage();
-                string str = "".PadRight(UtilityFunc.ISO_DateTimeFormat.Length, ' ') + "      AT      BP";
-                string str2 = "Date/Time".PadRight(UtilityFunc.ISO_DateTimeFormat.Length) + "     (C)  (mmHg)";
-                string str3 = "".PadRight(UtilityFunc.ISO_DateTimeFormat.Length, '-') + " ------- -------";
+                string headerLabels = "".PadRight(UtilityFunc.ISO_DateTimeFormat.Length, ' ') + "      AT      BP";
+                string headerUnits = "Date/Time".PadRight(UtilityFunc.ISO_DateTimeFormat.Length) + "     (C)  (mmHg)";
+                string headerRule = "".PadRight(UtilityFunc.ISO_DateTimeFormat.Length, '-') + " ------- -------";
                 // Each filter-temperature column is at least 10 wide, or the longest filter name
                 // plus 4 for the " (C)" suffix; with the floor of 10 from ProcessDataBuffer the
                 // minimum here is 14.
                 int length = Math.Max(this.FilterNameLength + 4, 10);
-                foreach (Sass2Base_0000DataStructure.DataLog_FilterStatistic statistic8 in this.tEvent.FilterTempStats)
+                foreach (Sass2Base_0000DataStructure.DataLog_FilterStatistic tempStat in this.tEvent.FilterTempStats)
                 {
                     // ItemNum is treated as 1-based, so ItemNum 1 reads TemperatureAvailable[0]; a
                     // zero ItemNum would index out of range and end the report through the catch.
-                    if (base.TemperatureAvailable[statistic8.ItemNum - 1])
+                    if (base.TemperatureAvailable[tempStat.ItemNum - 1])
                     {
-                        str = str + " " + ("Filter [" + statistic8.ItemNum.ToString() + "]").PadLeft(length);
-                        str2 = str2 + " " + (statistic8.Name + " (C)").PadLeft(length);
-                        str3 = str3 + " " + string.Empty.PadRight(length, '-');
+                        headerLabels = headerLabels + " " + ("Filter [" + tempStat.ItemNum.ToString() + "]").PadLeft(length);
+                        headerUnits = headerUnits + " " + (tempStat.Name + " (C)").PadLeft(length);
+                        headerRule = headerRule + " " + string.Empty.PadRight(length, '-');
                     }
                 }
-                foreach (Sass2Base_0000DataStructure.DataLog_FlowStatistic statistic9 in this.tEvent.FilterFlowStats)
+                foreach (Sass2Base_0000DataStructure.DataLog_FlowStatistic flowStat in this.tEvent.FilterFlowStats)
                 {
-                    str = str + " " + statistic9.Label.PadLeft(this.FlowLabelLength);
-                    str2 = str2 + " " + "(L/min)".PadLeft(this.FlowLabelLength);
-                    str3 = str3 + " " + string.Empty.PadRight(this.FlowLabelLength, '-');
+                    headerLabels = headerLabels + " " + flowStat.Label.PadLeft(this.FlowLabelLength);
+                    headerUnits = headerUnits + " " + "(L/min)".PadLeft(this.FlowLabelLength);
+                    headerRule = headerRule + " " + string.Empty.PadRight(this.FlowLabelLength, '-');
                 }
-                str = str + " PumpBox";
-                str2 = str2 + "     (C)";
-                str3 = str3 + " -------";
+                headerLabels = headerLabels + " PumpBox";
+                headerUnits = headerUnits + "     (C)";
+                headerRule = headerRule + " -------";
                 base.AddToHeader("Datalog Report", StringAlignment.Center, SassUnit0010Print.PrintFontType.MainTitle);
                 base.AddToHeader("Unit ID : " + this.tEvent.tModel.usUnitID.ToString(), StringAlignment.Center, SassUnit0010Print.PrintFontType.SubTitle);
                 base.AddToHeader("Serial #: " + this.tEvent.tModel.SerialNum, StringAlignment.Center, SassUnit0010Print.PrintFontType.SubTitle);
-                base.AddToHeader(str, StringAlignment.Center, SassUnit0010Print.PrintFontType.Context);
-                base.AddToHeader(str2, StringAlignment.Center, SassUnit0010Print.PrintFontType.Context);
-                base.AddToHeader(str3, StringAlignment.Center, SassUnit0010Print.PrintFontType.Context);
+                base.AddToHeader(headerLabels, StringAlignment.Center, SassUnit0010Print.PrintFontType.Context);
+                base.AddToHeader(headerUnits, StringAlignment.Center, SassUnit0010Print.PrintFontType.Context);
+                base.AddToHeader(headerRule, StringAlignment.Center, SassUnit0010Print.PrintFontType.Context);
                 StringBuilder builder = new StringBuilder();
-                foreach (Sass2Base_0000DataStructure.DatalogType type in this.DatalogList)
+                foreach (Sass2Base_0000DataStructure.DatalogType datalog in this.DatalogList)
                 {
                     builder.Clear();
-                    builder.Append(type.Time.ToString(UtilityFunc.ISO_DateTimeFormat));
-                    builder.Append(type.AT.ToString(UtilityFunc.OneDecimalFormat).PadLeft(8));
-                    builder.Append(type.BP.ToString(UtilityFunc.OneDecimalFormat).PadLeft(8));
-                    foreach (Sass2Base_0000DataStructure.DataLog_FilterData data in type.Filters)
+                    builder.Append(datalog.Time.ToString(UtilityFunc.ISO_DateTimeFormat));
+                    builder.Append(datalog.AT.ToString(UtilityFunc.OneDecimalFormat).PadLeft(8));
+                    builder.Append(datalog.BP.ToString(UtilityFunc.OneDecimalFormat).PadLeft(8));
+                    foreach (Sass2Base_0000DataStructure.DataLog_FilterData data in datalog.Filters)
                     {
                         // The same availability test as the header loop must be used here,
                         // otherwise data columns would shift against their headings.
@@ -331,13 +331,13 @@ namespace JalmeRa
                             builder.Append(data.FilterTemp.ToString(UtilityFunc.OneDecimalFormat).PadLeft(length + 1));
                         }
                     }
-                    foreach (Sass2Base_0000DataStructure.DataLog_FilterData data2 in type.Filters)
+                    foreach (Sass2Base_0000DataStructure.DataLog_FilterData flowData in datalog.Filters)
                     {
                         // Flow columns are padded to FlowLabelLength + 1 so they line up under the
                         // labels added with a leading space in the header.
-                        builder.Append(data2.FlowValue.ToString(UtilityFunc.TwoDecimalFormat).PadLeft(this.FlowLabelLength + 1));
+                        builder.Append(flowData.FlowValue.ToString(UtilityFunc.TwoDecimalFormat).PadLeft(this.FlowLabelLength + 1));
                     }
-                    builder.Append(type.BoardTemp.ToString(UtilityFunc.OneDecimalFormat).PadLeft(8));
+                    builder.Append(datalog.BoardTemp.ToString(UtilityFunc.OneDecimalFormat).PadLeft(8));
                     base.AddToPrintBufferLine(builder.ToString(), StringAlignment.Center);
                 }
             }
