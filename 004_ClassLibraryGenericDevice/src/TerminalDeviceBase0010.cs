@@ -74,9 +74,9 @@ namespace ClassLibraryGenericDevice
         {
             // Passed to RunWorkerAsync as the worker argument, so the worker thread gets the
             // terminal control through DoWorkEventArgs.Argument.
-            TerminalThreadArgumentControl obj0 = new TerminalThreadArgumentControl();
-            obj0.TerminalCtrl = TerminalCtrl;
-            return obj0;
+            TerminalThreadArgumentControl ThreadArgument = new TerminalThreadArgumentControl();
+            ThreadArgument.TerminalCtrl = TerminalCtrl;
+            return ThreadArgument;
         }
 
         public void Start()
