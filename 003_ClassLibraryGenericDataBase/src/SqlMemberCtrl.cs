@@ -24,12 +24,12 @@ namespace ClassLibraryGenericDataBase
         /// </summary>
         public override bool PrepareTable()
         {
-            bool flag = false;
+            bool prepared = false;
             if (base.ConnectDataBase())
             {
                 this.SqlRoleGroupMemberTableCtrl = new SqlRoleGroupMemberTableControl(base.DataBaseConnection, base.ThisDataSet);
-                flag = this.SqlRoleGroupMemberTableCtrl.PrepareTable();
-                if (!flag)
+                prepared = this.SqlRoleGroupMemberTableCtrl.PrepareTable();
+                if (!prepared)
                 {
                     this.SqlRoleGroupMemberTableCtrl.Dispose();
                     this.SqlRoleGroupMemberTableCtrl = null;
@@ -37,17 +37,17 @@ namespace ClassLibraryGenericDataBase
             }
             // The ini table is prepared only when the member table succeeded and UseIniCtrl9051 is
             // set; otherwise IniTable9051Ctrl stays null.
-            if (flag && this.UseIniCtrl9051)
+            if (prepared && this.UseIniCtrl9051)
             {
                 this.IniTable9051Ctrl = new IniTableControl9051(base.DataBaseConnection, base.ThisDataSet);
-                flag = this.IniTable9051Ctrl.PrepareTable();
-                if (!flag)
+                prepared = this.IniTable9051Ctrl.PrepareTable();
+                if (!prepared)
                 {
                     this.IniTable9051Ctrl.Dispose();
                     this.IniTable9051Ctrl = null;
                 }
             }
-            return flag;
+            return prepared;
         }
 
         /// <summary>
@@ -144,44 +144,44 @@ namespace ClassLibraryGenericDataBase
             this.LoadTable();
             if (base.Table != null)
             {
-                int num = 0;
-                while (num < base.Table.Rows.Count)
+                int rowIndex = 0;
+                while (rowIndex < base.Table.Rows.Count)
                 {
-                    DataRow row = base.Table.Rows[num];
-                    string str = row[FieldName.MemberName.ToString()].ToString();
-                    SqlMember item = new SqlMember();
+                    DataRow row = base.Table.Rows[rowIndex];
+                    string memberName = row[FieldName.MemberName.ToString()].ToString();
+                    SqlMember member = new SqlMember();
                     char[] separator = new char[] { '/', '\\' };
-                    string[] strArray = str.Split(separator, StringSplitOptions.RemoveEmptyEntries);
-                    if (strArray != null)
+                    string[] nameParts = memberName.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                    if (nameParts != null)
                     {
-                        if (strArray.Length > 1)
+                        if (nameParts.Length > 1)
                         {
-                            item.UserDomain = strArray[0];
-                            item.UserName = strArray[1];
-                            list.Add(item);
+                            member.UserDomain = nameParts[0];
+                            member.UserName = nameParts[1];
+                            list.Add(member);
                         }
-                        else if (strArray.Length == 1)
+                        else if (nameParts.Length == 1)
                         {
-                            item.UserDomain = string.Empty;
-                            item.UserName = strArray[0];
-                            list.Add(item);
+                            member.UserDomain = string.Empty;
+                            member.UserName = nameParts[0];
+                            list.Add(member);
                         }
                     }
                     // Consumes every consecutive row with the same member name, which also
                     // advances the outer loop; role names not in SqlServerRoleType are skipped.
-                    while ((num < base.Table.Rows.Count) && (str == base.Table.Rows[num][FieldName.MemberName.ToString()].ToString()))
+                    while ((rowIndex < base.Table.Rows.Count) && (memberName == base.Table.Rows[rowIndex][FieldName.MemberName.ToString()].ToString()))
                     {
-                        SqlMember.SqlServerRoleType result;
-                        string roleName = base.Table.Rows[num][FieldName.RoleName.ToString()].ToString();
+                        SqlMember.SqlServerRoleType role;
+                        string roleName = base.Table.Rows[rowIndex][FieldName.RoleName.ToString()].ToString();
                         if (roleName == "serveradmin")
                         {
-                            item.ListSqlServerRole.Add(SqlMember.SqlServerRoleType.severadmin);
+                            member.ListSqlServerRole.Add(SqlMember.SqlServerRoleType.severadmin);
                         }
-                        else if (Enum.TryParse<SqlMember.SqlServerRoleType>(roleName, out result))
+                        else if (Enum.TryParse<SqlMember.SqlServerRoleType>(roleName, out role))
                         {
-                            item.ListSqlServerRole.Add(result);
+                            member.ListSqlServerRole.Add(role);
                         }
-                        num++;
+                        rowIndex++;
                     }
                 }
             }
@@ -208,7 +208,7 @@ namespace ClassLibraryGenericDataBase
         /// </summary>
         public bool DropMember(List<SqlMember> LoginNames)
         {
-            bool flag = false;
+            bool done = false;
             if (base.DataBaseConnection != null)
             {
                 StringBuilder builder = new StringBuilder();
@@ -222,17 +222,17 @@ namespace ClassLibraryGenericDataBase
                 // only if this method opened it, so a caller's open connection is left open.
                 if (base.MutexUpdateTable.WaitOne())
                 {
-                    bool flag2 = base.DataBaseConnection.State == ConnectionState.Closed;
+                    bool openedHere = base.DataBaseConnection.State == ConnectionState.Closed;
                     try
                     {
-                        if (flag2)
+                        if (openedHere)
                         {
                             base.DataBaseConnection.Open();
                         }
                         if (base.DataBaseConnection.State == ConnectionState.Open)
                         {
                             command.ExecuteNonQuery();
-                            flag = true;
+                            done = true;
                         }
                     }
                     catch (Exception exception)
@@ -245,7 +245,7 @@ namespace ClassLibraryGenericDataBase
                         {
                             command.Dispose();
                         }
-                        if (flag2)
+                        if (openedHere)
                         {
                             base.DataBaseConnection.Close();
                         }
@@ -253,7 +253,7 @@ namespace ClassLibraryGenericDataBase
                     }
                 }
             }
-            return flag;
+            return done;
         }
 
         /// <summary>
@@ -262,33 +262,33 @@ namespace ClassLibraryGenericDataBase
         /// </summary>
         public bool AddMemberToServerRole(List<ClassLibraryBase.WindowsUserObject> LoginNames, List<SqlMember.SqlServerRoleType> ServerRoles)
         {
-            bool flag = false;
+            bool done = false;
             if (base.DataBaseConnection != null)
             {
                 StringBuilder builder = new StringBuilder();
-                foreach (ClassLibraryBase.WindowsUserObject obj2 in LoginNames)
+                foreach (ClassLibraryBase.WindowsUserObject loginName in LoginNames)
                 {
-                    builder.AppendLine("CREATE LOGIN [" + EscapeIdentifier(Convert.ToString(obj2)) + "] FROM WINDOWS");
-                    foreach (SqlMember.SqlServerRoleType type in ServerRoles)
+                    builder.AppendLine("CREATE LOGIN [" + EscapeIdentifier(Convert.ToString(loginName)) + "] FROM WINDOWS");
+                    foreach (SqlMember.SqlServerRoleType role in ServerRoles)
                     {
-                        builder.AppendLine("EXEC master..sp_addsrvrolemember @loginame = [" + EscapeIdentifier(obj2.GetDomainUserName()) + "], @rolename = " + SqlUtility.GetSqlString(GetRoleName(type)));
+                        builder.AppendLine("EXEC master..sp_addsrvrolemember @loginame = [" + EscapeIdentifier(loginName.GetDomainUserName()) + "], @rolename = " + SqlUtility.GetSqlString(GetRoleName(role)));
                     }
                 }
                 SqlCommand command = new SqlCommand(builder.ToString(), base.DataBaseConnection);
                 command.CommandType = CommandType.Text;
                 if (base.MutexUpdateTable.WaitOne())
                 {
-                    bool flag2 = base.DataBaseConnection.State == ConnectionState.Closed;
+                    bool openedHere = base.DataBaseConnection.State == ConnectionState.Closed;
                     try
                     {
-                        if (flag2)
+                        if (openedHere)
                         {
                             base.DataBaseConnection.Open();
                         }
                         if (base.DataBaseConnection.State == ConnectionState.Open)
                         {
                             command.ExecuteNonQuery();
-                            flag = true;
+                            done = true;
                         }
                     }
                     catch (Exception exception)
@@ -301,7 +301,7 @@ namespace ClassLibraryGenericDataBase
                         {
                             command.Dispose();
                         }
-                        if (flag2)
+                        if (openedHere)
                         {
                             base.DataBaseConnection.Close();
                         }
@@ -309,7 +309,7 @@ namespace ClassLibraryGenericDataBase
                     }
                 }
             }
-            return flag;
+            return done;
         }
 
         public enum FieldName
@@ -338,15 +338,15 @@ namespace ClassLibraryGenericDataBase
 
         public override string ToString()
         {
-            string str = this.GetMemberName() + "(";
-            foreach (SqlServerRoleType type in this.ListSqlServerRole)
+            string text = this.GetMemberName() + "(";
+            foreach (SqlServerRoleType role in this.ListSqlServerRole)
             {
-                str = str + type.ToString() + ClassLibraryBase.CtrlString.COMMA;
+                text = text + role.ToString() + ClassLibraryBase.CtrlString.COMMA;
             }
-            str = str + ")";
+            text = text + ")";
             // Removes the trailing comma, e.g. "DOM\bob(sysadmin,dbcreator,)" becomes
             // "DOM\bob(sysadmin,dbcreator)"; no roles gives "DOM\bob()".
-            return str.Replace(",)", ")");
+            return text.Replace(",)", ")");
         }
 
         public List<SqlServerRoleType> ListSqlServerRole = new List<SqlServerRoleType>();
