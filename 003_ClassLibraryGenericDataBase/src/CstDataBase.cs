@@ -114,21 +114,21 @@ namespace ClassLibraryGenericDataBase
         {
             // Resets state from any earlier connection, so calling this again starts clean.
             this.CloseConnection();
-            bool flag = false;
+            bool stepDone = false;
             if (this.DataBaseConnection != null)
             {
                 try
                 {
                     this.DataBaseConnection.Open();
-                    flag = this.DataBaseConnection.State == ConnectionState.Open;
+                    stepDone = this.DataBaseConnection.State == ConnectionState.Open;
                 }
                 catch (Exception exception)
                 {
                     this.ErrMsg = AccessoryLibrary.ShowException(exception, AccessoryLibrary.ShowExceptionType.FullMessage);
-                    flag = false;
+                    stepDone = false;
                 }
             }
-            if (!flag)
+            if (!stepDone)
             {
                 this.ErrMsg = "Open DataBase Failed";
             }
@@ -139,28 +139,28 @@ namespace ClassLibraryGenericDataBase
                 {
                     try
                     {
-                        flag = false;
-                        StringBuilder builder = new StringBuilder();
-                        builder.AppendLine("USE [master] ");
+                        stepDone = false;
+                        StringBuilder existsQuery = new StringBuilder();
+                        existsQuery.AppendLine("USE [master] ");
                         // Checks existence in master through an output parameter instead of
                         // reading a result set.
-                        builder.AppendLine("IF EXISTS (SELECT name FROM sys.databases WHERE name = N" + SqlUtility.GetSqlString(this.DataBaseName) + ") BEGIN");
-                        builder.AppendLine("   SET @DataBaseExists = 1");
-                        builder.AppendLine("   RETURN");
-                        builder.AppendLine("END");
-                        builder.AppendLine("SET @DataBaseExists = 0");
-                        builder.AppendLine("RETURN");
-                        SqlCommand command = new SqlCommand(builder.ToString(), this.DataBaseConnection) {
+                        existsQuery.AppendLine("IF EXISTS (SELECT name FROM sys.databases WHERE name = N" + SqlUtility.GetSqlString(this.DataBaseName) + ") BEGIN");
+                        existsQuery.AppendLine("   SET @DataBaseExists = 1");
+                        existsQuery.AppendLine("   RETURN");
+                        existsQuery.AppendLine("END");
+                        existsQuery.AppendLine("SET @DataBaseExists = 0");
+                        existsQuery.AppendLine("RETURN");
+                        SqlCommand existsCommand = new SqlCommand(existsQuery.ToString(), this.DataBaseConnection) {
                             CommandType = CommandType.Text
                         };
                         SqlParameter parameter = new SqlParameter("@DataBaseExists", SqlDbType.Int) {
                             Direction = ParameterDirection.Output
                         };
-                        command.Parameters.Add(parameter);
+                        existsCommand.Parameters.Add(parameter);
                         // Lets the UI process pending messages before a call that may block.
                         Application.DoEvents();
-                        command.ExecuteNonQuery();
-                        if (((int) command.Parameters["@DataBaseExists"].Value) == 0)
+                        existsCommand.ExecuteNonQuery();
+                        if (((int) existsCommand.Parameters["@DataBaseExists"].Value) == 0)
                         {
                             this.DataBaseExists = false;
                         }
@@ -169,43 +169,43 @@ namespace ClassLibraryGenericDataBase
                             this.DataBaseConnection.ChangeDatabase(this.DataBaseName);
                             this.DataBaseExists = true;
                         }
-                        flag = true;
+                        stepDone = true;
                     }
-                    catch (Exception exception2)
+                    catch (Exception exception)
                     {
-                        this.ErrMsg = AccessoryLibrary.ShowException(exception2, AccessoryLibrary.ShowExceptionType.FullMessage);
+                        this.ErrMsg = AccessoryLibrary.ShowException(exception, AccessoryLibrary.ShowExceptionType.FullMessage);
                     }
-                    if (flag && !this.DataBaseExists)
+                    if (stepDone && !this.DataBaseExists)
                     {
-                        flag = false;
+                        stepDone = false;
                         try
                         {
-                            StringBuilder builder2 = new StringBuilder();
-                            builder2.AppendLine("USE [master] ");
-                            builder2.AppendLine("CREATE DATABASE [" + this.DataBaseName.Replace("]", "]]") + "] ");
+                            StringBuilder createQuery = new StringBuilder();
+                            createQuery.AppendLine("USE [master] ");
+                            createQuery.AppendLine("CREATE DATABASE [" + this.DataBaseName.Replace("]", "]]") + "] ");
                             // Without a folder, the server picks its default file locations.
                             if (!string.IsNullOrEmpty(this.DataBaseFolder))
                             {
-                                builder2.AppendLine("ON  PRIMARY ");
-                                builder2.AppendLine("( NAME = " + SqlUtility.GetSqlString(this.DataBaseName) + CtrlString.COMMA);
-                                builder2.AppendLine("  FILENAME = " + SqlUtility.GetSqlString(this.DataBaseFolder + @"\" + this.DataBaseName + ".mdf") + ")");
-                                builder2.AppendLine("LOG ON ");
-                                builder2.AppendLine("( NAME = " + SqlUtility.GetSqlString(this.DataBaseName + "_log") + CtrlString.COMMA);
-                                builder2.AppendLine("  FILENAME = " + SqlUtility.GetSqlString(this.DataBaseFolder + @"\" + this.DataBaseName + "_log.ldf") + ")");
+                                createQuery.AppendLine("ON  PRIMARY ");
+                                createQuery.AppendLine("( NAME = " + SqlUtility.GetSqlString(this.DataBaseName) + CtrlString.COMMA);
+                                createQuery.AppendLine("  FILENAME = " + SqlUtility.GetSqlString(this.DataBaseFolder + @"\" + this.DataBaseName + ".mdf") + ")");
+                                createQuery.AppendLine("LOG ON ");
+                                createQuery.AppendLine("( NAME = " + SqlUtility.GetSqlString(this.DataBaseName + "_log") + CtrlString.COMMA);
+                                createQuery.AppendLine("  FILENAME = " + SqlUtility.GetSqlString(this.DataBaseFolder + @"\" + this.DataBaseName + "_log.ldf") + ")");
                             }
-                            SqlCommand command2 = new SqlCommand(builder2.ToString(), this.DataBaseConnection) {
+                            SqlCommand createCommand = new SqlCommand(createQuery.ToString(), this.DataBaseConnection) {
                                 CommandType = CommandType.Text
                             };
                             Application.DoEvents();
-                            command2.ExecuteNonQuery();
+                            createCommand.ExecuteNonQuery();
                             this.DataBaseConnection.ChangeDatabase(this.DataBaseName);
                             this.ErrMsg = string.Empty;
                             this.DataBaseExists = true;
-                            flag = true;
+                            stepDone = true;
                         }
-                        catch (Exception exception3)
+                        catch (Exception exception)
                         {
-                            this.ErrMsg = AccessoryLibrary.ShowException(exception3, AccessoryLibrary.ShowExceptionType.FullMessage);
+                            this.ErrMsg = AccessoryLibrary.ShowException(exception, AccessoryLibrary.ShowExceptionType.FullMessage);
                         }
                     }
                 }
