@@ -558,7 +558,7 @@ namespace ClassLibraryBase
         /// A direction belongs to this vector when its deviation from the
         /// center is above -DeltaDegree and not above +DeltaDegree.
         /// </remarks>
-        private double DeltaDegree = (double)22.5;
+        private double DeltaDegree = 22.5;
 
         /// <summary>
         /// These are the values of the bordering wind speed.  (Except the last index)

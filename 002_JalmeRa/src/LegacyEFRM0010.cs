@@ -53,7 +53,7 @@ namespace JalmeRa
                 inReader.BaseStream.Seek(EvtPos, SeekOrigin.Begin);
                 // The event table fills the first 16384 bytes after the model header; e.g. a
                 // 64-byte model and 128-byte events give (16384 - 64) / 128 = 127 slots.
-                int MaximumEvents = (int)(16384 - SizeModel) / SizeEvent;
+                int MaximumEvents = (16384 - SizeModel) / SizeEvent;
 
                 // Only the legacy model is split here; any other model leaves the file untouched.
                 if (Model.usModel == (ushort)UnitModelType.EFRM)

@@ -307,7 +307,7 @@ namespace ClassLibraryGenericDevice
                             {
                                 // The percentage is clamped to 1..100. For example, 50 packets
                                 // with an ExpectedDumpLength of 200 gives 25.
-                                int ProgressValue = Math.Min(100, Math.Max(1, (int)((double)JobCtrl.DataRetrievalJob.PacketCount * (double)100 / (double)JobCtrl.DataRetrievalJob.ExpectedDumpLength)));
+                                int ProgressValue = Math.Min(100, Math.Max(1, (int)((double)JobCtrl.DataRetrievalJob.PacketCount * 100 / JobCtrl.DataRetrievalJob.ExpectedDumpLength)));
                                 ReportProgress(ProgressValue, new ThreadResultControl(ThreadJobType.RetrieveData, StatusMessage));
                             }
                             else
