@@ -3,6 +3,6 @@
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 if [ -z "$DISPLAY" ]; then
-  exec xvfb-run -a mono 007_FSBraroNex/bin/Debug/net48/FSBraroNex.exe "$@"
+  exec xvfb-run -a mono FSBraroNex/bin/Debug/net48/FSBraroNex.exe "$@"
 fi
-exec mono 007_FSBraroNex/bin/Debug/net48/FSBraroNex.exe "$@"
+exec mono FSBraroNex/bin/Debug/net48/FSBraroNex.exe "$@"

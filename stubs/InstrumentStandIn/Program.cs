@@ -1,7 +1,7 @@
 // Stand-in for the sampling instrument (E-SEQ-FRM / E-FRM DC, the SASS 2 family and the legacy
 // SASS / E-FRM models), which does not exist here. It listens on 127.0.0.1 at the port given on
-// the command line and answers what TerminalThreadFSBraroNex003X (002_JalmeRa) and the BAM1022RC
-// remote-control plug-in (008) send; see FORMATS.md "Instrument exchange".
+// the command line and answers what TerminalThreadFSBraroNex003X (JalmeRa) and the BAM1022RC
+// remote-control plug-in (BAM1022RemoteControlPlugin) send; see FORMATS.md "Instrument exchange".
 using System;
 using System.Collections.Generic;
 using System.IO;
