@@ -96,7 +96,7 @@ namespace FSBraroNex.Tests
                 Tree.RootPath = Root;
                 Tree.SearchFiles();
                 // The user ticks the folder, which ticks both files under it.
-                TreeView View = FindControl<TreeView>(Tree);
+                TreeView View = InstrumentTests.FindControl<TreeView>(Tree);
                 View.Nodes[0].Nodes[0].Checked = true;
                 Assert.Equal(2, Tree.GetCheckedFiles().Count);
 
@@ -134,16 +134,6 @@ namespace FSBraroNex.Tests
                 Chart.ShowMarker = true;
                 Assert.NotEqual(MarkerStyle.None, Line.MarkerStyle);
             }
-        }
-
-        private static T FindControl<T>(Control Parent) where T : Control
-        {
-            foreach (Control Child in Parent.Controls)
-            {
-                T Found = Child as T ?? FindControl<T>(Child);
-                if (Found != null) return Found;
-            }
-            return null;
         }
 
         internal static bool WaitFor(Func<bool> Condition)

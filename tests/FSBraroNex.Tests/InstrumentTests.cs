@@ -203,7 +203,7 @@ namespace FSBraroNex.Tests
             WaitFor(() => StandInPrinted("remote end"), 20);
         }
 
-        private static T FindControl<T>(Control Parent) where T : Control
+        internal static T FindControl<T>(Control Parent) where T : Control
         {
             foreach (Control Child in Parent.Controls)
             {
