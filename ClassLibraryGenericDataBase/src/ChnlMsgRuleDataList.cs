@@ -160,11 +160,9 @@ namespace ClassLibraryGenericDataBase
                 if (!string.IsNullOrEmpty(this[i].ParentID) &&
                     (this[i].ID > 0))
                 {
-                    SavedCount++;
-                    // Saved records are numbered from 1, while LoadFromINI reads sections from 0.
-                    // With two valid rules, sections ".1" and ".2" are written and Count is 2, so
-                    // a later load reads ".0" and ".1".
+                    // Saved records are numbered densely from 0, as LoadFromINI reads them.
                     RecordSection = Section + CtrlString.DOT + SavedCount.ToString();
+                    SavedCount++;
                     IniCtrl.PushIniRecord(
                         RecordSection,
                         IniTag.ParentID.ToString(),

@@ -64,6 +64,20 @@ namespace FSBraroNex.Tests
         }
 
         [Fact]
+        public void ChannelRulesSavedToIniLoadBackInFull()
+        {
+            ChnlMsgRuleDataList Rules = new ChnlMsgRuleDataList();
+            Rules.Add(new ChnlMsgRuleDataControl("CH1", 1, Threshold: 10));
+            Rules.Add(new ChnlMsgRuleDataControl("CH1", 2, Threshold: 20));
+            AsciiIniControl Ini = new AsciiIniControl();
+            Assert.Equal(2, Rules.SaveToINI(Ini, "Rules"));
+
+            ChnlMsgRuleDataList Back = new ChnlMsgRuleDataList(Ini, "Rules");
+            Assert.Equal(new long[] { 1, 2 }, Back.ConvertAll(Rule => Rule.ID).ToArray());
+            Assert.Equal(20, Back[1].Threshold);
+        }
+
+        [Fact]
         public void ContactsMadeOneAfterAnotherGetDistinctIds()
         {
             HashSet<long> Ids = new HashSet<long>();
