@@ -27,10 +27,10 @@ namespace ClassLibraryGenericDevice {
         protected virtual void CreateDefaultThreadControl() {
             if (ThreadCtrl == null) {
                 ThreadCtrl = new MessageThread0010(this);
+                // A controller built here is owned by this control and is disposed when the
+                // worker completes, so every Start after a completed run builds a fresh one.
+                ExecReleaseThreadCtrl = true;
             }
-            // A controller built here is owned by this control and is disposed when the worker
-            // completes, so every Start after a completed run builds a fresh one.
-            ExecReleaseThreadCtrl = true;
         }
 
         /// <summary>

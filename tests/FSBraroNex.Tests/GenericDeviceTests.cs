@@ -205,6 +205,39 @@ namespace FSBraroNex.Tests
             }
         }
 
+        // A controller handed in by the caller stays with the device after its worker ends.
+        [Fact]
+        public void MessageDevice_InjectedThreadControlIsKeptAfterTheRun()
+        {
+            ProgramStart.Ensure();
+            Form Host = new Form();
+            MessageDevice0010 Device = new MessageDevice0010();
+            Host.Controls.Add(Device);
+            Host.Show();
+            try
+            {
+                MessageThread0010 Thread0010 = new MessageThread0010(Device);
+                Thread0010.SetStopThreadWhenNoJobInQueue(true);
+                Device.SetThreadControl(Thread0010);
+                bool Ended = false;
+                Device.OnThreadTerminated += (Sender, e) => Ended = true;
+                Device.Start();
+                for (int i = 0; i < 500 && !Ended; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Assert.True(Ended);
+
+                Thread0010.AddQueue(new MessageJobControl("ST1", "Station", MessageJobType.ClearQueue));
+                Assert.Equal(1, Device.JobCount);
+            }
+            finally
+            {
+                Host.Dispose();
+            }
+        }
+
         // A job queued right after Stop, while the worker is still winding down, runs on a
         // restarted worker instead of going to the old queue, which is dropped when it ends.
         [Fact]
