@@ -158,11 +158,11 @@ namespace ClassLibraryGenericDevice
                 switch (Field.FieldRollupMethod)
                 {
                     case GsCloudFieldDef.GsRollupMethodType.Avg:
-                        Channel.DataType = ChannelValue.CalculatedDataType.TOTAL;
+                        Channel.DataType = ChannelValue.CalculatedDataType.SCALAR;
                         break;
 
                     case GsCloudFieldDef.GsRollupMethodType.Sum:
-                        Channel.DataType = ChannelValue.CalculatedDataType.OR;
+                        Channel.DataType = ChannelValue.CalculatedDataType.TOTAL;
                         break;
 
                     case GsCloudFieldDef.GsRollupMethodType.Uns:
