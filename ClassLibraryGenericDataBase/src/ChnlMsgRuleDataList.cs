@@ -90,12 +90,10 @@ namespace ClassLibraryGenericDataBase
                         IniTag.RuleEnabled.ToString(),
                         true);
 
-                    // The threshold is read as a whole number, so any fractional part stored in
-                    // the file is not kept by this read.
-                    long Threshold = IniCtrl.PopIniRecord(
+                    double Threshold = IniCtrl.PopIniRecord(
                         RecordSection,
                         IniTag.Threshold.ToString(),
-                        0);
+                        0.0);
 
                     string Condition = IniCtrl.PopIniRecord(
                         RecordSection,

@@ -68,13 +68,13 @@ namespace FSBraroNex.Tests
         {
             ChnlMsgRuleDataList Rules = new ChnlMsgRuleDataList();
             Rules.Add(new ChnlMsgRuleDataControl("CH1", 1, Threshold: 10));
-            Rules.Add(new ChnlMsgRuleDataControl("CH1", 2, Threshold: 20));
+            Rules.Add(new ChnlMsgRuleDataControl("CH1", 2, Threshold: 20.5));
             AsciiIniControl Ini = new AsciiIniControl();
             Assert.Equal(2, Rules.SaveToINI(Ini, "Rules"));
 
             ChnlMsgRuleDataList Back = new ChnlMsgRuleDataList(Ini, "Rules");
             Assert.Equal(new long[] { 1, 2 }, Back.ConvertAll(Rule => Rule.ID).ToArray());
-            Assert.Equal(20, Back[1].Threshold);
+            Assert.Equal(20.5, Back[1].Threshold);
         }
 
         [Fact]
