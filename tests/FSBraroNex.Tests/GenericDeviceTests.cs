@@ -222,12 +222,7 @@ namespace FSBraroNex.Tests
                 bool Ended = false;
                 Device.OnThreadTerminated += (Sender, e) => Ended = true;
                 Device.Start();
-                for (int i = 0; i < 500 && !Ended; i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
-                Assert.True(Ended);
+                Assert.True(ClassLibraryBaseTests.WaitFor(() => Ended));
 
                 Thread0010.AddQueue(new MessageJobControl("ST1", "Station", MessageJobType.ClearQueue));
                 Assert.Equal(1, Device.JobCount);
